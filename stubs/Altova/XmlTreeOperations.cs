@@ -100,13 +100,19 @@ namespace Altova.Xml
 		}
 
 		/// <summary>
-		/// Writes the document as UTF-8 (no byte order mark), indented when prettyPrint is set.
+		/// Writes the document as UTF-8 (no byte order mark); when prettyPrint is set, indented and
+		/// ending with a line break.
 		/// </summary>
 		public static void SaveDocument(XmlDocument document, string filename, bool prettyPrint)
 		{
-			using (XmlWriter writer = XmlWriter.Create(filename, WriterSettings(prettyPrint)))
+			using (StreamWriter file = new StreamWriter(filename, false, new UTF8Encoding(false)))
 			{
-				document.Save(writer);
+				using (XmlWriter writer = XmlWriter.Create(file, WriterSettings(prettyPrint)))
+				{
+					document.Save(writer);
+				}
+				if (prettyPrint)
+					file.Write("\n");
 			}
 		}
 
@@ -132,7 +138,6 @@ namespace Altova.Xml
 		static XmlWriterSettings WriterSettings(bool prettyPrint)
 		{
 			XmlWriterSettings settings = new XmlWriterSettings();
-			settings.Encoding = new UTF8Encoding(false);
 			settings.Indent = prettyPrint;
 			settings.NewLineChars = "\n";
 			return settings;
