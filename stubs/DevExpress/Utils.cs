@@ -129,19 +129,16 @@ namespace DevExpress.Utils
     /// <summary>A tool tip made of items; its text is the items' texts joined.</summary>
     public class SuperToolTip
     {
-        public SuperToolTip() { Items = new List<object>(); }
-        public List<object> Items { get; private set; }
+        public SuperToolTip() { Items = new List<ToolTipItem>(); }
+        public List<ToolTipItem> Items { get; private set; }
 
         internal string Text
         {
             get
             {
                 List<string> parts = new List<string>();
-                foreach (object o in Items)
-                {
-                    ToolTipItem t = o as ToolTipItem;
-                    if (t != null && !string.IsNullOrEmpty(t.Text)) parts.Add(t.Text);
-                }
+                foreach (ToolTipItem t in Items)
+                    if (!string.IsNullOrEmpty(t.Text)) parts.Add(t.Text);
                 return string.Join(Environment.NewLine, parts.ToArray());
             }
         }
@@ -182,4 +179,19 @@ namespace DevExpress.Utils.Drawing
 namespace DevExpress.Data
 {
     public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>A list that tells its owner when it changes (pages, groups, links, columns …).</summary>
+    public class DXCollection<T> : System.Collections.ObjectModel.Collection<T>
+    {
+        internal Action Changed;
+        public void AddRange(T[] items) { foreach (T i in items) Items.Add(i); OnChanged(); }
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); OnChanged(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
+        protected override void SetItem(int index, T item) { base.SetItem(index, item); OnChanged(); }
+        protected override void ClearItems() { base.ClearItems(); OnChanged(); }
+        private void OnChanged() { if (Changed != null) Changed(); }
+    }
 }
