@@ -469,6 +469,43 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>A button with an arrow part on its right that opens its DropDownControl menu.</summary>
+    public class DropDownButton : SimpleButton
+    {
+        private const int ArrowWidth = 16;
+        private bool onArrow;
+
+        public DropDownButton()
+        {
+            Appearance.Changed += delegate { TextAlign = Appearance.TextOptions.ToContentAlignment(ContentAlignment.MiddleCenter); };
+        }
+
+        public PopupMenu DropDownControl { get; set; }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            onArrow = e.X >= Width - ArrowWidth;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (onArrow && DropDownControl != null)
+                DropDownControl.Menu.Show(this, new Point(0, Height));
+            else
+                base.OnClick(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int x = Width - ArrowWidth, y = Height / 2;
+            e.Graphics.DrawLine(SystemPens.ControlDark, x, 4, x, Height - 5);
+            e.Graphics.FillPolygon(Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText,
+                new[] { new Point(x + 4, y - 2), new Point(x + 12, y - 2), new Point(x + 8, y + 2) });
+        }
+    }
+
     /// <summary>A group box drawn with a caption bar, as the group control shows.</summary>
     public class GroupControl : GroupBox, ISupportInitialize
     {

@@ -61,12 +61,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class FormatInfo
-    {
-        public FormatType FormatType { get; set; }
-        public string FormatString { get; set; }
-    }
-
     public class RepositoryItemTextEdit : RepositoryItem
     {
         private int maxLength;

@@ -111,6 +111,12 @@ namespace DevExpress.Utils
         }
     }
 
+    public class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+        public string FormatString { get; set; }
+    }
+
     public class SerializableAppearanceObject : AppearanceObject
     {
     }
