@@ -1,5 +1,6 @@
 // Stands in for the DevExpress control library: DevExpress.XtraBars, the bar items and their
-// manager, shown as WinForms tool strip items (buttons, check buttons, drop-downs, hosted editors).
+// manager, shown as WinForms buttons, check buttons and hosted editors in ribbon groups and as menu
+// items in menus.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,14 +23,16 @@ namespace DevExpress.XtraBars
     }
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    /// <summary>A command shown by every bar, ribbon group or menu that links it; each showing is a ToolStripItem.</summary>
+    /// <summary>A command shown by every ribbon group (as a control) and menu (as a menu item) that links it.</summary>
     public class BarItem : Component
     {
         private string caption;
         private bool enabled = true;
         private BarItemVisibility visibility;
         private SuperToolTip superTip;
-        internal readonly List<ToolStripItem> Views = new List<ToolStripItem>();
+        private readonly List<Control> controls = new List<Control>();
+        private readonly List<ToolStripItem> menuItems = new List<ToolStripItem>();
+        private static readonly ToolTip toolTip = new ToolTip();
 
         public string Caption { get { return caption; } set { caption = value; SyncAll(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; SyncAll(); } }
@@ -40,35 +43,67 @@ namespace DevExpress.XtraBars
         public event ItemClickEventHandler ItemClick;
         public event ItemClickEventHandler ItemPress;
 
-        /// <summary>A new showing of this item for a tool strip or a menu.</summary>
-        internal ToolStripItem CreateView(bool large)
+        /// <summary>A new control showing this item in a ribbon group.</summary>
+        internal Control CreateControl()
         {
-            Views.RemoveAll(old => old.IsDisposed);
-            ToolStripItem v = NewView(large);
-            v.MouseDown += delegate(object s, MouseEventArgs e) { if (e.Button == MouseButtons.Left && enabled) RaiseItemPress(); };
-            Views.Add(v);
-            Sync(v);
-            return v;
+            controls.RemoveAll(old => old.IsDisposed);
+            Control c = NewControl();
+            c.MouseDown += delegate(object s, MouseEventArgs e) { if (e.Button == MouseButtons.Left) RaiseItemPress(); };
+            controls.Add(c);
+            Sync(c);
+            return c;
         }
 
-        internal virtual ToolStripItem NewView(bool large)
+        /// <summary>A new menu item showing this item in a menu.</summary>
+        internal ToolStripItem CreateMenuItem()
         {
-            ToolStripButton b = new ToolStripButton();
+            menuItems.RemoveAll(old => old.IsDisposed);
+            ToolStripItem m = NewMenuItem();
+            m.MouseDown += delegate(object s, MouseEventArgs e) { if (e.Button == MouseButtons.Left) RaiseItemPress(); };
+            menuItems.Add(m);
+            SyncMenuItem(m);
+            return m;
+        }
+
+        internal virtual Control NewControl()
+        {
+            Button b = new Button { FlatStyle = FlatStyle.Flat, AutoSize = true, TextImageRelation = TextImageRelation.ImageAboveText };
+            b.FlatAppearance.BorderSize = 0;
             b.Click += delegate { OnViewClick(b); };
             return b;
         }
 
-        internal virtual void OnViewClick(ToolStripItem view) { RaiseItemClick(); }
-
-        internal virtual void Sync(ToolStripItem v)
+        internal virtual ToolStripItem NewMenuItem()
         {
-            if (!(v is ToolStripControlHost)) v.Text = caption;
-            v.Enabled = enabled;
-            v.Visible = visibility != BarItemVisibility.Never;
-            v.ToolTipText = superTip != null ? superTip.Text : caption;
+            ToolStripMenuItem m = new ToolStripMenuItem();
+            m.Click += delegate { OnViewClick(null); };
+            return m;
         }
 
-        internal void SyncAll() { foreach (ToolStripItem v in Views) Sync(v); }
+        internal virtual void OnViewClick(Control view) { RaiseItemClick(); }
+
+        internal virtual void Sync(Control c)
+        {
+            c.Text = caption;
+            c.Enabled = enabled;
+            c.Visible = visibility != BarItemVisibility.Never;
+            toolTip.SetToolTip(c, superTip != null ? superTip.Text : null);
+        }
+
+        internal virtual void SyncMenuItem(ToolStripItem m)
+        {
+            m.Text = caption;
+            m.Enabled = enabled;
+            m.Visible = visibility != BarItemVisibility.Never;
+            m.ToolTipText = superTip != null ? superTip.Text : null;
+        }
+
+        internal void SyncAll()
+        {
+            foreach (Control c in controls) Sync(c);
+            foreach (ToolStripItem m in menuItems) SyncMenuItem(m);
+        }
+
         internal void RaiseItemClick() { if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this)); }
         internal void RaiseItemPress() { if (ItemPress != null) ItemPress(this, new ItemClickEventArgs(this)); }
     }
@@ -81,19 +116,23 @@ namespace DevExpress.XtraBars
         /// <summary>A popup shown under the button when it is clicked.</summary>
         public PopupControlContainer DropDownControl { get; set; }
 
-        internal override void OnViewClick(ToolStripItem view)
+        internal override void OnViewClick(Control view)
         {
             base.OnViewClick(view);
-            if (DropDownControl != null && view.Owner != null)
-                DropDownControl.ShowPopup(view.Owner.PointToScreen(new Point(view.Bounds.Left, view.Bounds.Bottom)));
+            if (DropDownControl != null && view != null)
+                DropDownControl.ShowPopup(view.PointToScreen(new Point(0, view.Height)));
         }
 
-        internal override void Sync(ToolStripItem v)
+        internal override void Sync(Control c)
         {
-            base.Sync(v);
-            v.Image = largeGlyph;
-            v.ImageScaling = ToolStripItemImageScaling.None;
-            v.TextImageRelation = TextImageRelation.ImageAboveText;
+            base.Sync(c);
+            ((ButtonBase)c).Image = largeGlyph;
+        }
+
+        internal override void SyncMenuItem(ToolStripItem m)
+        {
+            base.SyncMenuItem(m);
+            m.Image = largeGlyph;
         }
     }
 
@@ -115,41 +154,48 @@ namespace DevExpress.XtraBars
             }
         }
 
-        internal override void OnViewClick(ToolStripItem view) { Checked = !Checked; base.OnViewClick(view); }
-
-        internal override void Sync(ToolStripItem v)
+        internal override Control NewControl()
         {
-            base.Sync(v);
-            ToolStripButton b = v as ToolStripButton;
-            if (b != null) b.Checked = isChecked;
-            ToolStripMenuItem m = v as ToolStripMenuItem;
-            if (m != null) m.Checked = isChecked;
+            CheckBox b = new CheckBox { Appearance = Appearance.Button, AutoCheck = false, AutoSize = true, FlatStyle = FlatStyle.Flat };
+            b.Click += delegate { OnViewClick(b); };
+            return b;
         }
+
+        internal override void OnViewClick(Control view) { Checked = !Checked; base.OnViewClick(view); }
+
+        internal override void Sync(Control c) { base.Sync(c); ((CheckBox)c).Checked = isChecked; }
+        internal override void SyncMenuItem(ToolStripItem m) { base.SyncMenuItem(m); ((ToolStripMenuItem)m).Checked = isChecked; }
     }
 
-    /// <summary>A drop-down that shows the items it links.</summary>
+    /// <summary>A drop-down that shows the items it links as a menu.</summary>
     public class BarSubItem : BarItem
     {
         public BarSubItem() { ItemLinks = new BarItemLinkCollection(); }
         public BarItemLinkCollection ItemLinks { get; private set; }
 
-        internal override ToolStripItem NewView(bool large)
+        internal override void OnViewClick(Control view)
         {
-            ToolStripDropDownButton b = new ToolStripDropDownButton();
-            b.DropDownOpening += delegate
-            {
-                b.DropDownItems.Clear();
-                ItemLinks.AddViews(b.DropDownItems, false);
-            };
-            b.DropDownItems.Add(new ToolStripSeparator());
-            return b;
+            base.OnViewClick(view);
+            ContextMenuStrip menu = new ContextMenuStrip();
+            ItemLinks.AddMenuItems(menu.Items);
+            menu.Closed += delegate { menu.BeginInvoke((Action)menu.Dispose); };
+            menu.Show(view, new Point(0, view.Height));
+        }
+
+        internal override void Sync(Control c) { base.Sync(c); c.Text = Caption + " \u25be"; }
+
+        internal override ToolStripItem NewMenuItem()
+        {
+            ToolStripMenuItem m = new ToolStripMenuItem();
+            m.DropDownItems.Add(new ToolStripSeparator());
+            m.DropDownOpening += delegate { m.DropDownItems.Clear(); ItemLinks.AddMenuItems(m.DropDownItems); };
+            return m;
         }
     }
 
     /// <summary>An editor (made from its RepositoryItem) on a bar, with its caption beside it.</summary>
     public class BarEditItem : BarItem
     {
-        private RepositoryItem edit;
         private object editValue;
         private bool syncing;
         private readonly List<BaseEdit> editors = new List<BaseEdit>();
@@ -157,7 +203,7 @@ namespace DevExpress.XtraBars
         public bool AllowRightClickInMenu { get; set; }
         public HorzAlignment CaptionAlignment { get; set; }
         public BarItemEventFireMode ItemClickFireMode { get; set; }
-        public RepositoryItem Edit { get { return edit; } set { edit = value; } }
+        public RepositoryItem Edit { get; set; }
         public event EventHandler EditValueChanged;
 
         public object EditValue
@@ -173,9 +219,9 @@ namespace DevExpress.XtraBars
             }
         }
 
-        internal override ToolStripItem NewView(bool large)
+        internal override Control NewControl()
         {
-            BaseEdit editor = (edit ?? new RepositoryItemTextEdit()).CreateEditor();
+            BaseEdit editor = (Edit ?? new RepositoryItemTextEdit()).CreateEditor();
             if (editValue != null) editor.EditValue = editValue;
             editor.EditValueChanged += delegate
             {
@@ -185,22 +231,21 @@ namespace DevExpress.XtraBars
             };
             editor.Click += delegate { RaiseItemClick(); };
             editors.Add(editor);
-            Label label = new Label { AutoSize = true, Dock = DockStyle.Left, TextAlign = ContentAlignment.MiddleLeft };
-            editor.Dock = DockStyle.Fill;
-            editor.Width = editor is CheckEdit ? 20 : 100;
-            Panel panel = new Panel { Height = 24, BackColor = Color.Transparent };
+            editor.Size = new Size(editor is CheckEdit ? 20 : 100, 22);
+            Panel panel = new Panel { Height = 24 };
+            panel.Controls.Add(new Label { AutoSize = true, Location = new Point(0, 4) });
             panel.Controls.Add(editor);
-            panel.Controls.Add(label);
-            return new ToolStripControlHost(panel) { AutoSize = false, Size = new Size(editor.Width + 8, 24) };
+            return panel;
         }
 
-        internal override void Sync(ToolStripItem v)
+        internal override void Sync(Control c)
         {
-            base.Sync(v);
-            Panel panel = (Panel)((ToolStripControlHost)v).Control;
-            Label label = (Label)panel.Controls[1];
+            base.Sync(c);
+            Label label = (Label)c.Controls[0];
+            Control editor = c.Controls[1];
             label.Text = Caption;
-            v.Width = label.PreferredWidth + panel.Controls[0].Width + 8;
+            editor.Location = new Point(label.PreferredWidth + 4, 1);
+            c.Width = editor.Right + 2;
         }
     }
 
@@ -215,12 +260,14 @@ namespace DevExpress.XtraBars
             Add(item);
         }
 
-        internal void AddViews(ToolStripItemCollection to, bool large)
+        internal bool BeginsGroup(BarItem item) { return beginGroup.Contains(item); }
+
+        internal void AddMenuItems(ToolStripItemCollection to)
         {
             foreach (BarItem item in this)
             {
                 if (beginGroup.Contains(item) && to.Count > 0) to.Add(new ToolStripSeparator());
-                to.Add(item.CreateView(large));
+                to.Add(item.CreateMenuItem());
             }
         }
     }
@@ -280,7 +327,7 @@ namespace DevExpress.XtraBars
                     menu.Opening += delegate
                     {
                         menu.Items.Clear();
-                        foreach (LinkPersistInfo l in LinksPersistInfo) menu.Items.Add(l.Item.CreateView(false));
+                        foreach (LinkPersistInfo l in LinksPersistInfo) menu.Items.Add(l.Item.CreateMenuItem());
                     };
                     menu.Items.Add(new ToolStripSeparator());
                 }

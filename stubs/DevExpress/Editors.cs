@@ -212,6 +212,7 @@ namespace DevExpress.XtraEditors
             internal Action<bool> Spun;
             public override void UpButton() { base.UpButton(); if (Spun != null) Spun(true); }
             public override void DownButton() { base.DownButton(); if (Spun != null) Spun(false); }
+            internal void ShowValue() { UpdateEditText(); }
         }
 
         public SpinEdit() : this(new RepositoryItemSpinEdit()) { }
@@ -239,7 +240,8 @@ namespace DevExpress.XtraEditors
             int decimals = p.Mask.Decimals();
             Box.DecimalPlaces = p.IsFloatValue ? (decimals >= 0 ? decimals : 2) : 0;
             Box.ReadOnly = p.TextEditStyle != TextEditStyles.Standard;
-            Box.TextAlign = p.Appearance.TextOptions.HAlignment == HorzAlignment.Default ? HorizontalAlignment.Right : p.Appearance.TextOptions.ToHorizontalAlignment();
+            Box.TextAlign = p.Appearance.TextOptions.ToHorizontalAlignment();
+            ((SpinBox)Box).ShowValue();
         }
     }
 

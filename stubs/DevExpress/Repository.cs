@@ -45,7 +45,9 @@ namespace DevExpress.XtraEditors.Repository
 
     public class MaskProperties
     {
-        public string EditMask { get; set; }
+        private string editMask;
+        internal Action Changed;
+        public string EditMask { get { return editMask; } set { editMask = value; if (Changed != null) Changed(); } }
         public bool UseMaskAsDisplayFormat { get; set; }
         public bool IgnoreMaskBlank { get; set; }
         public bool SaveLiteral { get; set; }
@@ -64,10 +66,10 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTextEdit : RepositoryItem
     {
         private int maxLength;
-        public RepositoryItemTextEdit() { Mask = new MaskProperties(); EditFormat = new FormatInfo(); }
+        public RepositoryItemTextEdit() { Mask = new MaskProperties { Changed = OnChanged }; EditFormat = new FormatInfo(); }
         public MaskProperties Mask { get; private set; }
         public FormatInfo EditFormat { get; private set; }
-        public string EditMask { get { return Mask.EditMask; } set { Mask.EditMask = value; OnChanged(); } }
+        public string EditMask { get { return Mask.EditMask; } set { Mask.EditMask = value; } }
         public string NullValuePrompt { get; set; }
         public int MaxLength { get { return maxLength; } set { maxLength = value; OnChanged(); } }
         internal override BaseEdit CreateEditor() { return new TextEdit(this); }

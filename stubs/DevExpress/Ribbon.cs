@@ -1,5 +1,5 @@
 // Stands in for the DevExpress control library: DevExpress.XtraBars.Ribbon (+ .ViewInfo, .Gallery),
-// the ribbon as a tab control of pages whose groups are tool strips, the backstage view as a pane
+// the ribbon as a tab control of pages whose groups hold their items' controls, the backstage view as a pane
 // of buttons beside the selected tab's content, and the gallery as a scrolling grid of images.
 using System;
 using System.Collections.Generic;
@@ -29,7 +29,7 @@ namespace DevExpress.XtraBars.Ribbon
         public bool ShowCustomizeItem { get; set; }
     }
 
-    /// <summary>The ribbon: one tab per page; each group a captioned tool strip of its items.</summary>
+    /// <summary>The ribbon: one tab per page; each group a captioned box of its items' controls.</summary>
     public class RibbonControl : TabControl, ISupportInitialize
     {
         private bool initializing;
@@ -57,11 +57,11 @@ namespace DevExpress.XtraBars.Ribbon
         public bool ShowToolbarCustomizeItem { get; set; }
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
 
-        /// <summary>Lays the pages, groups and item links out again.</summary>
+        /// <summary>Lays the pages, groups and item links out again: a group's items go in columns, small ones three high.</summary>
         internal void Rebuild()
         {
             if (initializing) return;
-            TabPage selected = SelectedTab;
+            int selected = SelectedIndex;
             foreach (TabPage old in TabPages) old.Dispose();
             TabPages.Clear();
             foreach (RibbonPage page in Pages)
@@ -69,25 +69,30 @@ namespace DevExpress.XtraBars.Ribbon
                 page.Ribbon = this;
                 TabPage tab = new TabPage(page.Text) { BackColor = SystemColors.Control };
                 page.View = tab;
-                FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+                int x = 2, height = Height - 34;
                 foreach (RibbonPageGroup group in page.Groups)
                 {
                     group.Page = page;
-                    ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.None, AutoSize = true,
-                        BackColor = SystemColors.Control, RenderMode = ToolStripRenderMode.System, CanOverflow = false, Location = new Point(3, 16) };
-                    group.ItemLinks.AddViews(strip.Items, true);
-                    GroupBox box = new GroupBox { Text = group.Text, Height = Height - 34 };
+                    GroupBox box = new GroupBox { Text = group.Text, Location = new Point(x, 0), Height = height };
                     group.View = box;
-                    box.Controls.Add(strip);
-                    box.Width = Math.Max(strip.PreferredSize.Width + 8, TextRenderer.MeasureText(group.Text ?? "", box.Font).Width + 16);
-                    flow.Controls.Add(box);
+                    int cx = 6, cy = 16, colWidth = 0;
+                    foreach (BarItem item in group.ItemLinks)
+                    {
+                        Control c = item.CreateControl();
+                        Size s = c.AutoSize ? c.PreferredSize : c.Size;
+                        if (cy > 16 && (cy + s.Height > height - 4 || group.ItemLinks.BeginsGroup(item))) { cx += colWidth + 6; cy = 16; colWidth = 0; }
+                        c.Location = new Point(cx, cy);
+                        box.Controls.Add(c);
+                        cy += s.Height + 2;
+                        colWidth = Math.Max(colWidth, s.Width);
+                    }
+                    box.Width = Math.Max(cx + colWidth + 8, TextRenderer.MeasureText(group.Text ?? "", box.Font).Width + 16);
+                    tab.Controls.Add(box);
+                    x += box.Width + 4;
                 }
-                tab.Controls.Add(flow);
                 TabPages.Add(tab);
             }
-            if (selected != null)
-                foreach (RibbonPage page in Pages)
-                    if (page.View != null && page.View.Text == selected.Text) SelectedTab = page.View;
+            if (selected >= 0 && selected < TabPages.Count) SelectedIndex = selected;
         }
 
         public void BeginInit() { initializing = true; }

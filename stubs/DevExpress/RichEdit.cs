@@ -1,11 +1,9 @@
 // Stands in for the DevExpress control library: DevExpress.XtraRichEdit (+ .API.Native), the rich
 // edit control over a RichTextBox, with the document calls the code makes (insert text, images and
-// one-line tables at positions, format ranges of characters).
+// tables at positions, format ranges of characters).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -207,17 +205,26 @@ namespace DevExpress.XtraRichEdit.API.Native
         public DocumentRange AppendText(string text) { return Insert(box.TextLength, b => b.SelectedText = text, true); }
         public DocumentRange InsertText(DocumentPosition position, string text) { return Insert(position.ToInt(), b => b.SelectedText = text, true); }
 
+        /// <summary>Inserts an image as a square of its average colour and height (a RichTextBox under Mono draws no pictures).</summary>
         public DocumentRange InsertImage(DocumentPosition position, Image image)
         {
-            StringBuilder rtf = new StringBuilder();
-            using (MemoryStream png = new MemoryStream())
-            {
-                image.Save(png, ImageFormat.Png);
-                rtf.AppendFormat(@"{{\rtf1{{\pict\pngblip\picw{0}\pich{1}\picwgoal{2}\pichgoal{3} ", image.Width, image.Height, image.Width * 15, image.Height * 15);
-                foreach (byte b in png.ToArray()) rtf.Append(b.ToString("x2"));
-                rtf.Append("}}");
-            }
-            return Insert(position.ToInt(), b => b.SelectedRtf = rtf.ToString(), false);
+            DocumentRange range = Insert(position.ToInt(), b => b.SelectedText = "\u25a0", false);
+            Format(range.Start.ToInt(), range.Length, new CharacterProperties(range) { FontSize = Math.Max(1f, image.Height * 0.75f), ForeColor = AverageColor(image) });
+            return range;
+        }
+
+        private static Color AverageColor(Image image)
+        {
+            Bitmap bmp = new Bitmap(image);
+            long r = 0, g = 0, b = 0, n = 0;
+            for (int y = 0; y < bmp.Height; y += Math.Max(1, bmp.Height / 16))
+                for (int x = 0; x < bmp.Width; x += Math.Max(1, bmp.Width / 16))
+                {
+                    Color c = bmp.GetPixel(x, y);
+                    r += (c.R * c.A + 255 * (255 - c.A)) / 255; g += (c.G * c.A + 255 * (255 - c.A)) / 255; b += (c.B * c.A + 255 * (255 - c.A)) / 255; n++;
+                }
+            bmp.Dispose();
+            return n == 0 ? Color.White : Color.FromArgb((int)(r / n), (int)(g / n), (int)(b / n));
         }
 
         public Table InsertTable(DocumentPosition position, int rows, int columns, AutoFitBehaviorType autoFit)
@@ -250,11 +257,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         {
             at = Math.Max(0, Math.Min(at, box.TextLength));
             int before = box.TextLength;
-            bool readOnly = box.ReadOnly;
-            box.ReadOnly = false;
-            box.Select(at, 0);
-            write(box);
-            box.ReadOnly = readOnly;
+            Editable(() => { box.Select(at, 0); write(box); });
             int length = box.TextLength - before;
             foreach (DocumentPosition p in tracked)
                 if (p.Offset > at) p.Offset += length;
@@ -266,14 +269,26 @@ namespace DevExpress.XtraRichEdit.API.Native
         private void Format(int start, int length, CharacterProperties cp)
         {
             if (length <= 0) return;
-            box.Select(start, length);
-            Font f = box.SelectionFont ?? box.Font;
-            if (cp.FontSize.HasValue || cp.Bold.HasValue)
-                box.SelectionFont = new Font(f.FontFamily, cp.FontSize ?? f.Size,
-                    cp.Bold.HasValue ? (cp.Bold.Value ? f.Style | FontStyle.Bold : f.Style & ~FontStyle.Bold) : f.Style);
-            if (cp.ForeColor.HasValue) box.SelectionColor = cp.ForeColor.Value.IsEmpty ? box.ForeColor : cp.ForeColor.Value;
-            if (cp.BackColor.HasValue) box.SelectionBackColor = cp.BackColor.Value;
-            box.Select(caret, 0);
+            Editable(() =>
+            {
+                box.Select(start, length);
+                Font f = box.SelectionFont ?? box.Font;
+                if (cp.FontSize.HasValue || cp.Bold.HasValue)
+                    box.SelectionFont = new Font(f.FontFamily, cp.FontSize ?? f.Size,
+                        cp.Bold.HasValue ? (cp.Bold.Value ? f.Style | FontStyle.Bold : f.Style & ~FontStyle.Bold) : f.Style);
+                if (cp.ForeColor.HasValue) box.SelectionColor = cp.ForeColor.Value.IsEmpty ? box.ForeColor : cp.ForeColor.Value;
+                if (cp.BackColor.HasValue) box.SelectionBackColor = cp.BackColor.Value;
+                box.Select(caret, 0);
+            });
+        }
+
+        /// <summary>Runs a change with the control's read-only state set aside (Mono ignores changes to a read-only box).</summary>
+        private void Editable(Action change)
+        {
+            bool readOnly = box.ReadOnly;
+            box.ReadOnly = false;
+            try { change(); }
+            finally { box.ReadOnly = readOnly; }
         }
     }
 }
