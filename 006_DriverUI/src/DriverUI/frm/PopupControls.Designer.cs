@@ -336,7 +336,7 @@ namespace DriverUI.frm
             // pictureEdit1
             // 
             resources.ApplyResources(this.pictureEdit1, "pictureEdit1");
-            this.pictureEdit1.EditValue = global::DriverUI.frm.Properties.Resources.LorroLin_128;
+            this.pictureEdit1.EditValue = global::DriverUI.frm.Properties.Resources.HID_logo_128;
             this.pictureEdit1.Name = "pictureEdit1";
             this.pictureEdit1.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             // 

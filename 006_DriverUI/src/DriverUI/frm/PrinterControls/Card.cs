@@ -32,12 +32,14 @@ namespace DriverUI.frm.PrinterControls
         /// <returns>If true, no problems were detected with any of printer properties.</returns>
         public bool InitializeView(PrinterProperties printerProps)
         {
-            // This defaults to false when the 3in option is absent, giving the larger 3.6 scale
-            // and a collapsed back panel.
+            // This defaults to false when the 3in option is absent, giving the larger 3.6 scale.
             bool bIs3in = false;
             string strPropValue = "";
             if (printerProps.RipConfig.GetPropValue(RipProps.cOptions3in, ref strPropValue) == true)
                 bIs3in = System.Convert.ToBoolean(strPropValue);
+            bool bDuplex = false;
+            if (printerProps.RipConfig.GetPropValue(RipProps.Duplex, ref strPropValue) == true)
+                bDuplex = System.Convert.ToBoolean(strPropValue);
 
             // FrontSide must be set before the Init calls below, because they choose panels,
             // offsets and labels by it. The designer leaves both sides false.
@@ -52,8 +54,9 @@ namespace DriverUI.frm.PrinterControls
             cardSide2.Portrait = !printerProps.PrintLandscape;
 
             splitContainer_card.Panel1Collapsed = bIs3in == true ? false : false;
-            // Panel1 always stays visible; the back side in Panel2 is shown only for 3in cards.
-            splitContainer_card.Panel2Collapsed = bIs3in == true ? false : true;
+            // Panel1 always stays visible; the back side in Panel2 is shown only for cards printed
+            // on both sides.
+            splitContainer_card.Panel2Collapsed = bDuplex == true ? false : true;
 
             // add the areas define on each side
             InitDefinedAreas(cardSide1, printerProps);
@@ -249,7 +252,7 @@ namespace DriverUI.frm.PrinterControls
                 frontPosOffsetX = bIsMetric == true ? PageSetup.PixelsToMillimeters(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX)) : PageSetup.PixelsToInches(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX));
 
             if (printerProps.RipConfig.GetPropValue(RipProps.cImageOffsetFrontY, ref strValue) == true)
-                frontPosOffsetY = bIsMetric == true ? PageSetup.PixelsToMillimeters(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX)) : PageSetup.PixelsToInches(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX));
+                frontPosOffsetY = bIsMetric == true ? PageSetup.PixelsToMillimeters(Convert.ToInt32(strValue), Convert.ToInt32(strDpiY)) : PageSetup.PixelsToInches(Convert.ToInt32(strValue), Convert.ToInt32(strDpiY));
 
             // Back offsets are read only when the flattener option is on. Otherwise they stay 0
             // and no back placement lines are drawn.
@@ -259,11 +262,12 @@ namespace DriverUI.frm.PrinterControls
                     backPosOffsetX = bIsMetric == true ? PageSetup.PixelsToMillimeters(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX)) : PageSetup.PixelsToInches(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX));
 
                 if (printerProps.RipConfig.GetPropValue(RipProps.cImageOffsetBackY, ref strValue) == true)
-                    backPosOffsetY = bIsMetric == true ? PageSetup.PixelsToMillimeters(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX)) : PageSetup.PixelsToInches(Convert.ToInt32(strValue), Convert.ToInt32(strDpiX));
+                    backPosOffsetY = bIsMetric == true ? PageSetup.PixelsToMillimeters(Convert.ToInt32(strValue), Convert.ToInt32(strDpiY)) : PageSetup.PixelsToInches(Convert.ToInt32(strValue), Convert.ToInt32(strDpiY));
             }
 
-            // Two blank labels before the side heading and one after it space it out.
-            cardSide.AddLabel("", 12);
+            // Two blank labels before the side heading and one after it space it out. The first
+            // clears the text of an earlier call.
+            cardSide.AddLabel("", 12, false, true);
             cardSide.AddLabel("", 12, false);
             cardSide.AddLabel((cardSide.FrontSide == true ? Resources.FrontSide : Resources.BackSide) + ":", 12, true);
             cardSide.AddLabel("", 12);

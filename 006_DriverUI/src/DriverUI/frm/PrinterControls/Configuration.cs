@@ -364,7 +364,7 @@ namespace DriverUI.frm.PrinterControls
                     case ConfigDetails.CardCount:
                         if (DetailDescription[ConfigDetails.CardCount].Length > 0)
                         {
-                            strValue = Resources.CardCount + ": " + DetailDescription[ConfigDetails.CardCount];
+                            strValue = String.Format(Resources.CardCount, DetailDescription[ConfigDetails.CardCount]);
                             bAdd = true;
                         }
                         break;
