@@ -42,19 +42,19 @@ namespace DriverUI.frm
             this.barCheckItem_autoSplit.SuperTip = NewSuperTip(Resources.TTTitleAutoSplit, Resources.TTContentsAutoSplit);
             this.barCheckItem_manualColor = NewCheckItem(Resources.ManualRibbon, this.barCheckItem_manualColor_ItemClick);
             this.barCheckItem_manualColor.SuperTip = NewSuperTip(Resources.TTTitleManualColor, Resources.TTContentsManualColor);
-            this.barSubItem_duplex.AddItem(this.barCheckItem_duplexSingleSided);
-            this.barSubItem_duplex.AddItem(this.barCheckItem_duplexDualSided);
-            this.barSubItem_orientation.AddItem(this.barCheckItem_portrait);
-            this.barSubItem_orientation.AddItem(this.barCheckItem_landscape);
-            this.barSubItem_orientation.AddItem(this.barCheckItem_flipCard);
-            this.barSubItem_ribbonColor.AddItem(this.barCheckItem_autoColor);
-            this.barSubItem_ribbonColor.AddItem(this.barCheckItem_autoSplit);
-            this.barSubItem_ribbonColor.AddItem(this.barCheckItem_manualColor);
+            this.barSubItem_duplex.ItemLinks.Add(this.barCheckItem_duplexSingleSided);
+            this.barSubItem_duplex.ItemLinks.Add(this.barCheckItem_duplexDualSided);
+            this.barSubItem_orientation.ItemLinks.Add(this.barCheckItem_portrait);
+            this.barSubItem_orientation.ItemLinks.Add(this.barCheckItem_landscape);
+            this.barSubItem_orientation.ItemLinks.Add(this.barCheckItem_flipCard);
+            this.barSubItem_ribbonColor.ItemLinks.Add(this.barCheckItem_autoColor);
+            this.barSubItem_ribbonColor.ItemLinks.Add(this.barCheckItem_autoSplit);
+            this.barSubItem_ribbonColor.ItemLinks.Add(this.barCheckItem_manualColor);
 
             // One button for each page and dialog. A page whose assembly is not referenced yet
-            // gets a disabled button (null).
-            this.barButtonItem_intensity = NewButton(Resources.TTTitleColorIntensity, Resources.TTContentsColorIntensity, Resources.ColorIntensity_32x32, this.barButtonItem_intensity_ItemClick);
-            this.barButtonItem_imageTransfer = NewButton(Resources.TTTitleImageTransfer, Resources.TTContentsImageTransfer, Resources.ImageTransfer_32x32, this.barButtonItem_imageTransfer_ItemClick);
+            // gets a disabled button (null); the two popups are PopupControls' and come later.
+            this.barButtonItem_intensity = NewButton(Resources.TTTitleColorIntensity, Resources.TTContentsColorIntensity, Resources.ColorIntensity_32x32, null);
+            this.barButtonItem_imageTransfer = NewButton(Resources.TTTitleImageTransfer, Resources.TTContentsImageTransfer, Resources.ImageTransfer_32x32, null);
             this.barButtonItem_flattener = NewButton(Resources.TTTitleFlattener, Resources.TTContentsFlattener, Resources.Flattner_32x32, (s, e) => ShowDialog(new Dialogs.Flattener(_printerProps)));
             this.barButtonItem_lamination = NewButton(Resources.Lamination, Resources.Lamination, Resources.laminator_32x32, (s, e) => ShowDialog(new Dialogs.Lamination(_printerProps)));
             this.barButtonItem_definedAreas = NewButton(Resources.TTTitleDefinedAreas, Resources.TTContentsDefinedAreas, Resources.DefinedArea_32x32, null);

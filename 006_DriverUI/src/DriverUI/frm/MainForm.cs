@@ -26,12 +26,7 @@ namespace DriverUI.frm
         private PrinterProperties _printerProps;
         private PopupControls _popupControls;
         private IPrinterControl _currentPage;
-        private List<BarCheckItem> _cardTypeItems = new List<BarCheckItem>();
-
-        private MainForm()
-        {
-            InitializeComponent();
-        }
+        private Dictionary<BarCheckItem, string> _cardTypeItems = new Dictionary<BarCheckItem, string>();
 
         public MainForm(PrinterProperties printerProps)
         {
@@ -40,13 +35,16 @@ namespace DriverUI.frm
             _printerProps = printerProps;
             _popupControls = new PopupControls(this, printerProps);
             ribbonControl.ApplicationButtonDropDownControl = _popupControls.backstageView_mainForm;
+            barButtonItem_intensity.DropDownControl = _popupControls.popupContainer_intensity;
+            barButtonItem_intensity.Enabled = true;
+            barButtonItem_imageTransfer.DropDownControl = _popupControls.popupContainer_imageTransfer;
+            barButtonItem_imageTransfer.Enabled = true;
             Text = printerProps.PrinterName;
             foreach (MediaItem media in PageSetup.GetCardTypes(printerProps))
             {
                 BarCheckItem item = NewCheckItem(media.Description, barCheckItem_card_ItemClick);
-                item.Tag = media.Value;
-                barSubItem_card.AddItem(item);
-                _cardTypeItems.Add(item);
+                barSubItem_card.ItemLinks.Add(item);
+                _cardTypeItems.Add(item, media.Value);
             }
 
             ShowPage(new PrinterControls.Card());
@@ -119,8 +117,8 @@ namespace DriverUI.frm
             barCheckItem_manualColor.Checked = !_printerProps.AutoColor;
             strValue = "";
             _printerProps.RipConfig.GetPropValue(RipProps.CardType, ref strValue);
-            foreach (BarCheckItem item in _cardTypeItems)
-                item.Checked = (string)item.Tag == strValue;
+            foreach (KeyValuePair<BarCheckItem, string> item in _cardTypeItems)
+                item.Key.Checked = item.Value == strValue;
 
             if (_currentPage != null)
                 _currentPage.InitializeView(_printerProps);
@@ -130,7 +128,7 @@ namespace DriverUI.frm
 
         private void barCheckItem_card_ItemClick(object sender, ItemClickEventArgs e)
         {
-            _printerProps.RipConfig.SetPropValue(RipProps.CardType, (string)e.Item.Tag);
+            _printerProps.RipConfig.SetPropValue(RipProps.CardType, _cardTypeItems[(BarCheckItem)e.Item]);
             UpdateView(PrinterControl.PrinterSetup);
         }
 
@@ -184,16 +182,6 @@ namespace DriverUI.frm
             _printerProps.AutoColor = false;
             _printerProps.SplitRibbon = false;
             UpdateView(PrinterControl.PrinterSetup);
-        }
-
-        private void barButtonItem_intensity_ItemClick(object sender, ItemClickEventArgs e)
-        {
-            _popupControls.popupContainer_intensity.ShowPopup(Control.MousePosition);
-        }
-
-        private void barButtonItem_imageTransfer_ItemClick(object sender, ItemClickEventArgs e)
-        {
-            _popupControls.popupContainer_imageTransfer.ShowPopup(Control.MousePosition);
         }
 
         #endregion
