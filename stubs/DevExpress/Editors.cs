@@ -212,6 +212,7 @@ namespace DevExpress.XtraEditors
             internal Action<bool> Spun;
             public override void UpButton() { base.UpButton(); if (Spun != null) Spun(true); }
             public override void DownButton() { base.DownButton(); if (Spun != null) Spun(false); }
+            internal void ShowValue() { UpdateEditText(); }
         }
 
         public SpinEdit() : this(new RepositoryItemSpinEdit()) { }
@@ -239,7 +240,8 @@ namespace DevExpress.XtraEditors
             int decimals = p.Mask.Decimals();
             Box.DecimalPlaces = p.IsFloatValue ? (decimals >= 0 ? decimals : 2) : 0;
             Box.ReadOnly = p.TextEditStyle != TextEditStyles.Standard;
-            Box.TextAlign = p.Appearance.TextOptions.HAlignment == HorzAlignment.Default ? HorizontalAlignment.Right : p.Appearance.TextOptions.ToHorizontalAlignment();
+            Box.TextAlign = p.Appearance.TextOptions.ToHorizontalAlignment();
+            ((SpinBox)Box).ShowValue();
         }
     }
 
@@ -466,6 +468,43 @@ namespace DevExpress.XtraEditors
                 FlatStyle = value == BorderStyles.Style3D || value == BorderStyles.Default ? FlatStyle.Standard : FlatStyle.Flat;
                 FlatAppearance.BorderSize = value == BorderStyles.NoBorder ? 0 : 1;
             }
+        }
+    }
+
+    /// <summary>A button with an arrow part on its right that opens its DropDownControl menu.</summary>
+    public class DropDownButton : SimpleButton
+    {
+        private const int ArrowWidth = 16;
+        private bool onArrow;
+
+        public DropDownButton()
+        {
+            Appearance.Changed += delegate { TextAlign = Appearance.TextOptions.ToContentAlignment(ContentAlignment.MiddleCenter); };
+        }
+
+        public PopupMenu DropDownControl { get; set; }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            onArrow = e.X >= Width - ArrowWidth;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (onArrow && DropDownControl != null)
+                DropDownControl.Menu.Show(this, new Point(0, Height));
+            else
+                base.OnClick(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int x = Width - ArrowWidth, y = Height / 2;
+            e.Graphics.DrawLine(SystemPens.ControlDark, x, 4, x, Height - 5);
+            e.Graphics.FillPolygon(Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText,
+                new[] { new Point(x + 4, y - 2), new Point(x + 12, y - 2), new Point(x + 8, y + 2) });
         }
     }
 
