@@ -132,7 +132,13 @@ namespace DriverUI.dvm
             { RipProps.MagTrack3Density,                  new RipXmlSchema("MagneticEncodingTrack3", "Density")   },
             { RipProps.MagTrack3BitOrder,                 new RipXmlSchema("MagneticEncodingTrack3", "ReverseBitOrder")   },
             { RipProps.MagTrack3AddZeros,                 new RipXmlSchema("MagneticEncodingTrack3", "AddLeadingZeros")   },
-            { RipProps.MagTrack3ReverseBits,              new RipXmlSchema("MagneticEncodingTrack3", "ReverseAllBits")    }
+            { RipProps.MagTrack3ReverseBits,              new RipXmlSchema("MagneticEncodingTrack3", "ReverseAllBits")    },
+
+            { RipProps.cOptions3in,                       new RipXmlSchema("DeviceOptions", "Options3in")         },
+            { RipProps.RIP_prop_Overlay,                  new RipXmlSchema("DeviceOptions", "Overlay")            },
+            { RipProps.PostPrintLength,                   new RipXmlSchema("DeviceOptions", "MetricUnits")        },
+            { RipProps.cEnableImageTransferNoPreheat,     new RipXmlSchema("ImageTransfer", "NoPreheat")          },
+            { RipProps.PremiumTemp,                       new RipXmlSchema("ImageTransfer", "PremiumTemperature") }
         };
 
         /// <summary>

@@ -375,7 +375,7 @@ namespace DriverUI.dvm
         }
         public bool MergeInputDevmode(string strModelName, IntPtr pdmOut, IntPtr pdmIn)
         {
-            bool bRet = true;
+            bool bRet = false;
             try
             {
                 OEMDEVMODE devmodeIn = (OEMDEVMODE)Marshal.PtrToStructure(pdmIn, typeof(OEMDEVMODE));
@@ -417,7 +417,7 @@ namespace DriverUI.dvm
                         ripConfigOut.SetPropValue(RipProps.DevOptDualSided, strDplxMode);
 
                         //// Handle remaining global settings
-                        UpdateDevmode(pdmOut, ripConfigOut);
+                        bRet = UpdateDevmode(pdmOut, ripConfigOut);
                     }
                 }
             }
@@ -847,7 +847,7 @@ namespace DriverUI.dvm
                 RipConfigParser ripParser = new RipConfigParser();
                 if (ripParser.InitParser(strModelName, ref strConfig))
                 {
-                    List<string> listValues = ripParser.GetValidValues(RipProps.ImgClrRibbonType);
+                    List<string> listValues = ripParser.GetRibbons().Select(x => x.Value).ToList();
                     foreach (String strValue in listValues)
                     {
                         // All color ribbons have YMC as part of name

@@ -163,6 +163,24 @@ namespace DriverUI.dvm
          RotateImage180 = (from bool x in Enumerable.Repeat(false, DefinedAreas.MaxPageCount) select false).ToArray();
       }
 
+      /// <summary>
+      /// The card size from the rip config (microns) in millimetres; a missing or non-numeric
+      /// value throws FormatException.
+      /// </summary>
+      public float CardLength_mm()
+      {
+         string strLength = "";
+         RipConfig.GetPropValue(RipProps.CardLength, ref strLength);
+         return Convert.ToInt32(strLength) / 1000.0f;
+      }
+
+      public float CardWidth_mm()
+      {
+         string strWidth = "";
+         RipConfig.GetPropValue(RipProps.CardWidth, ref strWidth);
+         return Convert.ToInt32(strWidth) / 1000.0f;
+      }
+
       public bool RestoreFromCache()
       {
          bool retVal = true;
