@@ -47,8 +47,8 @@ namespace DriverUI.utl.PrinterControls
          this.gridColumn_value.OptionsColumn.AllowEdit = false;
          hyp_editAdvancedSettings.Text = _strEditSettings;
 
-         // The worker is created and started only on the first call. Later calls only reset the
-         // edit state; reloads go through the refresh link.
+         // The worker is created and started on the first call after construction or OnClose.
+         // Later calls only reset the edit state; reloads go through the refresh link.
          if (_workerThread == null)
          {
             // Set state to not ready for settings.
@@ -85,6 +85,7 @@ namespace DriverUI.utl.PrinterControls
             _workerThread.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(workerThread_RunWorkerCompleted);
             _workerThread.CancelAsync();
             _threadEnded.WaitOne(5000);
+            _workerThread = null;
          }
       }
       #endregion Constructor and Initialization
@@ -175,7 +176,7 @@ namespace DriverUI.utl.PrinterControls
       /// </summary>
       private void workerThread_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
       {
-         if (e.Cancelled)
+         if (e.Cancelled || e.Error != null)
          {
             label_noConnection.Visible = true;
          }

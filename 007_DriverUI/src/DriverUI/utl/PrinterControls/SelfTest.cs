@@ -93,7 +93,7 @@ namespace DriverUI.utl.PrinterControls
 			dataSource.Add(new TestItem(Resources.RestartThePrinter, Resources.RestartPrinter_cmd, 50));
 			dataSource.Add(new TestItem(Resources.CycleTransferLiftMotor, Resources.MotorTransferRoller_cmd, 1));
 			dataSource.Add(new TestItem(Resources.RunFilmSupplyMotor, Resources.FilmSupply_cmd, 2));
-			dataSource.Add(new TestItem(Resources.RunFilmTakeupMotor, Resources.RibbonTakeup_cmd, 2));
+			dataSource.Add(new TestItem(Resources.RunFilmTakeupMotor, Resources.FilmTakeup_cmd, 2));
 
 			listBox_mechanicalTests.DisplayMember = "Name";
 			listBox_mechanicalTests.ValueMember = "Value";
@@ -389,6 +389,14 @@ namespace DriverUI.utl.PrinterControls
 								item = dataSource.FirstOrDefault(x => x.Name == Resources.FilmPrintSlottedSensor);
 								if (null == item)
 									dataSource.Add(new SensorState(Resources.FilmPrintSlottedSensor, sl[1]));
+								else
+									item.Value = sl[1];
+								break;
+
+							case "FPR":
+								item = dataSource.FirstOrDefault(x => x.Name == Resources.FilmPrintReflectiveSensor);
+								if (null == item)
+									dataSource.Add(new SensorState(Resources.FilmPrintReflectiveSensor, sl[1]));
 								else
 									item.Value = sl[1];
 								break;

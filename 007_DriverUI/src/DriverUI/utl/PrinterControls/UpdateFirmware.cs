@@ -156,7 +156,7 @@ namespace DriverUI.utl.PrinterControls
                         int statusCounter = 0;
 
                         // The loop only ends when a status branch clears Updating. If a status
-                        // query throws, the catch below leaves Updating true and the result false.
+                        // query throws, the catch below clears Updating and the result is false.
                         while (Updating)
                         {
                             TimeSpan elapsed = DateTime.UtcNow - UpdateStartTime;
@@ -179,13 +179,18 @@ namespace DriverUI.utl.PrinterControls
                                 {
                                     // Code 32 only counts as completion after the stage has
                                     // reached FinalizingUpdate; seeing 32 earlier leaves the stage
-                                    // unchanged and keeps polling.
+                                    // unchanged and keeps polling until the 250-second limit.
                                     case 32:    // Printer is ready so firmware update is complete
                                         if (Stage == UpdateStage.FinalizingUpdate)
                                         {
                                             Stage = UpdateStage.UpdateComplete;
                                             Updating = false;
                                             bCompleted = true;
+                                        }
+                                        else if (elapsed.TotalSeconds > 250)
+                                        {
+                                            Stage = UpdateStage.UpdateTimedOut;
+                                            Updating = false;
                                         }
                                         break;
 
@@ -235,6 +240,7 @@ namespace DriverUI.utl.PrinterControls
                 }
                 catch (Exception)
                 {
+                    Updating = false;
                 }
             }
             return bCompleted;
@@ -279,7 +285,7 @@ namespace DriverUI.utl.PrinterControls
             // ';' or the end is split on commas. When there are exactly four fields, the fourth is
             // parsed as the status. For example "JOB:a,b,c,64;" gives 64. A later match overwrites
             // an earlier one.
-            Byte[] bytes = BidiPrinter.QueryPrinter(PrinterName, Properties.Resources.JobStatus_cmd);
+            Byte[] bytes = BidiPrinter.QueryPrinter(szPrinterName, Properties.Resources.JobStatus_cmd);
             for (int iSpot = 0; iSpot < bytes.Length; iSpot++)
             {
                 if (IsMatch(bytes, iSpot, _cmdJobLabel))
