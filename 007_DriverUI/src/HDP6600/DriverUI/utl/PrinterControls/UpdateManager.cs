@@ -15,12 +15,14 @@ namespace HDP6600.DriverUI.utl.PrinterControls
   using DevExpress.XtraGrid.Views.Base;
   using DevExpress.XtraGrid.Views.Grid;
   using Ionic.Zip;
-  using HDP6600.DriverUI.dvm;
+  using global::DriverUI.dvm;
+  using global::DriverUI.utl;
+  using global::DriverUI.utl.PrinterControls;
 
   using HID.ProductUpdater;
   using HID.ProductUpdater.Client;
   using HID.ProductUpdater.Client.ProductUpdateService;
-  using HDP6600.DriverUI.utl.Properties;
+  using global::DriverUI.utl.Properties;
   using System.Threading.Tasks;
   using DevExpress.XtraEditors.Controls;
 
@@ -54,9 +56,9 @@ namespace HDP6600.DriverUI.utl.PrinterControls
     private object _productUpdater;
 
     /// <summary>
-    /// URI to the update server
+    /// URI to the update server, from the setting UPDATE_SERVICE_URI (environment)
     /// </summary>
-    private readonly string _updateServerURI = "http://support.vendor.example/ProductUpdater/ProductService.asmx";
+    private readonly string _updateServerURI = Environment.GetEnvironmentVariable("UPDATE_SERVICE_URI");
 
     /// <summary>
     /// file extension for partially downloaded files
@@ -283,6 +285,8 @@ namespace HDP6600.DriverUI.utl.PrinterControls
       {
         if (this._productUpdater == null)
         {
+          this._firmwareUpdateMonitor.Tick += this.firmwareUpdateMonitor_Tick;
+
           // determine Downloads folder for current user
           SHGetKnownFolderPath(_guidDownloadFolder, 0, IntPtr.Zero, out _downloadFolder);
 
@@ -294,12 +298,8 @@ namespace HDP6600.DriverUI.utl.PrinterControls
           productUpdateManager.Products.Add(new HID.ProductUpdater.Client.ProductUpdateService.Product() { ProductID = this._driverID, Version = printerProps.DeviceConfig.DriverVersion });
           productUpdateManager.Products.Add(new HID.ProductUpdater.Client.ProductUpdateService.Product() { ProductID = this._firmwareID, Version = printerProps.DeviceConfig.FirmwareVersion });
 
-          System.Version.TryParse(printerProps.DeviceConfig.DriverVersion, out this._driverVersion);
-          System.Version.TryParse(printerProps.DeviceConfig.FirmwareVersion, out this._firmwareVersion);
-
           // setup events
           productUpdateManager.UpdatesAvailable += this.productUpdateManager_UpdatesAvailable;
-          this._firmwareUpdateMonitor.Tick += this.firmwareUpdateMonitor_Tick;
         }
       }
       catch (Exception)
@@ -330,6 +330,10 @@ namespace HDP6600.DriverUI.utl.PrinterControls
         }
         else
         {
+          // the versions as the printer page has read them by now
+          System.Version.TryParse(this._printerProps.DeviceConfig.DriverVersion, out this._driverVersion);
+          System.Version.TryParse(this._printerProps.DeviceConfig.FirmwareVersion, out this._firmwareVersion);
+
           // send request for product update information
           var updateIds = new ArrayOfInt();
           updateIds.Add(this._driverID);
