@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DriverUI.dvm;
+using DriverUI.net;
 using DriverUI.frm;
 
 namespace PrefsHost

@@ -182,7 +182,10 @@ namespace DevExpress.XtraBars
             menu.Show(view, new Point(0, view.Height));
         }
 
-        internal override void Sync(Control c) { base.Sync(c); c.Text = Caption + " \u25be"; }
+        private Image largeGlyph;
+        public Image LargeGlyph { get { return largeGlyph; } set { largeGlyph = value; SyncAll(); } }
+
+        internal override void Sync(Control c) { base.Sync(c); c.Text = Caption + " \u25be"; ((ButtonBase)c).Image = largeGlyph; }
 
         internal override ToolStripItem NewMenuItem()
         {

@@ -57,13 +57,38 @@ namespace DevExpress.XtraBars.Ribbon
         public bool ShowToolbarCustomizeItem { get; set; }
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
 
+        private object applicationButtonDropDownControl;
+        private bool rebuilding;
+
+        /// <summary>
+        /// The backstage view the application button opens: a first "File" tab; while it is
+        /// selected the view covers the form below the ribbon.
+        /// </summary>
+        public object ApplicationButtonDropDownControl
+        {
+            get { return applicationButtonDropDownControl; }
+            set { applicationButtonDropDownControl = value; Rebuild(); if (TabPages.Count > 1) SelectedIndex = 1; }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            Control backstage = applicationButtonDropDownControl as Control;
+            if (backstage == null || Parent == null || rebuilding) return;
+            if (backstage.Parent != Parent) { Parent.Controls.Add(backstage); backstage.Dock = DockStyle.Fill; }
+            backstage.Visible = SelectedIndex == 0;
+            if (backstage.Visible) backstage.BringToFront();
+        }
+
         /// <summary>Lays the pages, groups and item links out again: a group's items go in columns, small ones three high.</summary>
         internal void Rebuild()
         {
             if (initializing) return;
+            rebuilding = true;
             int selected = SelectedIndex;
             foreach (TabPage old in TabPages) old.Dispose();
             TabPages.Clear();
+            if (applicationButtonDropDownControl != null) TabPages.Add(new TabPage("File"));
             foreach (RibbonPage page in Pages)
             {
                 page.Ribbon = this;
@@ -93,6 +118,7 @@ namespace DevExpress.XtraBars.Ribbon
                 TabPages.Add(tab);
             }
             if (selected >= 0 && selected < TabPages.Count) SelectedIndex = selected;
+            rebuilding = false;
         }
 
         public void BeginInit() { initializing = true; }
@@ -172,9 +198,16 @@ namespace DevExpress.XtraBars.Ribbon
                     if (tab == null) continue;
                     tab.selected = tab == value;
                     if (tab.View != null) ((ToolStripButton)tab.View).Checked = tab.selected;
-                    if (tab.ContentControl != null) tab.ContentControl.Visible = tab.selected;
+                    // The content shows once the view is on a form, not while it is being built.
+                    if (tab.ContentControl != null && IsHandleCreated) tab.ContentControl.Visible = tab.selected;
                 }
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            SelectedTab = selectedTab;
         }
 
         public int SelectedTabIndex

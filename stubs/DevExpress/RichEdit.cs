@@ -93,6 +93,7 @@ namespace DevExpress.XtraRichEdit
         }
 
         public override string Text { get { return base.Text; } set { base.Text = value; Document.Reset(); } }
+        public string RtfText { get { return Rtf; } set { Rtf = value; } }
 
         /// <summary>The area that shows the document.</summary>
         public Rectangle ViewBounds { get { return ClientRectangle; } }

@@ -58,7 +58,7 @@ namespace DriverUI.frm
             this.barButtonItem_flattener = NewButton(Resources.TTTitleFlattener, Resources.TTContentsFlattener, Resources.Flattner_32x32, (s, e) => ShowDialog(new Dialogs.Flattener(_printerProps)));
             this.barButtonItem_lamination = NewButton(Resources.Lamination, Resources.Lamination, Resources.laminator_32x32, (s, e) => ShowDialog(new Dialogs.Lamination(_printerProps)));
             this.barButtonItem_definedAreas = NewButton(Resources.TTTitleDefinedAreas, Resources.TTContentsDefinedAreas, Resources.DefinedArea_32x32, null);
-            this.barButtonItem_card = NewButton(Resources.CardSize, Resources.TTContentsCard, Resources.cardSize_32x32, (s, e) => ShowPage(new PrinterControls.Card()));
+            this.barButtonItem_card = NewButton("Card", "", Resources.cardSize_32x32, (s, e) => ShowPage(new PrinterControls.Card()));
             this.barButtonItem_configuration = NewButton(Resources.Printer, Resources.Details, Resources.PrintMode_32x32, (s, e) => ShowPage(new PrinterControls.Configuration(this)));
             this.barButtonItem_advancedSettings = NewButton(Resources.TTTitleAdvancedSettings, Resources.TTContentsAdvancedSettings, Resources.AdvancedSettings_32x32, null);
             this.barButtonItem_calibrateSensors = NewButton(Resources.TTTitleCalibrateSensors, Resources.TTContentsCalibrateSensors, Resources.Calibrate_32x32, null);
@@ -73,10 +73,10 @@ namespace DriverUI.frm
             RibbonPage ribbonPage_setup = new RibbonPage();
             ribbonPage_setup.Text = "Printing Preferences";
             ribbonPage_setup.Groups.AddRange(new RibbonPageGroup[] {
-                NewGroup(Resources.CardSize, this.barSubItem_card, this.barSubItem_duplex, this.barSubItem_orientation),
+                NewGroup("Card", this.barSubItem_card, this.barSubItem_duplex, this.barSubItem_orientation),
                 NewGroup(Resources.Color, this.barSubItem_ribbonColor, this.barButtonItem_intensity, this.barButtonItem_imageTransfer,
                     this.barButtonItem_flattener, this.barButtonItem_lamination, this.barButtonItem_definedAreas),
-                NewGroup(Resources.Details, this.barButtonItem_card, this.barButtonItem_configuration) });
+                NewGroup("View", this.barButtonItem_card, this.barButtonItem_configuration) });
             RibbonPage ribbonPage_utilities = new RibbonPage();
             ribbonPage_utilities.Text = "Printer Utilities";
             ribbonPage_utilities.Groups.AddRange(new RibbonPageGroup[] {
@@ -87,7 +87,7 @@ namespace DriverUI.frm
 
             this.panel_page.Dock = DockStyle.Fill;
             this.Ribbon = this.ribbonControl;
-            this.ClientSize = new Size(1040, 860);
+            this.ClientSize = new Size(1180, 860);
             this.Controls.Add(this.panel_page);
             this.Controls.Add(this.ribbonControl);
             this.StartPosition = FormStartPosition.CenterScreen;

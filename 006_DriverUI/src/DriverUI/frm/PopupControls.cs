@@ -409,7 +409,7 @@ namespace DriverUI.frm
                 var idx = imageCBoxEdit_cardType.Properties.Items.Add(new ImageComboBoxItem(media.Description,
                                 media.Value,
                                 GetImageIndex(imageCollection, "cards_32x32")));//#0
-                if (cardType.ToString() == media.Value)
+                if (cardType == (RipCardType)Enum.Parse(typeof(RipCardType), media.Value))
                     imageCBoxEdit_cardType.SelectedIndex = idx;
             }
             imageCBoxEdit_cardType.Properties.LargeImages = imageCollection;

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using DriverUI.dvm;
+using DriverUI.net;
 
 namespace DriverUI.mgr
 {
@@ -27,7 +28,7 @@ namespace DriverUI.mgr
                 devmode.dmPublic.dmOrientation = 1;     // DMORIENT_PORTRAIT
                 devmode.dmPublic.dmDuplex = 1;          // DMDUP_SIMPLEX
                 devmode.dmPublic.dmDefaultSource = 256; // first available
-                devmode.dmPublic.dmDriverExtra = (short)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
+                devmode.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
                 Marshal.StructureToPtr(devmode, pdm, true);
 
                 IPrinterDevmode printerDevmode = new PrinterDevmode();

@@ -1,0 +1,4 @@
+// PopupControls imports this namespace but uses nothing from it.
+namespace HDP6600tst
+{
+}
