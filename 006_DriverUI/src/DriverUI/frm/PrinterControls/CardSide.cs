@@ -19,8 +19,8 @@ namespace DriverUI.frm.PrinterControls
         /// in both orientations, and draw rects are in control pixels. ResizeDrawObject and
         /// MoveDrawObj convert between the two.
         /// </summary>
-        const float _cardLength = 87.7f;
-        const float _cardWidth = 56f;
+        float _cardLength = 87.7f;
+        float _cardWidth = 56f;
         const int _cardCornerArc = 4;
         const int _cardLocationX = 402;
         const int _cardLocationY = 308;
@@ -199,6 +199,14 @@ namespace DriverUI.frm.PrinterControls
             return bNewDraw;
         }
 
+        /// <summary>The card's length and width in millimetres (the model's card size).</summary>
+        public void SetCardSize(float length_mm, float width_mm)
+        {
+            _cardLength = length_mm;
+            _cardWidth = width_mm;
+            Invalidate();
+        }
+
         public bool RemoveDefinedArea(DrawObj drawObj)
         {
             bool bRemoveItem = true;
@@ -243,7 +251,7 @@ namespace DriverUI.frm.PrinterControls
                                   };
             if (!Portrait)
             {
-                PointF pivotPoint = new PointF(28.0f,43.85f);
+                PointF pivotPoint = new PointF(_cardWidth / 2, _cardLength / 2);
                 // In landscape the area rect stays in portrait card units and is turned onto the
                 // screen. Rotating 270° about the card centre (28, 43.85) and then shifting the
                 // image of the portrait corner (_cardWidth, 0) to the origin maps a portrait point
@@ -327,7 +335,7 @@ namespace DriverUI.frm.PrinterControls
 
             if (!Portrait)
             {
-                PointF pivotPoint = new PointF(43.85f, 28.0f);
+                PointF pivotPoint = new PointF(_cardLength / 2, _cardWidth / 2);
                 // This point is set after the pixel-to-card transform, so it is already in card
                 // units and is only rotated and shifted.
                 areaPoints[2].X = 0;

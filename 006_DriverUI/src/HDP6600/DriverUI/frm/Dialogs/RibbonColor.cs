@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using HDP6600.DriverUI.dvm;
-using HDP6600.DriverUI.frm.Properties;
+using global::DriverUI.dvm;
+using global::DriverUI.frm.Properties;
 
 namespace HDP6600.DriverUI.frm.Dialogs
 {
@@ -12,6 +12,22 @@ namespace HDP6600.DriverUI.frm.Dialogs
   {
     private readonly PrinterProperties    _printerProps;
     private readonly RipRibbonName[]      supportedRibbons = { RipRibbonName.Ribbon_YMCKIKI };
+
+    public RibbonColor(PrinterProperties printerProps)
+    {
+      InitializeComponent();
+      _printerProps = printerProps;
+
+      // The model's ribbons, the stored default ribbon selected; selecting it fills the packs.
+      string strRibbon = "";
+      _printerProps.RipConfig.GetPropValue(RipProps.Prop_DefaultRibbon, ref strRibbon);
+      foreach (RipConfigRibbon ribbon in _printerProps.RipConfig.GetRibbons())
+      {
+        int index = comboBox_defaultRibbon.Properties.Items.Add(ribbon);
+        if (ribbon.DeviceID.ToString() == strRibbon)
+          comboBox_defaultRibbon.SelectedIndex = index;
+      }
+    }
 
     private void comboBox_defaultRibbon_SelectedValueChanged(object sender, EventArgs e)
     {

@@ -7,11 +7,11 @@ namespace HDP6600.DriverUI.frm.PrinterControls
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private HDP6600.DriverUI.frm.CardSide cardSide1;
+        private global::DriverUI.frm.PrinterControls.CardSide cardSide1;
         private DevExpress.XtraTab.XtraTabControl xtraTabControl_definedArea;
         private DevExpress.XtraTab.XtraTabPage xtraTabPage_side1;
         private DevExpress.XtraTab.XtraTabPage xtraTabPage_side2;
-        private HDP6600.DriverUI.frm.CardSide cardSide2;
+        private global::DriverUI.frm.PrinterControls.CardSide cardSide2;
         private DevExpress.XtraEditors.PanelControl panelControl_area;
         private DevExpress.XtraEditors.CheckEdit checkEdit_halfPanel;
         private DevExpress.XtraEditors.CheckEdit checkEdit_color;
@@ -72,11 +72,11 @@ namespace HDP6600.DriverUI.frm.PrinterControls
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DefinedAreas));
-            this.cardSide1 = new HDP6600.DriverUI.frm.CardSide();
+            this.cardSide1 = new global::DriverUI.frm.PrinterControls.CardSide();
             this.xtraTabControl_definedArea = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPage_side1 = new DevExpress.XtraTab.XtraTabPage();
             this.xtraTabPage_side2 = new DevExpress.XtraTab.XtraTabPage();
-            this.cardSide2 = new HDP6600.DriverUI.frm.CardSide();
+            this.cardSide2 = new global::DriverUI.frm.PrinterControls.CardSide();
             this.panelControl_area = new DevExpress.XtraEditors.PanelControl();
             this.checkEdit_halfPanel = new DevExpress.XtraEditors.CheckEdit();
             this.checkEdit_color = new DevExpress.XtraEditors.CheckEdit();
@@ -144,7 +144,7 @@ namespace HDP6600.DriverUI.frm.PrinterControls
             // 
             this.cardSide1.AlignmentDPI = new System.Drawing.Point(600, 600);
             this.cardSide1.AlignmentImage = null;
-            this.cardSide1.DefinedDrawFilter = HDP6600.DriverUI.frm.PrinterControls.DefinedAreaType.Inhibit;
+            this.cardSide1.DefinedDrawFilter = global::DriverUI.frm.PrinterControls.DefinedAreaType.Inhibit;
             resources.ApplyResources(this.cardSide1, "cardSide1");
             this.cardSide1.EnableEdit = false;
             this.cardSide1.FrontSide = false;
@@ -184,7 +184,7 @@ namespace HDP6600.DriverUI.frm.PrinterControls
             // 
             this.cardSide2.AlignmentDPI = new System.Drawing.Point(600, 600);
             this.cardSide2.AlignmentImage = null;
-            this.cardSide2.DefinedDrawFilter = HDP6600.DriverUI.frm.PrinterControls.DefinedAreaType.Inhibit;
+            this.cardSide2.DefinedDrawFilter = global::DriverUI.frm.PrinterControls.DefinedAreaType.Inhibit;
             resources.ApplyResources(this.cardSide2, "cardSide2");
             this.cardSide2.EnableEdit = false;
             this.cardSide2.FrontSide = false;

@@ -4,12 +4,14 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using HDP6600.DriverUI.dvm;
+using global::DriverUI.dvm;
 using HDP6600.DriverUI.utl.PrinterControls;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using HDP6600.DriverUI.frm.Properties;
+using global::DriverUI.frm;
+using global::DriverUI.frm.PrinterControls;
+using global::DriverUI.frm.Properties;
 
 namespace HDP6600.DriverUI.frm.PrinterControls
 {
@@ -79,8 +81,8 @@ namespace HDP6600.DriverUI.frm.PrinterControls
             MainForm mainForm = this.ParentForm as MainForm;
 
             // get card color indicators
-            Card.InitCardSideDetails(cardSide1, printerProps, mainForm);
-            Card.InitCardSideDetails(cardSide2, printerProps, mainForm);
+            Card.InitCardSideDetails(cardSide1, printerProps);
+            Card.InitCardSideDetails(cardSide2, printerProps);
 
             cardSide1.RemoveDefinedArea(null);
             cardSide2.RemoveDefinedArea(null);
@@ -202,8 +204,8 @@ namespace HDP6600.DriverUI.frm.PrinterControls
             MainForm mainForm = this.ParentForm as MainForm;
 
             // get card color indicators
-            Card.InitCardSideDetails(cardSide1, _printerProps, mainForm);
-            Card.InitCardSideDetails(cardSide2, _printerProps, mainForm);
+            Card.InitCardSideDetails(cardSide1, _printerProps);
+            Card.InitCardSideDetails(cardSide2, _printerProps);
         }
 
         #endregion

@@ -5,9 +5,10 @@ namespace HDP6600.DriverUI.frm.PrinterControls
 
   using DevExpress.XtraEditors;
 
-  using HDP6600.DriverUI.dvm;
+  using global::DriverUI.dvm;
+  using global::DriverUI.mgr;
 
-  using HDP6600.DriverUI.frm.Properties;
+  using global::DriverUI.frm.Properties;
 
   public class DriverDefaults : XtraUserControl, IPrinterControl
   {
