@@ -415,12 +415,14 @@ int device_query(const char *queue, const BYTE *cmd, size_t n, BYTE **reply, siz
         if (ee_set(queue, key, arg))
             frame(&r, "", 0, 1);
         break;
-    case SET_ARG:
+    case SET_ARG: /* one of the languages the device lists */
         kv_get(t, "languages", val, sizeof val);
-        if (!*arg || !strstr(val, arg))
-            break;
-        device_set(queue, key, arg);
-        frame(&r, "", 0, 1);
+        for (char *l = strtok(val, ";"); l && *arg; l = strtok(NULL, ";"))
+            if (!strcmp(l, arg)) {
+                device_set(queue, key, arg);
+                frame(&r, "", 0, 1);
+                break;
+            }
         break;
     case SET:
         device_set(queue, key, commands[c].arg);

@@ -9,6 +9,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <sys/stat.h>
 #include <unistd.h>
 
 #define HANDLE_MAGIC 0x57535048u
@@ -102,7 +103,8 @@ int jobs_list(const char *queue, job_t **list)
             j->printed = kv_num(t, "printed", 0);
             j->size = kv_num(t, "size", 0);
             j->device = kv_num(t, "device", 0);
-            j->submitted = kv_num(t, "submitted", time(NULL));
+            struct stat st;
+            j->submitted = kv_num(t, "submitted", stat(path, &st) ? time(NULL) : st.st_mtime);
             j->hash = fnv(t, fnv(names[i], fnv(queue, 2166136261u)));
         }
         free(t);
