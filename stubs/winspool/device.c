@@ -147,29 +147,53 @@ static int kv_records(const char *text, const char *key, const char *pre, const 
     return n;
 }
 
-/* ee files: "id,value,min,max,default" lines; ee.<lang>: "id,Name" lines */
+/* The settings a new device starts with, and their names in the languages the pages ask for. */
+static const char *ee_default[2] = { "1,0,-50,50,0\n2,0,-30,30,0\n3,0,-30,30,0\n4,5,1,10,5\n5,15,1,60,15\n6,1,0,1,1\n",
+                                     "1,175,100,200,175\n2,10,1,30,10\n3,175,100,200,175\n4,10,1,30,10\n" };
+static const struct {
+    const char *lang, *ee, *lam, *temp, *dwell;
+} ee_names[] = {
+    { "en", "Print Head Heat Offset|Horizontal Image Offset|Vertical Image Offset|Ribbon Tension|Sleep Timeout (min)|Eject Beep",
+      "Laminator", "Temperature", "Dwell Time" },
+    { "de", "Druckkopf-Heizkorrektur|Horizontaler Bildversatz|Vertikaler Bildversatz|Farbbandspannung|Ruhezustand nach (min)|Signalton bei Auswurf",
+      "Laminator", "Temperatur", "Verweilzeit" },
+    { "es", "Ajuste de calor del cabezal|Desplazamiento horizontal de imagen|Desplazamiento vertical de imagen|Tensión de la cinta|Tiempo de reposo (min)|Pitido al expulsar",
+      "Laminador", "Temperatura", "Tiempo de permanencia" },
+    { "fr", "Correction de chauffe de la tête|Décalage horizontal de l'image|Décalage vertical de l'image|Tension du ruban|Délai de veille (min)|Bip d'éjection",
+      "Plastifieur", "Température", "Temps de maintien" },
+    { "it", "Correzione calore testina|Spostamento orizzontale immagine|Spostamento verticale immagine|Tensione nastro|Timeout sospensione (min)|Segnale acustico espulsione",
+      "Laminatore", "Temperatura", "Tempo di permanenza" },
+    { "ja", "ヘッド加熱補正|水平画像オフセット|垂直画像オフセット|リボン張力|スリープ時間 (分)|排出時のビープ音", "ラミネーター", "温度", "保持時間" },
+    { "ko", "헤드 열 보정|가로 이미지 오프셋|세로 이미지 오프셋|리본 장력|절전 시간 (분)|배출 신호음", "라미네이터", "온도", "유지 시간" },
+    { "pt", "Ajuste de calor da cabeça|Deslocamento horizontal da imagem|Deslocamento vertical da imagem|Tensão da fita|Tempo de espera (min)|Bipe de ejeção",
+      "Laminador", "Temperatura", "Tempo de permanência" },
+    { "zh", "打印头加热补偿|水平图像偏移|垂直图像偏移|色带张力|休眠时间 (分钟)|出卡提示音", "覆膜机", "温度", "停留时间" },
+};
+
+/* ee and eelam: "id,value,min,max,default" lines; ee.<lang>, eelam.<lang>: "id,name" lines, written
+ * with the defaults on first use; a language the device has no names in uses English. */
 static char *ee_read(const char *queue, const char *base, const char *lang)
 {
-    char path[4096];
-    static const char *ee =
-        "1,0,-50,50,0\n2,0,-30,30,0\n3,0,-30,30,0\n4,5,1,10,5\n5,15,1,60,15\n6,1,0,1,1\n";
-    static const char *ee_en =
-        "1,Print Head Heat Offset\n2,Horizontal Image Offset\n3,Vertical Image Offset\n4,Ribbon Tension\n"
-        "5,Sleep Timeout (min)\n6,Eject Beep\n";
-    static const char *eelam = "1,175,100,200,175\n2,10,1,30,10\n3,175,100,200,175\n4,10,1,30,10\n";
-    static const char *eelam_en =
-        "1,Laminator 1 Temperature\n2,Laminator 1 Dwell Time\n3,Laminator 2 Temperature\n4,Laminator 2 Dwell Time\n";
-    if (!st_path(path, sizeof path, lang ? "queues/%s/%s.%s" : "queues/%s/%s", queue, base, lang))
+    char path[4096], def[1024] = "";
+    int lam = !strcmp(base, "eelam"), k = -1;
+    if ((lang && !st_valid_name(lang)) || !st_path(path, sizeof path, lang ? "queues/%s/%s.%s" : "queues/%s/%s", queue, base, lang))
         return NULL;
     char *t = st_read(path, NULL);
-    if (!t && (!lang || !strcmp(lang, "en"))) {
-        int lam = !strcmp(base, "eelam");
-        const char *def = lang ? (lam ? eelam_en : ee_en) : (lam ? eelam : ee);
-        st_write(path, def, strlen(def));
-        t = strdup(def);
-    } else if (!t)
-        t = ee_read(queue, base, "en");
-    return t;
+    for (size_t i = 0; !t && lang && i < sizeof ee_names / sizeof *ee_names; i++)
+        if (!strcmp(lang, ee_names[i].lang))
+            k = i;
+    if (t || (lang && k < 0))
+        return t ? t : ee_read(queue, base, "en");
+    if (!lang)
+        strcpy(def, ee_default[lam]);
+    else if (!lam)
+        for (int id = 1, n = 0; ee_names[k].ee[n]; id++, n += strcspn(ee_names[k].ee + n, "|"), n += !!ee_names[k].ee[n])
+            sprintf(def + strlen(def), "%d,%.*s\n", id, (int)strcspn(ee_names[k].ee + n, "|"), ee_names[k].ee + n);
+    else
+        for (int id = 1; id <= 4; id++)
+            sprintf(def + strlen(def), "%d,%s %d %s\n", id, ee_names[k].lam, (id + 1) / 2, id % 2 ? ee_names[k].temp : ee_names[k].dwell);
+    st_write(path, def, strlen(def));
+    return strdup(def);
 }
 
 static void ee_reply(const char *text, int what, buf_t *r)
