@@ -60,10 +60,10 @@ namespace DriverUI.frm
             this.barButtonItem_definedAreas = NewButton(Resources.TTTitleDefinedAreas, Resources.TTContentsDefinedAreas, Resources.DefinedArea_32x32, null);
             this.barButtonItem_card = NewButton("Card", "", Resources.cardSize_32x32, (s, e) => ShowPage(new PrinterControls.Card()));
             this.barButtonItem_configuration = NewButton(Resources.Printer, Resources.Details, Resources.PrintMode_32x32, (s, e) => ShowPage(new PrinterControls.Configuration(this)));
-            this.barButtonItem_advancedSettings = NewButton(Resources.TTTitleAdvancedSettings, Resources.TTContentsAdvancedSettings, Resources.AdvancedSettings_32x32, null);
-            this.barButtonItem_calibrateSensors = NewButton(Resources.TTTitleCalibrateSensors, Resources.TTContentsCalibrateSensors, Resources.Calibrate_32x32, null);
-            this.barButtonItem_cleanPrinter = NewButton(Resources.TTTitleCleanPrinter, Resources.TTContentsCleanPrinter, Resources.CleanPrinter_32x32, null);
-            this.barButtonItem_selfTests = NewButton(Resources.TTTitleSelfTests, Resources.TTContentsSelfTests, Resources.SelfTests_32x32, null);
+            this.barButtonItem_advancedSettings = NewButton(Resources.TTTitleAdvancedSettings, Resources.TTContentsAdvancedSettings, Resources.AdvancedSettings_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.AdvancedSettings()));
+            this.barButtonItem_calibrateSensors = NewButton(Resources.TTTitleCalibrateSensors, Resources.TTContentsCalibrateSensors, Resources.Calibrate_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.CalibrateSensors()));
+            this.barButtonItem_cleanPrinter = NewButton(Resources.TTTitleCleanPrinter, Resources.TTContentsCleanPrinter, Resources.CleanPrinter_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.CleanPrinter()));
+            this.barButtonItem_selfTests = NewButton(Resources.TTTitleSelfTests, Resources.TTContentsSelfTests, Resources.SelfTests_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.SelfTest()));
             this.barButtonItem_updateManager = NewButton(Resources.TTTitleUpdateManager, Resources.TTContentsUpdateManager, Resources.UpdateManager_32x32, null);
             this.barButtonItem_driverDefaults = NewButton(Resources.TTTitleDriverDefaults, Resources.TTContentsDriverDefaults, Resources.DriverDefault_32x32, null);
             this.barButtonItem_testPrint = NewButton(Resources.TTTitleTestPrint, Resources.TTContentsTestPrint, Resources.TestPrint_32x32, null);
