@@ -71,7 +71,7 @@ namespace DevExpress.XtraGrid
             foreach (GridColumn c in cols)
             {
                 DataGridViewColumn dc = c.ColumnEdit is RepositoryItemHyperLinkEdit
-                    ? (DataGridViewColumn)new DataGridViewLinkColumn { TrackVisitedState = false, LinkBehavior = LinkBehavior.HoverUnderline }
+                    ? (DataGridViewColumn)new DataGridViewLinkColumn()
                     : new DataGridViewTextBoxColumn();
                 dc.Name = c.Name;
                 dc.Tag = c;
@@ -86,6 +86,9 @@ namespace DevExpress.XtraGrid
                 c.AppearanceHeader.ApplyTo(dc.HeaderCell.Style);
                 if (!string.IsNullOrEmpty(c.DisplayFormat.FormatString)) dc.DefaultCellStyle.Format = c.DisplayFormat.FormatString;
                 Columns.Add(dc);
+                // Mono's link column sets these on its grid's cells, so only once it is in the grid.
+                DataGridViewLinkColumn lc = dc as DataGridViewLinkColumn;
+                if (lc != null) { lc.TrackVisitedState = false; lc.LinkBehavior = LinkBehavior.HoverUnderline; }
             }
             ReadOnly = !v.OptionsBehavior.Editable || v.OptionsBehavior.ReadOnly;
             AllowUserToAddRows = v.OptionsBehavior.AllowAddRows == DefaultBoolean.True;

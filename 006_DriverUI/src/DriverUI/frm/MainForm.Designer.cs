@@ -57,15 +57,15 @@ namespace DriverUI.frm
             this.barButtonItem_imageTransfer = NewButton(Resources.TTTitleImageTransfer, Resources.TTContentsImageTransfer, Resources.ImageTransfer_32x32, null);
             this.barButtonItem_flattener = NewButton(Resources.TTTitleFlattener, Resources.TTContentsFlattener, Resources.Flattner_32x32, (s, e) => ShowDialog(new Dialogs.Flattener(_printerProps)));
             this.barButtonItem_lamination = NewButton(Resources.Lamination, Resources.Lamination, Resources.laminator_32x32, (s, e) => ShowDialog(new Dialogs.Lamination(_printerProps)));
-            this.barButtonItem_definedAreas = NewButton(Resources.TTTitleDefinedAreas, Resources.TTContentsDefinedAreas, Resources.DefinedArea_32x32, null);
+            this.barButtonItem_definedAreas = NewButton(Resources.TTTitleDefinedAreas, Resources.TTContentsDefinedAreas, Resources.DefinedArea_32x32, (s, e) => ShowPage(new HDP6600.DriverUI.frm.PrinterControls.DefinedAreas()));
             this.barButtonItem_card = NewButton("Card", "", Resources.cardSize_32x32, (s, e) => ShowPage(new PrinterControls.Card()));
             this.barButtonItem_configuration = NewButton(Resources.Printer, Resources.Details, Resources.PrintMode_32x32, (s, e) => ShowPage(new PrinterControls.Configuration(this)));
             this.barButtonItem_advancedSettings = NewButton(Resources.TTTitleAdvancedSettings, Resources.TTContentsAdvancedSettings, Resources.AdvancedSettings_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.AdvancedSettings()));
             this.barButtonItem_calibrateSensors = NewButton(Resources.TTTitleCalibrateSensors, Resources.TTContentsCalibrateSensors, Resources.Calibrate_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.CalibrateSensors()));
             this.barButtonItem_cleanPrinter = NewButton(Resources.TTTitleCleanPrinter, Resources.TTContentsCleanPrinter, Resources.CleanPrinter_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.CleanPrinter()));
             this.barButtonItem_selfTests = NewButton(Resources.TTTitleSelfTests, Resources.TTContentsSelfTests, Resources.SelfTests_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.SelfTest()));
-            this.barButtonItem_updateManager = NewButton(Resources.TTTitleUpdateManager, Resources.TTContentsUpdateManager, Resources.UpdateManager_32x32, null);
-            this.barButtonItem_driverDefaults = NewButton(Resources.TTTitleDriverDefaults, Resources.TTContentsDriverDefaults, Resources.DriverDefault_32x32, null);
+            this.barButtonItem_updateManager = NewButton(Resources.TTTitleUpdateManager, Resources.TTContentsUpdateManager, Resources.UpdateManager_32x32, (s, e) => ShowPage(new HDP6600.DriverUI.utl.PrinterControls.UpdateManager(this)));
+            this.barButtonItem_driverDefaults = NewButton(Resources.TTTitleDriverDefaults, Resources.TTContentsDriverDefaults, Resources.DriverDefault_32x32, (s, e) => ShowPage(new HDP6600.DriverUI.frm.PrinterControls.DriverDefaults()));
             this.barButtonItem_testPrint = NewButton(Resources.TTTitleTestPrint, Resources.TTContentsTestPrint, Resources.TestPrint_32x32, null);
             this.barButtonItem_testMagEncoder = NewButton(Resources.TTTitleTestMagEncoder, Resources.TTContentsTestMagEncoder, Resources.MagneticStrip_32x32, null);
             this.barButtonItem_testSmartCard = NewButton(Resources.TTTitleTestSmartCard, Resources.TTContentsTestSmartCard, Resources.smartcard_32x32, null);

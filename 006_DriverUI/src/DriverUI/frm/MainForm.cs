@@ -176,11 +176,10 @@ namespace DriverUI.frm
             UpdateView(PrinterControl.PrinterSetup);
         }
 
-        /// <summary>Manual ribbon: the ribbon and its panels are chosen by hand.</summary>
+        /// <summary>Manual ribbon: the ribbon and its panels are chosen by hand, in the ribbon colour dialog.</summary>
         public void barCheckItem_manualColor_ItemClick(object sender, ItemClickEventArgs e)
         {
-            _printerProps.AutoColor = false;
-            _printerProps.SplitRibbon = false;
+            ShowDialog(new HDP6600.DriverUI.frm.Dialogs.RibbonColor(_printerProps));
             UpdateView(PrinterControl.PrinterSetup);
         }
 
