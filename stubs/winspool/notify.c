@@ -84,7 +84,8 @@ static int mono_found(void)
 }
 
 /* mono_threads_attach_coop attaches a foreign thread (as mono_thread_attach does) and enters
- * managed mode; detach_coop leaves it again, so the GC never waits on a thread in this library. */
+ * managed mode; detach_coop leaves it again, so the GC never waits on a thread in this library.
+ * The lock is always taken before entering, so no thread waits for it while the GC waits for it. */
 static P mono_enter(P *dummy)
 {
     return mono.attach(mono.root_domain(), dummy);
@@ -256,15 +257,15 @@ static int pending(notify_t *n)
  * that ends at once: a thread that stays attached would hold Mono up when the program ends. */
 static void *setter(void *arg)
 {
-    P dummy, cookie = mono_enter(&dummy);
     pthread_mutex_lock(&lock);
+    P dummy, cookie = mono_enter(&dummy);
     for (notify_t *n = notifies; n; n = n->next)
         if (!n->signalled && pending(n)) {
             event_call(n->gch, "Set");
             n->signalled = 1;
         }
-    pthread_mutex_unlock(&lock);
     mono.detach(cookie, &dummy);
+    pthread_mutex_unlock(&lock);
     return NULL;
 }
 
@@ -312,9 +313,9 @@ EXPORT HANDLE FindFirstPrinterChangeNotification(HANDLE hp, DWORD flags, DWORD o
     }
     n->flags = flags ? flags : (n->nfields[0] ? 0x7 : 0) | (n->nfields[1] ? 0x700 : 0);
     n->info = opt != NULL;
+    pthread_mutex_lock(&lock);
     P dummy, cookie = mono_enter(&dummy);
     n->event = event_new(&n->gch);
-    pthread_mutex_lock(&lock);
     if (n->event) {
         if (!h->snap)
             h->snap = snap_now(h->name);
@@ -325,8 +326,8 @@ EXPORT HANDLE FindFirstPrinterChangeNotification(HANDLE hp, DWORD flags, DWORD o
         n->next = notifies;
         notifies = n;
     }
-    pthread_mutex_unlock(&lock);
     mono.detach(cookie, &dummy);
+    pthread_mutex_unlock(&lock);
     if (!n->event) {
         free(n);
         set_error(ERROR_NOT_SUPPORTED);
@@ -421,8 +422,8 @@ EXPORT BOOL FindNextPrinterChangeNotification(HANDLE event, DWORD *change, PRINT
         *change = 0;
     if (info)
         *info = NULL;
-    P dummy, cookie = mono_found() ? mono_enter(&dummy) : NULL;
     pthread_mutex_lock(&lock);
+    P dummy, cookie = mono_found() ? mono_enter(&dummy) : NULL;
     notify_t *n = notify_find(event);
     int ok = n && n->h;
     if (ok) {
@@ -441,9 +442,9 @@ EXPORT BOOL FindNextPrinterChangeNotification(HANDLE event, DWORD *change, PRINT
             n->signalled = 1;
         }
     }
-    pthread_mutex_unlock(&lock);
     if (cookie)
         mono.detach(cookie, &dummy);
+    pthread_mutex_unlock(&lock);
     set_error(ok ? 0 : ERROR_INVALID_HANDLE);
     return ok;
 }
