@@ -48,8 +48,8 @@ static char *device_state(const char *queue, char *path, size_t n)
     snprintf(t, 4096,
              "online=1\nstatus=32\nmodel=%s\nfirmware=V1.02.07\nserial=CX1%06u\ncards=0\n"
              "options=FI:1;LM:1;FL:1;MG:1;PE:0;SG:0;SC:1;MF:1;HD:1;IC:1;FT:1;DH:0\n"
-             "ribbon=R-YMCKO-250,0,0,1,0,80\nfilm=F-CLEAR-500,0,0,1,0,90\n"
-             "lam1=L-CLEAR-250,0,0,1,0,70\nlam2=L-HOLO-250,0,0,2,0,65\nlamfirmware=L1.00.05\n"
+             "ribbon=NCX-R01,0,0,1,0,80\nfilm=NCX-F01,0,0,1,0,90\n"
+             "lam1=NCX-L01,0,0,1,0,70\nlam2=NCX-L02,0,0,2,0,65\nlamfirmware=L1.00.05\n"
              "sensors=%s\nlamsensors=%s\nlanguage=en\nlanguages=en;de;es;fr;it;ja;ko;pt;zh\n"
              "password=0\ntoken=%08X\nmag=,,\n"
              "card=none\nhopper=top\npanel=0\nfw_update_seconds=30\nfw_reboot_seconds=15\n",
@@ -74,7 +74,8 @@ static void device_log(const char *queue, const char *line)
 {
     char path[4096], stamp[32];
     time_t now = time(NULL);
-    strftime(stamp, sizeof stamp, "%Y-%m-%dT%H:%M:%S", localtime(&now));
+    struct tm tm;
+    strftime(stamp, sizeof stamp, "%Y-%m-%dT%H:%M:%S", localtime_r(&now, &tm));
     if (!st_path(path, sizeof path, "queues/%s/device.log", queue))
         return;
     FILE *f = fopen(path, "a");
@@ -265,7 +266,7 @@ static void display(const char *queue, const char *t, buf_t *r)
         return;
     }
     enum { W = 128, H = 32, SIZE = 54 + W * H * 3 };
-    static BYTE bmp[SIZE];
+    BYTE *bmp = malloc(SIZE);
     BYTE hdr[54] = { 'B', 'M', SIZE & 0xFF, SIZE >> 8 & 0xFF, 0, 0, 0, 0, 0, 0, 54, 0, 0, 0, 40, 0, 0, 0, W, 0, 0, 0, H, 0, 0, 0, 1, 0, 24 };
     buf_t err = { 0 };
     int errors = kv_records(t, "error", "", "", &err), status = kv_num(t, "status", 32), item = kv_num(t, "panel", 0) & 3;
@@ -282,6 +283,7 @@ static void display(const char *queue, const char *t, buf_t *r)
             px[0] = bar ? 255 : bg[0], px[1] = bar ? 255 : bg[1], px[2] = bar ? 255 : bg[2];
         }
     frame(r, bmp, SIZE, 0);
+    free(bmp);
 }
 
 /* Queries come first; from EE_SET on, commands change the device or make it act (logged). */
@@ -441,7 +443,7 @@ int device_query(const char *queue, const BYTE *cmd, size_t n, BYTE **reply, siz
         break;
     case SET_ARG: /* one of the languages the device lists */
         kv_get(t, "languages", val, sizeof val);
-        for (char *l = strtok(val, ";"); l && *arg; l = strtok(NULL, ";"))
+        for (char *save, *l = strtok_r(val, ";", &save); l && *arg; l = strtok_r(NULL, ";", &save))
             if (!strcmp(l, arg)) {
                 device_set(queue, key, arg);
                 frame(&r, "", 0, 1);
