@@ -35,17 +35,18 @@ static const char *default_sensors =
 static const char *default_lamsensors =
     "L0BH=0;L0BM=0;L0CP=0;L0DS=0;L0TH=175;L0TM=0;L1BH1=0;L1BM1=0;L1CP1=0;L1DS1=0;L1TH1=175;L1TM1=0;";
 
+/* The device's key=value state; a new device starts with the defaults, and a key missing from a
+ * file written by hand takes its default. */
 static char *device_state(const char *queue, char *path, size_t n)
 {
     printer_t p;
+    char def[4096], key[64], found[8];
     if (!printer_get(queue, &p) || !st_path(path, n, "queues/%s/device", queue))
         return NULL;
-    char *t = st_read(path, NULL);
-    if (t)
-        return t;
-    unsigned serial = p.hash % 1000000;
-    t = malloc(4096);
-    snprintf(t, 4096,
+    uint32_t h = 2166136261u;
+    for (const char *c = queue; *c; c++)
+        h = (h ^ (BYTE)*c) * 16777619u;
+    snprintf(def, sizeof def,
              "online=1\nstatus=32\nmodel=%s\nfirmware=V1.02.07\nserial=CX1%06u\ncards=0\n"
              "options=FI:1;LM:1;FL:1;MG:1;PE:0;SG:0;SC:1;MF:1;HD:1;IC:1;FT:1;DH:0\n"
              "ribbon=NCX-R01,0,0,1,0,80\nfilm=NCX-F01,0,0,1,0,90\n"
@@ -53,8 +54,20 @@ static char *device_state(const char *queue, char *path, size_t n)
              "sensors=%s\nlamsensors=%s\nlanguage=en\nlanguages=en;de;es;fr;it;ja;ko;pt;zh\n"
              "password=0\ntoken=%08X\nmag=,,\n"
              "card=none\nhopper=top\npanel=0\nfw_update_seconds=30\nfw_reboot_seconds=15\n",
-             p.driver, serial, default_sensors, default_lamsensors, p.hash);
-    st_write(path, t, strlen(t));
+             p.driver, h % 1000000, default_sensors, default_lamsensors, h);
+    char *t = st_read(path, NULL);
+    if (!t) {
+        st_write(path, def, strlen(def));
+        return strdup(def);
+    }
+    t = realloc(t, strlen(t) + strlen(def) + 2);
+    if (*t && t[strlen(t) - 1] != '\n')
+        strcat(t, "\n");
+    for (char *l = def, *e; (e = strchr(l, '\n')); l = e + 1) {
+        snprintf(key, sizeof key, "%.*s", (int)strcspn(l, "="), l);
+        if (!kv_get(t, key, found, sizeof found))
+            strncat(t, l, e - l + 1);
+    }
     return t;
 }
 
