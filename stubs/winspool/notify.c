@@ -315,8 +315,8 @@ EXPORT HANDLE FindFirstPrinterChangeNotification(HANDLE hp, DWORD flags, DWORD o
     n->info = opt != NULL;
     pthread_mutex_lock(&lock);
     P dummy, cookie = mono_enter(&dummy);
-    n->event = event_new(&n->gch);
-    if (n->event) {
+    HANDLE event = n->event = event_new(&n->gch);
+    if (event) {
         if (!h->snap)
             h->snap = snap_now(h->name);
         if (pending(n)) {
@@ -328,14 +328,14 @@ EXPORT HANDLE FindFirstPrinterChangeNotification(HANDLE hp, DWORD flags, DWORD o
     }
     mono.detach(cookie, &dummy);
     pthread_mutex_unlock(&lock);
-    if (!n->event) {
+    if (!event) {
         free(n);
         set_error(ERROR_NOT_SUPPORTED);
         return INVALID_HANDLE_VALUE;
     }
     pthread_once(&once, start_watcher);
     set_error(0);
-    return n->event;
+    return event;
 }
 
 static const char *printer_field(const printer_t *p, WORD f, DWORD *num)
