@@ -1307,10 +1307,6 @@ namespace Workbench.Core.Encoding
                                 UpdateStatusText(String.Format(HDP6600.DriverUI.enc.Properties.Resources.AuthenticationFail, 2));
                                 UpdateStatusText(HDP6600.DriverUI.enc.Properties.Resources.AuthenticationFailedTwoKeys);
                                 UpdateStatusText(HDP6600.DriverUI.enc.Properties.Resources.DefaultKeysChangedMsg);
-                                // When both default keys are rejected the card has been rekeyed.
-                                // This path marks the test as passed without any read/write check
-                                // and skips the failure report.
-                                bSucceeded = true;
                             }
                         }
                     }
