@@ -170,10 +170,18 @@ namespace DriverUI.enc.PrinterControls
         {
             using (ServiceController scServ = new ServiceController(@"SCardSvr"))
             {
-                if (scServ.Status == ServiceControllerStatus.Running)
-                    return true;
-                else
-                    return false;
+                try
+                {
+                    if (scServ.Status == ServiceControllerStatus.Running)
+                        return true;
+                    else
+                        return false;
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no service manager: the smart-card service runs when PC/SC answers.
+                    return Workbench.Core.PCSC.SmartCardResMgr.IsServiceRunning();
+                }
             }
         }
 

@@ -67,6 +67,8 @@ namespace DriverUI.enc.PrinterControls
         #region Private Methods
         private void btn_generateSampleData_Click(object sender, EventArgs e)
         {
+            // The sample data follows each track's format, so the formats are read first.
+            UpdateEncodingFormats();
             GenerateSampleData(true);
         }
 
