@@ -1,0 +1,367 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DriverUI.dvm;
+using DriverUI.enc.Magnetic;
+using DriverUI.enc.PrinterControls;
+using DriverUI.net;
+using Workbench.Core.Encoding;
+using Workbench.Core.Encoding.SmartCards;
+using Workbench.Core.PCSC;
+using Xunit;
+
+namespace Tests
+{
+    // The encoder tests share the process environment (WINSPOOL_STATE, SAM_STATE) and the one
+    // virtual reader, so they run on their own.
+    [CollectionDefinition("Encoder station", DisableParallelization = true)]
+    public class EncoderStation { }
+
+    /// <summary>
+    /// The mag-stripe and smart-card test pages on the device stand-in (stubs/winspool), the CUPS
+    /// queue of the same name and pcscd's virtual reader with a card from stubs/vcard (.ci/run
+    /// starts pcscd and CUPS).
+    /// </summary>
+    [Collection("Encoder station")]
+    public class EncTests : IDisposable
+    {
+        const string Model = "Norvi CX1 Card Printer";
+        const string Printer = "NorviCX1";
+        readonly string _state = Path.Combine(Path.GetTempPath(), "enc-" + Guid.NewGuid().ToString("N"));
+        readonly Form _window = new Form();
+        Process _card;
+
+        public EncTests()
+        {
+            Directory.CreateDirectory(Path.Combine(_state, "printers"));
+            Directory.CreateDirectory(Path.Combine(_state, "queues", Printer));
+            Directory.CreateDirectory(Path.Combine(_state, "sam"));
+            File.WriteAllText(Path.Combine(_state, "printers", Printer), "driver=" + Model + "\n");
+            Environment.SetEnvironmentVariable("WINSPOOL_STATE", _state);
+            Environment.SetEnvironmentVariable("SAM_STATE", Path.Combine(_state, "sam"));
+        }
+
+        public void Dispose()
+        {
+            RemoveCard();
+            _window.Dispose();
+            Directory.Delete(_state, true);
+        }
+
+        static PrinterProperties Props()
+        {
+            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
+            IntPtr pdm = Marshal.AllocHGlobal(size);
+            Marshal.Copy(new byte[size], 0, pdm, size);
+            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
+            dm.dmPublic.dmSize = (ushort)Marshal.SizeOf(typeof(DEVMODE));
+            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
+            Marshal.StructureToPtr(dm, pdm, true);
+            PrinterProperties props = new PrinterProperties();
+            Assert.True(new PrinterDevmode().GetDefaultDevmode(Model, pdm));
+            Assert.True(PrinterDevmode.DevmodeToProperties(props, pdm, Model));
+            Marshal.FreeHGlobal(pdm);
+            props.PrinterName = Printer;
+            props.DeviceConfig.MagneticEncoder = props.DeviceConfig.ContactEncoder = props.DeviceConfig.MifareEncoder =
+                props.DeviceConfig.iClassEncoder = props.DeviceConfig.ProximityEncoder = true;
+            return props;
+        }
+
+        // The page shown in the window and set up for the printer.
+        T Open<T>(T page, PrinterProperties props) where T : Control, IPrinterControl
+        {
+            page.Dock = DockStyle.Fill;
+            _window.Controls.Add(page);
+            _window.Show();
+            Assert.True(page.InitializeView(props));
+            Application.DoEvents();
+            return page;
+        }
+
+        static T Field<T>(object page, string name)
+        {
+            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
+        // A link's OpenLink handler, as the link raises it.
+        static void Link(object page, string handler)
+        {
+            try
+            {
+                page.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, null });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 20000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
+
+        string Device(string key)
+        {
+            string line = File.ReadAllLines(Path.Combine(_state, "queues", Printer, "device")).LastOrDefault(l => l.StartsWith(key + "="));
+            return line == null ? null : line.Substring(key.Length + 1);
+        }
+
+        static string Reader()
+        {
+            return (string)new PC_SC_Contact_Card(Printer).getReaderList()[0];
+        }
+
+        static bool CardPresent()
+        {
+            using (SmartCardResMgr resMgr = new SmartCardResMgr())
+            {
+                resMgr.EstablishContext(SCardContextScope.System);
+                SCStateInfo state = new SCStateInfo { sReaderName = Reader() };
+                try
+                {
+                    resMgr.GetStatusChange(0, ref state);
+                    return true;
+                }
+                catch (SmartCardException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        // Puts a card of stubs/vcard into the virtual reader.
+        void InsertCard(params string[] kind)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "vcard", "vcard.py")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            _card = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                "\"" + Path.Combine(dir, "stubs", "vcard", "vcard.py") + "\" " + string.Join(" ", kind)) { UseShellExecute = false });
+            WaitFor(CardPresent);
+        }
+
+        void RemoveCard()
+        {
+            if (_card == null)
+                return;
+            if (!_card.HasExited)
+                _card.Kill();
+            _card.WaitForExit(5000);
+            _card = null;
+            WaitFor(() => !CardPresent());
+        }
+
+        // A track as the stripe holds it (hex, first bit in the high bit): blank lead-in, then per
+        // character its data bits, least significant first (or reversed), and an odd parity bit.
+        static string Stripe(int bits, IEnumerable<int> values, bool reverse = false, int lead = 12, int evenParityAt = -1)
+        {
+            List<bool> stream = new List<bool>(new bool[lead]);
+            int index = 0;
+            foreach (int value in values)
+            {
+                int ones = 0;
+                for (int i = 0; i < bits; i++)
+                {
+                    bool bit = ((value >> (reverse ? bits - 1 - i : i)) & 1) == 1;
+                    stream.Add(bit);
+                    ones += bit ? 1 : 0;
+                }
+                stream.Add((ones % 2 == 0) != (index++ == evenParityAt));
+            }
+            while (stream.Count % 8 != 0)
+                stream.Add(false);
+            StringBuilder hex = new StringBuilder();
+            for (int i = 0; i < stream.Count; i += 8)
+                hex.Append(stream.Skip(i).Take(8).Aggregate(0, (b, bit) => (b << 1) | (bit ? 1 : 0)).ToString("X2"));
+            return hex.ToString();
+        }
+
+        // An ISO track: start sentinel, data, end sentinel and the LRC (XOR of all of them).
+        static string Iso(string text, int bits, char zero, char start, char end, int lrcFault = 0, int evenParityAt = -1)
+        {
+            List<int> values = (start + text + end).Select(c => c - zero).ToList();
+            values.Add(values.Aggregate(0, (a, b) => a ^ b) ^ lrcFault);
+            return Stripe(bits, values, false, 12, evenParityAt);
+        }
+
+        [Fact]
+        public void MagTestSampleDataFollowsTheTrackModes()
+        {
+            PrinterProperties props = Props();
+            MagTest page = Open(new MagTest(), props);
+            Field<SimpleButton>(page, "btn_generateSampleData").PerformClick();
+            Assert.Equal("ABC123 TRACK ONE SAMPLE DATA", Field<TextEdit>(page, "txt_track1").Text);
+            Assert.Equal("1234567890123456", Field<TextEdit>(page, "txt_track2").Text);
+            Assert.Equal("%", Field<TextEdit>(page, "txt_startSentinelTrack1").Text);
+
+            Assert.True(props.RipConfig.SetPropValue(RipProps.MAG_TRACK1_ENCODE, "Custom"));
+            Assert.True(props.RipConfig.SetPropValue(RipProps.MAG_TRACK2_ENCODE, "Raw"));
+            Assert.True(props.RipConfig.SetPropValue(RipProps.MAG_TRACK3_ENCODE, "JIS"));
+            Field<SimpleButton>(page, "btn_generateSampleData").PerformClick();
+            Assert.Equal("", Field<TextEdit>(page, "txt_track1").Text);
+            Assert.Equal("0123456789", Field<TextEdit>(page, "txt_track2").Text);
+            Assert.Equal("JIS II SAMPLE DATA 12345", Field<TextEdit>(page, "txt_track3").Text);
+        }
+
+        [Fact]
+        public void MagTestEncodeBuildsTheTrackCommandsUntilMonoStops()
+        {
+            MagTest page = Open(new MagTest(), Props());
+            Field<SimpleButton>(page, "btn_generateSampleData").PerformClick();
+            Field<TextEdit>(page, "txt_track3").Text = "";
+            // Mono builds the print job for the CUPS queue, then has no DEVMODE for it.
+            Assert.Throws<NotImplementedException>(() => Field<SimpleButton>(page, "btn_encode").PerformClick());
+            MagneticEncoding tracks = Field<MagneticEncoding>(page, "_magEncoding");
+            Assert.Equal("~1%ABC123 TRACK ONE SAMPLE DATA?", tracks.Track1.MagCommand);
+            Assert.Equal("~2;1234567890123456?", tracks.Track2.MagCommand);
+            Assert.Null(tracks.Track3.MagCommand);
+        }
+
+        [Fact]
+        public void MagTestFeedsReadsAndDecodesTheCardThenEjects()
+        {
+            File.WriteAllText(Path.Combine(_state, "queues", Printer, "device"), "mag=" +
+                Iso("B4111^TEST/CARD^2512", 6, ' ', '%', '?') + "," + Iso("4111=2512", 4, '0', ';', '?') + ",\n");
+            MagTest page = Open(new MagTest(), Props());
+            Field<SimpleButton>(page, "button_feedCard").PerformClick();
+            Assert.Equal("mag", Device("card"));
+            Field<SimpleButton>(page, "btn_readMag").PerformClick();
+            Assert.Equal("B4111^TEST/CARD^2512\n4111=2512\nNo data available", Field<Control>(page, "richEdit_trackData").Text);
+            Field<SimpleButton>(page, "button_eject").PerformClick();
+            Assert.Equal("none", Device("card"));
+        }
+
+        [Fact]
+        public void TracksDecodeByTheirFormat()
+        {
+            MagneticEncoding mag = new MagneticEncoding();
+            mag.Track1.EncodingFormat = mag.Track2.EncodingFormat = mag.Track3.EncodingFormat = TrackEncodingFormat.ISO;
+            mag.DecodeTrackData(Iso("JOHN^DOE", 6, ' ', '%', '?'), Iso("1234=56", 4, '0', ';', '?'), Iso("99", 4, '0', ';', '?'));
+            Assert.Equal(new[] { "JOHN^DOE", "1234=56", "99" }, new[] { mag.Track1.DecodedData, mag.Track2.DecodedData, mag.Track3.DecodedData });
+            Assert.Equal("~3;99?", mag.Track3.MagCommand);
+
+            // A wrong LRC or a character with even parity: the track does not decode.
+            mag.DecodeTrackData(Iso("JOHN", 6, ' ', '%', '?', 1), Iso("1234", 4, '0', ';', '?', 0, 2), "");
+            Assert.Equal(new[] { "", "", "" }, new[] { mag.Track1.DecodedData, mag.Track2.DecodedData, mag.Track3.DecodedData });
+
+            // Raw: 4-bit characters, bits reversed, no sentinels; JIS II: only track 2 is decoded.
+            mag = new MagneticEncoding();
+            mag.Track1.EncodingFormat = TrackEncodingFormat.Raw;
+            mag.Track2.EncodingFormat = mag.Track3.EncodingFormat = TrackEncodingFormat.JISII;
+            string jis = Stripe(7, "JIS 12".Select(c => (int)c), false, 16);
+            mag.DecodeTrackData(Stripe(4, "0123456789".Select(c => c - '0'), true, 0), jis, jis);
+            Assert.Equal("0123456789", mag.Track1.DecodedData);
+            Assert.Equal("~10123456789", mag.Track1.MagCommand);
+            Assert.Equal("JIS 12", mag.Track2.DecodedData);
+            Assert.Equal(jis, mag.Track3.DecodedData);
+        }
+
+        [Fact]
+        public void ChipTestListsTheReaderAndRunsACardTest()
+        {
+            InsertCard("mifare");
+            ChipTest page = Open(new ChipTest(_window), Props());
+            ComboBoxEdit readers = Field<ComboBoxEdit>(page, "cmb_ports");
+            Assert.Equal(Reader(), readers.EditValue);
+            Field<CheckEdit>(page, "rad_mifare").Checked = true;
+            Assert.Equal("Read Test", Field<ComboBoxEdit>(page, "cmb_commands").EditValue);
+            Link(page, "hyp_execute_OpenLink");
+            MemoEdit results = Field<MemoEdit>(page, "mem_results");
+            WaitFor(() => results.Text.Contains("Test complete."));
+            Assert.Contains("Running MIFARE test: Read Test", results.Text);
+            Assert.Contains("Card name identifier: 00 01 Mifare Standard 1K", results.Text);
+            Assert.Contains("About to verify pattern 2...\r\nSucceeded.", results.Text);
+        }
+
+        [Theory]
+        [InlineData("memo", "Overall test succeeded.")]
+        [InlineData("iclass", "(iClass)PicoPass 16Ks")]
+        [InlineData("mifare --keys-changed", "The default keys of this card have been changed.\r\nFailed.")]
+        [InlineData(null, "No card detected.")]
+        public void TheReadTestFollowsTheCardsAtr(string card, string expected)
+        {
+            if (card != null)
+                InsertCard(card.Split(' '));
+            PCSC encoder = new PCSC(Printer, Reader(), SmartCardType.Contact);
+            List<string> messages = new List<string>();
+            encoder.SmartCardResponseReceived += (s, e) => { lock (messages) messages.Add(e.Message); };
+            Assert.True(encoder.RunTestAsync(encoder.SmartCardTests.First(t => t.TestName == "Read Test")).Wait(20000));
+            string text = string.Join("\r\n", messages);
+            Assert.Contains(expected, text);
+            Assert.Equal(card == "memo" || card == "iclass", text.Contains("Succeeded."));
+        }
+
+        [Fact]
+        public void ChipTestDocksTheCardAtEachEncoderAndEjects()
+        {
+            ChipTest page = Open(new ChipTest(_window), Props());
+            Field<CheckEdit>(page, "rad_contactSmartCard").Checked = true;
+            Link(page, "hyp_dock_OpenLink");
+            Assert.Equal("smartcard", Device("card"));
+            Field<CheckEdit>(page, "rad_DesFire").Checked = true;
+            Link(page, "hyp_dock_OpenLink");
+            Assert.Equal("contactless", Device("card"));
+            Link(page, "hyp_eject_OpenLink");
+            Assert.Equal("none", Device("card"));
+        }
+
+        [Fact]
+        public void ChipTestUpgradesTheSamAndLoadsItsTechnologies()
+        {
+            string sam = Path.Combine(_state, "sam", new string(Reader().Select(c => char.IsLetterOrDigit(c) ? c : '_').ToArray()) + ".sam");
+            File.WriteAllText(sam, "version=1.0\n");
+            ChipTest page = Open(new ChipTest(_window), Props());
+            Assert.True(Field<HyperLinkEdit>(page, "hyp_SAMVersion").Enabled);
+
+            // The dialogs are answered as they open: upgrade, then load MIFARE.
+            List<object> offered = null;
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    SelectTechnology select = dialog as SelectTechnology;
+                    if (select != null)
+                    {
+                        offered = select.GetSelectedTechnology;
+                        select.GetSelectedTechnology = new List<object> { "MIFARE" };
+                    }
+                    if (select != null || dialog is SamFirmwareUpgradeForm)
+                        dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            answer.Start();
+            Link(page, "hyp_SAMVersion_OpenLink");
+            Assert.Equal(new[] { "version=2.1", "technologies=MIFARE" }, File.ReadAllLines(sam));
+            Link(page, "hyp_SAMVersion_OpenLink");
+            WaitFor(() => Field<MemoEdit>(page, "mem_results").Text.Contains("The SAM firmware is up to date."));
+            Link(page, "chkViewIntalledTech_OpenLink");
+            answer.Stop();
+            Assert.Equal(new object[] { "MIFARE" }, offered);
+
+            // The SAM now reads MIFARE cards and tells its version.
+            InsertCard("mifare");
+            PCSC encoder = new PCSC(Printer, Reader(), SmartCardType.MIFARE);
+            List<string> messages = new List<string>();
+            encoder.SmartCardResponseReceived += (s, e) => { lock (messages) messages.Add(e.Message); };
+            foreach (string test in new[] { "SAM Reader Test", "SAM Version" })
+                Assert.True(encoder.RunTestAsync(encoder.SmartCardTests.First(t => t.TestName == test)).Wait(20000));
+            Assert.Equal(new[] { "CSN: 04A22B6C", "SAM Version: 2.1" }, messages);
+        }
+    }
+}
