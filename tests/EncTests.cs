@@ -8,10 +8,12 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DriverUI.dvm;
 using DriverUI.enc.Magnetic;
 using DriverUI.enc.PrinterControls;
+using DriverUI.frm;
 using DriverUI.net;
 using Workbench.Core.Encoding;
 using Workbench.Core.Encoding.SmartCards;
@@ -26,7 +28,7 @@ namespace Tests
     public class EncoderStation { }
 
     /// <summary>
-    /// The mag-stripe and smart-card test pages on the device stand-in (stubs/winspool), the CUPS
+    /// The mag-stripe and smart-card test pages, opened from the window's ribbon, on the device stand-in (stubs/winspool), the CUPS
     /// queue of the same name and pcscd's virtual reader with a card from stubs/vcard (.ci/run
     /// starts pcscd and CUPS).
     /// </summary>
@@ -36,7 +38,7 @@ namespace Tests
         const string Model = "Norvi CX1 Card Printer";
         const string Printer = "NorviCX1";
         readonly string _state = Path.Combine(Path.GetTempPath(), "enc-" + Guid.NewGuid().ToString("N"));
-        readonly Form _window = new Form();
+        Form _window;
         Process _card;
 
         public EncTests()
@@ -52,7 +54,8 @@ namespace Tests
         public void Dispose()
         {
             RemoveCard();
-            _window.Dispose();
+            if (_window != null)
+                _window.Dispose();
             Directory.Delete(_state, true);
         }
 
@@ -75,20 +78,20 @@ namespace Tests
             return props;
         }
 
-        // The page shown in the window and set up for the printer.
-        T Open<T>(T page, PrinterProperties props) where T : Control, IPrinterControl
+        // The window on the printer's settings, with the page its ribbon button opens.
+        T Open<T>(string button, PrinterProperties props)
         {
-            page.Dock = DockStyle.Fill;
-            _window.Controls.Add(page);
+            _window = new MainForm(props);
             _window.Show();
-            Assert.True(page.InitializeView(props));
+            BarItem item = Field<BarItem>(_window, button);
+            typeof(BarItem).GetMethod("RaiseItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
             Application.DoEvents();
-            return page;
+            return Field<T>(_window, "_currentPage");
         }
 
         static T Field<T>(object page, string name)
         {
-            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+            return (T)page.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
         }
 
         // A link's OpenLink handler, as the link raises it.
@@ -203,7 +206,7 @@ namespace Tests
         public void MagTestSampleDataFollowsTheTrackModes()
         {
             PrinterProperties props = Props();
-            MagTest page = Open(new MagTest(), props);
+            MagTest page = Open<MagTest>("barButtonItem_testMagEncoder", props);
             Field<SimpleButton>(page, "btn_generateSampleData").PerformClick();
             Assert.Equal("ABC123 TRACK ONE SAMPLE DATA", Field<TextEdit>(page, "txt_track1").Text);
             Assert.Equal("1234567890123456", Field<TextEdit>(page, "txt_track2").Text);
@@ -221,7 +224,7 @@ namespace Tests
         [Fact]
         public void MagTestEncodeBuildsTheTrackCommandsUntilMonoStops()
         {
-            MagTest page = Open(new MagTest(), Props());
+            MagTest page = Open<MagTest>("barButtonItem_testMagEncoder", Props());
             Field<SimpleButton>(page, "btn_generateSampleData").PerformClick();
             Field<TextEdit>(page, "txt_track3").Text = "";
             // Mono builds the print job for the CUPS queue, then has no DEVMODE for it.
@@ -237,7 +240,7 @@ namespace Tests
         {
             File.WriteAllText(Path.Combine(_state, "queues", Printer, "device"), "mag=" +
                 Iso("B4111^TEST/CARD^2512", 6, ' ', '%', '?') + "," + Iso("4111=2512", 4, '0', ';', '?') + ",\n");
-            MagTest page = Open(new MagTest(), Props());
+            MagTest page = Open<MagTest>("barButtonItem_testMagEncoder", Props());
             Field<SimpleButton>(page, "button_feedCard").PerformClick();
             Assert.Equal("mag", Device("card"));
             Field<SimpleButton>(page, "btn_readMag").PerformClick();
@@ -275,7 +278,7 @@ namespace Tests
         public void ChipTestListsTheReaderAndRunsACardTest()
         {
             InsertCard("mifare");
-            ChipTest page = Open(new ChipTest(_window), Props());
+            ChipTest page = Open<ChipTest>("barButtonItem_testSmartCard", Props());
             ComboBoxEdit readers = Field<ComboBoxEdit>(page, "cmb_ports");
             Assert.Equal(Reader(), readers.EditValue);
             Field<CheckEdit>(page, "rad_mifare").Checked = true;
@@ -309,7 +312,7 @@ namespace Tests
         [Fact]
         public void ChipTestDocksTheCardAtEachEncoderAndEjects()
         {
-            ChipTest page = Open(new ChipTest(_window), Props());
+            ChipTest page = Open<ChipTest>("barButtonItem_testSmartCard", Props());
             Field<CheckEdit>(page, "rad_contactSmartCard").Checked = true;
             Link(page, "hyp_dock_OpenLink");
             Assert.Equal("smartcard", Device("card"));
@@ -325,7 +328,7 @@ namespace Tests
         {
             string sam = Path.Combine(_state, "sam", new string(Reader().Select(c => char.IsLetterOrDigit(c) ? c : '_').ToArray()) + ".sam");
             File.WriteAllText(sam, "version=1.0\n");
-            ChipTest page = Open(new ChipTest(_window), Props());
+            ChipTest page = Open<ChipTest>("barButtonItem_testSmartCard", Props());
             Assert.True(Field<HyperLinkEdit>(page, "hyp_SAMVersion").Enabled);
 
             // The dialogs are answered as they open: upgrade, then load MIFARE.

@@ -67,8 +67,8 @@ namespace DriverUI.frm
             this.barButtonItem_updateManager = NewButton(Resources.TTTitleUpdateManager, Resources.TTContentsUpdateManager, Resources.UpdateManager_32x32, null);
             this.barButtonItem_driverDefaults = NewButton(Resources.TTTitleDriverDefaults, Resources.TTContentsDriverDefaults, Resources.DriverDefault_32x32, null);
             this.barButtonItem_testPrint = NewButton(Resources.TTTitleTestPrint, Resources.TTContentsTestPrint, Resources.TestPrint_32x32, null);
-            this.barButtonItem_testMagEncoder = NewButton(Resources.TTTitleTestMagEncoder, Resources.TTContentsTestMagEncoder, Resources.MagneticStrip_32x32, null);
-            this.barButtonItem_testSmartCard = NewButton(Resources.TTTitleTestSmartCard, Resources.TTContentsTestSmartCard, Resources.smartcard_32x32, null);
+            this.barButtonItem_testMagEncoder = NewButton(Resources.TTTitleTestMagEncoder, Resources.TTContentsTestMagEncoder, Resources.MagneticStrip_32x32, (s, e) => ShowPage(new enc.PrinterControls.MagTest()));
+            this.barButtonItem_testSmartCard = NewButton(Resources.TTTitleTestSmartCard, Resources.TTContentsTestSmartCard, Resources.smartcard_32x32, (s, e) => ShowPage(new enc.PrinterControls.ChipTest(this)));
 
             RibbonPage ribbonPage_setup = new RibbonPage();
             ribbonPage_setup.Text = "Printing Preferences";
