@@ -138,7 +138,13 @@ namespace DriverUI.dvm
             { RipProps.RIP_prop_Overlay,                  new RipXmlSchema("DeviceOptions", "Overlay")            },
             { RipProps.PostPrintLength,                   new RipXmlSchema("DeviceOptions", "MetricUnits")        },
             { RipProps.cEnableImageTransferNoPreheat,     new RipXmlSchema("ImageTransfer", "NoPreheat")          },
-            { RipProps.PremiumTemp,                       new RipXmlSchema("ImageTransfer", "PremiumTemperature") }
+            { RipProps.PremiumTemp,                       new RipXmlSchema("ImageTransfer", "PremiumTemperature") },
+            { RipProps.LamSide1,                          new RipXmlSchema("Lamination", "Side1")                 },
+            { RipProps.LamSide2,                          new RipXmlSchema("Lamination", "Side2")                 },
+            { RipProps.Lam1Temp,                          new RipXmlSchema("Lamination", "Lam1Temperature")       },
+            { RipProps.Lam2Temp,                          new RipXmlSchema("Lamination", "Lam2Temperature")       },
+            { RipProps.Lam1Position,                      new RipXmlSchema("Lamination", "Lam1Position")          },
+            { RipProps.Lam2Position,                      new RipXmlSchema("Lamination", "Lam2Position")          }
         };
 
         /// <summary>

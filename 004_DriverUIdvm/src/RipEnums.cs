@@ -34,6 +34,7 @@ namespace DriverUI.dvm
 
         // Settings only the pages read or write; each has a schema entry of its own.
         cOptions3in, cEnableImageTransferNoPreheat, RIP_prop_Overlay, PremiumTemp, PostPrintLength,
+        LamSide1, LamSide2, Lam1Temp, Lam2Temp, Lam1Position, Lam2Position,
 
         // Names with no setting behind them.
         USE_FPANEL, MEASUREMENT, IMG_TRANS_SCALE_ENGLISH, YELLOW_X_IMAGE_OFFSET, YELLOW_Y_IMAGE_OFFSET,

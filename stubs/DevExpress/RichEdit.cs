@@ -93,7 +93,7 @@ namespace DevExpress.XtraRichEdit
         }
 
         public override string Text { get { return base.Text; } set { base.Text = value; Document.Reset(); } }
-        public string RtfText { get { return Rtf; } set { Rtf = value; } }
+        public string RtfText { get { return Rtf; } set { Rtf = value; RaiseRtfTextChanged(); } }
 
         /// <summary>The area that shows the document.</summary>
         public Rectangle ViewBounds { get { return ClientRectangle; } }

@@ -11,6 +11,7 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.LookAndFeel;
+using DriverUI.dvm;
 
 namespace DriverUI.frm.Dialogs
 {
@@ -24,6 +25,21 @@ namespace DriverUI.frm.Dialogs
             // Set before InitializeComponent, which wires the handlers that lead to UpdateImages,
             // and that method reads PrintLandscape.
             InitializeComponent();
+
+            // The laminators of each side are kept under the names of LamSide.
+            string strValue = "";
+            if (_printerProps.RipConfig.GetPropValue(RipProps.LamSide1, ref strValue))
+                comboBox_side1.SelectedIndex = (int)Enum.Parse(typeof(LamSide), strValue);
+            if (_printerProps.RipConfig.GetPropValue(RipProps.LamSide2, ref strValue))
+                comboBox_side2.SelectedIndex = (int)Enum.Parse(typeof(LamSide), strValue);
+            if (_printerProps.RipConfig.GetPropValue(RipProps.Lam1Temp, ref strValue))
+                trackBar_lam1Temp.Value = Convert.ToInt32(strValue);
+            if (_printerProps.RipConfig.GetPropValue(RipProps.Lam2Temp, ref strValue))
+                trackBar_lam2Temp.Value = Convert.ToInt32(strValue);
+            if (_printerProps.RipConfig.GetPropValue(RipProps.Lam1Position, ref strValue))
+                spinEdit_lam1Position.Value = Convert.ToDecimal(strValue);
+            if (_printerProps.RipConfig.GetPropValue(RipProps.Lam2Position, ref strValue))
+                spinEdit_lam2Position.Value = Convert.ToDecimal(strValue);
         }
 
         private Lamination()
@@ -32,6 +48,12 @@ namespace DriverUI.frm.Dialogs
 
         private void button_ok_Click(object sender, EventArgs e)
         {
+            _printerProps.RipConfig.SetPropValue(RipProps.LamSide1, ((LamSide)comboBox_side1.SelectedIndex).ToString());
+            _printerProps.RipConfig.SetPropValue(RipProps.LamSide2, ((LamSide)comboBox_side2.SelectedIndex).ToString());
+            _printerProps.RipConfig.SetPropValue(RipProps.Lam1Temp, trackBar_lam1Temp.Value.ToString());
+            _printerProps.RipConfig.SetPropValue(RipProps.Lam2Temp, trackBar_lam2Temp.Value.ToString());
+            _printerProps.RipConfig.SetPropValue(RipProps.Lam1Position, spinEdit_lam1Position.Value.ToString());
+            _printerProps.RipConfig.SetPropValue(RipProps.Lam2Position, spinEdit_lam2Position.Value.ToString());
             // Setting DialogResult on a modal form closes it, and the caller reads OK or Cancel.
             DialogResult = DialogResult.OK;
         }
