@@ -132,7 +132,19 @@ namespace DriverUI.dvm
             { RipProps.MagTrack3Density,                  new RipXmlSchema("MagneticEncodingTrack3", "Density")   },
             { RipProps.MagTrack3BitOrder,                 new RipXmlSchema("MagneticEncodingTrack3", "ReverseBitOrder")   },
             { RipProps.MagTrack3AddZeros,                 new RipXmlSchema("MagneticEncodingTrack3", "AddLeadingZeros")   },
-            { RipProps.MagTrack3ReverseBits,              new RipXmlSchema("MagneticEncodingTrack3", "ReverseAllBits")    }
+            { RipProps.MagTrack3ReverseBits,              new RipXmlSchema("MagneticEncodingTrack3", "ReverseAllBits")    },
+
+            { RipProps.cOptions3in,                       new RipXmlSchema("DeviceOptions", "Options3in")         },
+            { RipProps.RIP_prop_Overlay,                  new RipXmlSchema("DeviceOptions", "Overlay")            },
+            { RipProps.PostPrintLength,                   new RipXmlSchema("DeviceOptions", "MetricUnits")        },
+            { RipProps.cEnableImageTransferNoPreheat,     new RipXmlSchema("ImageTransfer", "NoPreheat")          },
+            { RipProps.PremiumTemp,                       new RipXmlSchema("ImageTransfer", "PremiumTemperature") },
+            { RipProps.LamSide1,                          new RipXmlSchema("Lamination", "Side1")                 },
+            { RipProps.LamSide2,                          new RipXmlSchema("Lamination", "Side2")                 },
+            { RipProps.Lam1Temp,                          new RipXmlSchema("Lamination", "Lam1Temperature")       },
+            { RipProps.Lam2Temp,                          new RipXmlSchema("Lamination", "Lam2Temperature")       },
+            { RipProps.Lam1Position,                      new RipXmlSchema("Lamination", "Lam1Position")          },
+            { RipProps.Lam2Position,                      new RipXmlSchema("Lamination", "Lam2Position")          }
         };
 
         /// <summary>
