@@ -132,8 +132,8 @@ namespace Tests
         {
             string queue = Path.Combine(_dir, "queues", Printer);
             Directory.CreateDirectory(queue);
-            File.WriteAllText(Path.Combine(queue, "device"), "online=1\nstatus=32\nmodel=" + Model + "\nfirmware=V2.00.01\nserial=CX0042\ncards=1234\n" +
-                "options=FL:0;MG:1;SC:0;IC:0;FT:1;LM:0;PE:1;DH:0\nribbon=20,0,0,3,0,75\nfilm=10,0,0,2,0,50\n");
+            File.WriteAllText(Path.Combine(queue, "device"), "serial=CX0042\ncards=1234\noptions=FL:0;MG:1;SC:0;IC:0;FT:1;LM:0;PE:1;DH:0\n" +
+                "ribbon=20,0,0,3,0,75\nfilm=10,0,0,2,0,50\n");
             PrinterProperties props = NewProperties();
             using (MainForm mainForm = new MainForm(props))
             {
