@@ -211,7 +211,7 @@ namespace Tests
             Assert.Equal(25.4m, PageSetup.PixelsToMillimeters(300, 300));
             Assert.Equal(0.5m, PageSetup.PixelsToInches(150, 300));
             Assert.Equal(85.6m, PageSetup.MiconsToMillimeters(85600));
-            Assert.Equal("3.37", PageSetup.MiconsToInches(85600).ToString("##.###").Substring(0, 4));
+            Assert.Equal(3.37m, Math.Round(PageSetup.MiconsToInches(85600), 2));
         }
 
         [Fact]
