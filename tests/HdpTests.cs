@@ -1,0 +1,379 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid;
+using DriverUI.dvm;
+using DriverUI.frm;
+using DriverUI.frm.PrinterControls;
+using DriverUI.mgr;
+using DriverUI.net;
+using HDP6600.DriverUI.frm.Dialogs;
+using HDP6600.DriverUI.frm.PrinterControls;
+using HDP6600.DriverUI.utl.PrinterControls;
+using HID.ProductUpdater.Client.ProductUpdateService;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The other version's screens joined to the window: ribbon colour, defined areas, driver
+    /// defaults and the update manager, on the spooler stand-in (a temp WINSPOOL_STATE) and the
+    /// update server stand-in, which each test that needs it starts on a free port of 127.0.0.1.
+    /// </summary>
+    [Collection("Spooler")]
+    public class HdpTests : IDisposable
+    {
+        const string Model = "Norvi CX1 Card Printer";
+        // The window lists the installed printers (CUPS under Mono) that the spooler has for the
+        // model; .ci/run makes a CUPS queue of this name.
+        const string Printer = "NorviCX1";
+        const string Printer2 = "NorviCX1 second";
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "hdp-tests-" + Guid.NewGuid().ToString("N"));
+
+        public HdpTests()
+        {
+            Directory.CreateDirectory(Path.Combine(_dir, "printers"));
+            File.WriteAllText(Path.Combine(_dir, "printers", Printer), "driver=" + Model + "\ndriver_version=1.0.0.0\n");
+            File.WriteAllText(Path.Combine(_dir, "printers", Printer2), "driver=" + Model + "\n");
+            Environment.SetEnvironmentVariable("WINSPOOL_STATE", _dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        // The host's part: the model's default DEVMODE turned into properties.
+        static PrinterProperties NewProperties(string printer)
+        {
+            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
+            IntPtr pdm = Marshal.AllocHGlobal(size);
+            Marshal.Copy(new byte[size], 0, pdm, size);
+            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
+            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
+            dm.dmPublic.dmOrientation = 1;
+            dm.dmPublic.dmDuplex = 1;
+            dm.dmPublic.dmDefaultSource = 256;
+            Marshal.StructureToPtr(dm, pdm, true);
+            Assert.True(new PrinterDevmode().GetDefaultDevmode(Model, pdm));
+            PrinterProperties props = new PrinterProperties() { PrinterName = printer, ModelName = Model };
+            Assert.True(PrinterDevmode.DevmodeToProperties(props, pdm, Model));
+            Marshal.FreeHGlobal(pdm);
+            return props;
+        }
+
+        static string Prop(PrinterProperties props, RipProps prop)
+        {
+            string value = "";
+            Assert.True(props.RipConfig.GetPropValue(prop, ref value));
+            return value;
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        // What the user's mouse, keys and clicks make the control raise.
+        static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        static void Mouse(Control control, string method, Point point, MouseButtons buttons = MouseButtons.Left)
+        {
+            Raise(control, method, new MouseEventArgs(buttons, 1, point.X, point.Y, 0));
+        }
+
+        static void WaitFor(Func<bool> done, int seconds = 20)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; )
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void RibbonColorDialogPicksTheRibbonAndItsPanels()
+        {
+            PrinterProperties props = NewProperties(Printer);
+            props.AutoColor = true;
+            using (RibbonColor dialog = new RibbonColor(props))
+            {
+                dialog.Show();
+                ComboBoxEdit ribbons = Find<ComboBoxEdit>(dialog, "comboBox_defaultRibbon");
+                // The model's ribbons, the stored one selected with its packs listed.
+                Assert.Equal(props.RipConfig.GetRibbons().Count, ribbons.Properties.Items.Count);
+                Assert.Equal(Prop(props, RipProps.ImgClrRibbonType), ((RipConfigRibbon)ribbons.SelectedItem).DeviceID.ToString());
+                ribbons.SelectedIndex = props.RipConfig.GetRibbons().FindIndex(r => r.eName == RipRibbonName.YMCKK);
+                ComboBoxEdit front = Find<ComboBoxEdit>(dialog, "comboBox_front");
+                Assert.True(front.Properties.Items.Count > 1);
+                front.SelectedIndex = front.Properties.Items.Count - 1;
+                Find<SimpleButton>(dialog, "button_ok").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            RipConfigRibbon ymckk = props.RipConfig.GetRibbons().Single(r => r.eName == RipRibbonName.YMCKK);
+            Assert.Equal(ymckk.DeviceID.ToString(), Prop(props, RipProps.ImgClrRibbonType));
+            Assert.False(props.AutoColor);
+            // The last pack of the front list is the black panel alone.
+            Assert.Equal("4", Prop(props, RipProps.ImgClrPanelsSide1));
+        }
+
+        [Fact]
+        public void DefinedAreasEditorAddsMovesResizesAndDeletesAreas()
+        {
+            PrinterProperties props = NewProperties(Printer);
+            using (MainForm mainForm = new MainForm(props))
+            {
+                mainForm.Show();
+                DefinedAreas page = new DefinedAreas();
+                mainForm.ShowPage(page);
+                Application.DoEvents();
+                global::DriverUI.frm.PrinterControls.CardSide side = Find<global::DriverUI.frm.PrinterControls.CardSide>(page, "cardSide1");
+                Find<CheckEdit>(page, "checkEdit_kPanel").Checked = true;
+                Find<CheckEdit>(page, "checkEdit_kpanel_active").Checked = true;
+                DropDownButton add = Find<DropDownButton>(page, "dropDownButton_addArea");
+                Raise(add, "OnClick", EventArgs.Empty);
+                DrawObj area = side.DefinedDrawObjects.Single();
+                Assert.Equal(new RectangleF(10, 10, 10, 10), area.AreaRect);
+
+                // Select it, then drag its body by 10 mm to the right and 5 down.
+                float scale = side.ImageScale;
+                Point center = new Point(area.DrawRect.Left + area.DrawRect.Width / 2, area.DrawRect.Top + area.DrawRect.Height / 2);
+                Mouse(side, "OnMouseDown", center);
+                Assert.True(area.Selected);
+                Mouse(side, "OnMouseDown", center);
+                // The first motion of a drag comes where it started.
+                Mouse(side, "OnMouseMove", center);
+                Mouse(side, "OnMouseMove", new Point(center.X + (int)(10 * scale), center.Y + (int)(5 * scale)));
+                Mouse(side, "OnMouseUp", center);
+                Assert.Equal(20, area.AreaRect.X, 0);
+                Assert.Equal(15, area.AreaRect.Y, 0);
+
+                // Drag its bottom-right handle 10 mm further out.
+                Point corner = new Point(area.DrawRect.Right, area.DrawRect.Bottom);
+                Mouse(side, "OnMouseDown", corner);
+                Mouse(side, "OnMouseMove", new Point(corner.X + (int)(10 * scale), corner.Y + (int)(10 * scale)));
+                Mouse(side, "OnMouseUp", corner);
+                Assert.Equal(20, area.AreaRect.Width, 0);
+                Assert.Equal(20, area.AreaRect.Height, 0);
+                RectangleF kept = area.AreaRect;
+
+                // A second area, selected and deleted with the Delete key.
+                Mouse(side, "OnMouseDown", new Point(1, 1));
+                Raise(add, "OnClick", EventArgs.Empty);
+                DrawObj second = side.DefinedDrawObjects.Single(o => o != area);
+                Mouse(side, "OnMouseDown", new Point(second.DrawRect.Left + 2, second.DrawRect.Top + 2));
+                Assert.True(second.Selected);
+                Raise(side, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Same(area, side.DefinedDrawObjects.Single());
+
+                // Leaving the page keeps the areas in the settings.
+                mainForm.ShowPage(new Card());
+                Assert.Equal(kept, props.DefinedAreas.ResinActiveAreas[0].Single());
+                Assert.True(props.EnableAreaResinActive[0]);
+            }
+        }
+
+        [Fact]
+        public void AreasAreHitByHandleOrBodyAndTrackedInsideTheCard()
+        {
+            DrawRectangle area = new DrawRectangle() { Resizeable = true };
+            area.SetDrawRect(100, 100, 50, 40);
+            Assert.Equal(1, area.HitTest(new Point(101, 99)));
+            Assert.Equal(3, area.HitTest(new Point(150, 140)));
+            Assert.Equal(0, area.HitTest(new Point(120, 120)));
+            Assert.Equal(-1, area.HitTest(new Point(160, 120)));
+            area.Resizeable = false;
+            Assert.Equal(0, area.HitTest(new Point(150, 140)));
+
+            using (global::DriverUI.frm.PrinterControls.CardSide side = new global::DriverUI.frm.PrinterControls.CardSide())
+            {
+                // A move stops at the card's edge.
+                Tracker move = new Tracker(new Rectangle(100, 100, 50, 40), 0) { ClientRect = new Rectangle(50, 50, 200, 150) };
+                move.OnMouseMove(new Point(120, 120), side);
+                move.OnMouseMove(new Point(300, 125), side);
+                Assert.Equal(new Rectangle(199, 105, 50, 40), move.DrawTrackerRectNormalized);
+                // Dragging the top-left handle past the opposite corner turns the rectangle over.
+                Tracker resize = new Tracker(new Rectangle(100, 100, 50, 40), 1) { ClientRect = new Rectangle(50, 50, 200, 150) };
+                resize.OnMouseMove(new Point(170, 160), side);
+                Assert.Equal(Rectangle.FromLTRB(150, 140, 170, 160), resize.DrawTrackerRectNormalized);
+            }
+        }
+
+        [Fact]
+        public void AlignImageRendersASideOfAPrintFileInItsInks()
+        {
+            // A job of one 300 x 2 front side: yellow in the first 100 pixels, cyan and magenta
+            // (blue) in the next 100, black in the last 100 of line 2.
+            var job = new List<byte>();
+            Action<int[]> u32 = v => { foreach (int i in v) job.AddRange(BitConverter.GetBytes(i)); };
+            Action<int, byte[]> lines = (count, rle) => { u32(new[] { 16, 2 + rle.Length }); job.AddRange(BitConverter.GetBytes((short)count)); job.AddRange(rle); };
+            u32(new[] { 96, 0, 1, 8, 300, 1 });
+            foreach (int color in new[] { 1, 2, 3, 4 })
+            {
+                u32(new[] { 15, 12, 1, color, 2 });
+                byte[] run = { 99, 0, 99, 0, 99, 0 };
+                run[color == 1 ? 1 : color == 4 ? 5 : 3] = 0xFF;
+                lines(color == 4 ? 1 : 2, color == 4 ? new byte[] { 127, 0, 127, 0, 43, 0 } : run);
+                if (color == 4)
+                    lines(1, run);
+            }
+            var file = new List<byte>();
+            for (int at = 0; at < job.Count; at += 512)
+            {
+                int n = Math.Min(512, job.Count - at);
+                file.AddRange(BitConverter.GetBytes((ushort)(at == 0 ? 0x7346 : 0x6746)));
+                file.AddRange(BitConverter.GetBytes((ushort)0));
+                file.AddRange(BitConverter.GetBytes((ushort)n));
+                file.AddRange(job.Skip(at).Take(n));
+                file.AddRange(BitConverter.GetBytes((ushort)0x5065));
+            }
+            string prn = Path.Combine(_dir, "card.prn");
+            File.WriteAllBytes(prn, file.ToArray());
+
+            using (Bitmap page = (Bitmap)PrnViewer.GetImageFromPRN(null, NewProperties(Printer), prn, 1))
+            {
+                Assert.Equal(new Size(300, 2), page.Size);
+                Assert.Equal(Color.FromArgb(255, 255, 0), Color.FromArgb(page.GetPixel(50, 0).ToArgb() & 0xFFFFFF | unchecked((int)0xFF000000)));
+                Assert.Equal(Color.Blue.ToArgb(), page.GetPixel(150, 0).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), page.GetPixel(250, 0).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), page.GetPixel(250, 1).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void DriverDefaultsSavesTheSettingsAsThePrintersDefaults()
+        {
+            PrinterProperties props = NewProperties(Printer);
+            props.PrintLandscape = true;
+            using (MainForm mainForm = new MainForm(props))
+            {
+                DriverDefaults page = new DriverDefaults();
+                mainForm.ShowPage(page);
+                mainForm.Show();
+                // The confirmation is answered Yes as soon as it shows.
+                Timer answer = new Timer() { Interval = 200 };
+                answer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box != null)
+                    {
+                        answer.Stop();
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                answer.Start();
+                Find<SimpleButton>(page, "button_saveDefaults").PerformClick();
+                answer.Dispose();
+            }
+
+            PrinterProperties stored = NewProperties(Printer);
+            Assert.True(PrinterDefaults.GetDefaultDevmode(Printer, ref stored, false));
+            Assert.True(stored.PrintLandscape);
+            stored = NewProperties(Printer);
+            Assert.True(PrinterDefaults.GetDefaultDevmode(Printer, ref stored, true));
+            Assert.True(stored.PrintLandscape);
+        }
+
+        [Fact]
+        public void DefaultsExportedToAFileAreRestoredOntoAnotherPrinterOfTheModel()
+        {
+            PrinterProperties props = NewProperties(Printer);
+            props.PrintLandscape = true;
+            Assert.True(props.RipConfig.SetPropValue(RipProps.DyesubIntensity, "7"));
+            Assert.True(PrinterDefaults.SetDefaultDevmode(Printer, props, true));
+            string file = Path.Combine(_dir, "defaults.norvi");
+            Assert.True(PrinterDefaults.SaveDefaultDevmodeToFile(Printer, file));
+
+            Assert.True(PrinterDefaults.SetDefaultDevmodeFromFile(Printer2, file));
+            Assert.Equal(Model, PrinterDefaults.GetDriverName(Printer2));
+            PrinterProperties second = NewProperties(Printer2);
+            Assert.True(PrinterDefaults.GetDefaultDevmode(Printer2, ref second, true));
+            Assert.True(second.PrintLandscape);
+            Assert.Equal("7", Prop(second, RipProps.DyesubIntensity));
+            // The restored DEVMODE names the printer it now belongs to.
+            byte[] devmode = File.ReadAllBytes(Path.Combine(_dir, "queues", Printer2, "data", "Default DevMode"));
+            Assert.StartsWith(Printer2, System.Text.Encoding.Unicode.GetString(devmode, 0, 64));
+
+            // A printer without stored defaults gets the model's; a file that is no DEVMODE is refused.
+            File.WriteAllText(Path.Combine(_dir, "printers", "third"), "driver=" + Model + "\n");
+            PrinterProperties third = NewProperties("third");
+            third.PrintLandscape = true;
+            Assert.True(PrinterDefaults.GetDefaultDevmode("third", ref third, true));
+            Assert.False(third.PrintLandscape);
+            File.WriteAllText(file, "not a devmode");
+            Assert.False(PrinterDefaults.SetDefaultDevmodeFromFile("third", file));
+            Assert.Equal("", PrinterDefaults.GetDriverName("no such printer"));
+        }
+
+        [Fact]
+        public void UpdateManagerOffersNewerReleasesAndSendsTheFirmwareToTheCheckedPrinters()
+        {
+            // The service's releases: the driver as installed (1.0.0.0), newer firmware in a zip.
+            string releases = Path.Combine(_dir, "releases"), downloads = Path.Combine(_dir, "downloads");
+            Directory.CreateDirectory(Path.Combine(releases, "96235", "1.0.0.0"));
+            Directory.CreateDirectory(Path.Combine(releases, "84624", "1.3.0"));
+            Directory.CreateDirectory(downloads);
+            File.WriteAllText(Path.Combine(releases, "96235", "product"), "name=Driver\ntype=Driver\n");
+            File.WriteAllText(Path.Combine(releases, "96235", "1.0.0.0", "setup.exe"), "driver");
+            File.WriteAllText(Path.Combine(releases, "84624", "product"), "name=Firmware\ntype=Firmware\n");
+            byte[] firmware = System.Text.Encoding.ASCII.GetBytes("firmware 1.3.0 image");
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("readme.txt", "notes");
+                zip.AddEntry("cx1-1.3.0.frm", firmware);
+                zip.Save(Path.Combine(releases, "84624", "1.3.0", "cx1.zip"));
+            }
+            UpdateServer.UpdateServer server = new UpdateServer.UpdateServer(releases, 0);
+            Environment.SetEnvironmentVariable("UPDATE_SERVICE_URI", server.ServiceUri);
+            Environment.SetEnvironmentVariable("XDG_DOWNLOAD_DIR", downloads);
+            try
+            {
+                PrinterProperties props = NewProperties(Printer);
+                using (MainForm mainForm = new MainForm(props))
+                {
+                    UpdateManager page = new UpdateManager(mainForm);
+                    mainForm.ShowPage(page);
+                    mainForm.Show();
+                    // The printer page reads the versions after the update page has opened.
+                    props.DeviceConfig.DriverVersion = "1.0.0.0";
+                    props.DeviceConfig.FirmwareVersion = "1.2.7";
+
+                    CheckedListBoxControl printers = Find<CheckedListBoxControl>(page, "lbox_printers");
+                    int index = printers.Items.Cast<CheckedListBoxItem>().ToList().FindIndex(i => i.Value.ToString() == Printer);
+                    Assert.True(index >= 0, "no CUPS queue " + Printer);
+                    printers.SetItemCheckState(index, CheckState.Checked);
+                    Find<CheckEdit>(page, "chk_mostRecentUpdate").Checked = true;
+                    SimpleButton apply = Find<SimpleButton>(page, "btn_applyFirmware");
+                    Assert.True(apply.Enabled);
+                    // The button takes no focus, so it is clicked with the mouse, not PerformClick.
+                    Raise(apply, "OnClick", EventArgs.Empty);
+
+                    // Only the newer firmware is offered; it is downloaded, unpacked and sent.
+                    GridControl downloads_ = Find<GridControl>(page, "grd_downloads");
+                    WaitFor(() => downloads_.DataSource is List<ProductUpdate>);
+                    Assert.Equal(84624, ((List<ProductUpdate>)downloads_.DataSource).Single().ProductID);
+                    string raw = Path.Combine(_dir, "queues", Printer, "raw");
+                    WaitFor(() => Directory.Exists(raw) && Directory.GetFiles(raw).Any(f => new FileInfo(f).Length == firmware.Length));
+                    Assert.Equal(firmware, File.ReadAllBytes(Directory.GetFiles(raw).Single()));
+                    Assert.True(File.Exists(Path.Combine(downloads, "cx1.zip")));
+                    page.OnClose(null, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+    }
+}
