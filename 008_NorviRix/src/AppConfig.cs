@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
+using DriverUI.dvm;
 
 namespace NorviRix
 {

@@ -15,6 +15,7 @@ namespace NorviRix
         private System.Timers.Timer _eventTimer = new System.Timers.Timer();
 
         public PrinterEventMonitorEmulator(AppConfig appConfig, string spoolerName)
+            : base(spoolerName)
         {
             m_spoolerName = spoolerName;
             _appConfig = appConfig;
@@ -24,6 +25,12 @@ namespace NorviRix
             _eventTimer.Interval = _random.Next(1000, 10000);
             _eventTimer.AutoReset = false;
             _eventTimer.Enabled = false;
+        }
+
+        // No spooler handle is opened: the timer stands in for the spool queue.
+        public override bool StartMonitoringForPrinterDeleteAndSpoolQueueEvents()
+        {
+            return StartMonitoringForSpoolQueueEvents();
         }
 
         public override bool StartMonitoringForSpoolQueueEvents()
@@ -42,6 +49,8 @@ namespace NorviRix
 
         private void OnEventTimer(object source, ElapsedEventArgs e)
         {
+            // An emulated job arrives in the spool queue.
+            FireSpoolQueueEvent(this, new SpoolQueueEventArgs(m_spoolerName, SpoolQueueEventArgs.SpoolQueueEventType.eAddPrintJobToSpoolQueue, "Job In Spooler", false));
         }
     }
 }

@@ -36,7 +36,7 @@ namespace NorviRix
             m_spoolerName = spoolerName;
             m_appConfig = appConfig;
             m_keepGoing = true;
-            m_printerPort = new PrinterPort( m_spoolerName );
+            m_printerPort = m_appConfig.EmulationMode ? new PrinterPortEmulator() : new PrinterPort( m_spoolerName );
             m_printerStatusPollerIncidentOccuredSignal = new AutoResetEvent(false);
             m_notSyncedPrinterStatusPollerIncidentQueue = new Queue();
             m_syncedPrinterStatusPollerIncidentQueue = Queue.Synchronized(m_notSyncedPrinterStatusPollerIncidentQueue);
@@ -207,7 +207,7 @@ namespace NorviRix
             PrinterConfig pc = m_appConfig.GetPrinterConfig(m_spoolerName);
             // Polls only if the printer's config turns on some logging or alert. With all of them
             // off, the method returns false and raises no events.
-            if (pc.LogError | pc.LogWarning | pc.LogInformation | pc.LogInformation | pc.AlertError | pc.AlertWarning | pc.AlertInformation | pc.AlertPassword)
+            if (pc.LogError | pc.LogWarning | pc.LogInformation | pc.LogPassword | pc.AlertError | pc.AlertWarning | pc.AlertInformation | pc.AlertPassword)
             {
                 try
                 {

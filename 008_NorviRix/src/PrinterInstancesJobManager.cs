@@ -95,7 +95,7 @@ namespace NorviRix
             // second one.
             if (!m_printerInstancesSpoolQueueEventMonitorList.ContainsKey(printerName))
             {
-                printerInstanceSpoolQueueEventMonitor = new PrinterInstanceSpoolQueueEventMonitor(printerName);
+                printerInstanceSpoolQueueEventMonitor = m_appConfig.EmulationMode ? new PrinterEventMonitorEmulator(m_appConfig, printerName) : new PrinterInstanceSpoolQueueEventMonitor(printerName);
                 m_printerInstancesSpoolQueueEventMonitorList.Add(printerName, printerInstanceSpoolQueueEventMonitor);
             }
             else
@@ -142,16 +142,24 @@ namespace NorviRix
         /// <returns></returns>
         public bool StopEventMonitorForAnInstance(string printerName)
         {
-            // Terminates only the monitor's polling; both list entries stay, so a later start for
-            // the same name reuses them instead of creating new ones.
+            // Stops the monitor's spool queue watch and its thread and the poller's thread, and
+            // drops both list entries, so a later start for the same name creates new ones.
             bool bReturnCode = true;
             PrinterInstanceSpoolQueueEventMonitor printerInstanceSpoolQueueEventMonitor = null;
             PrinterInstanceStatusPoller printerInstanceStatusPoller = null;
             if (printerName != null)
             {
                 if(m_printerInstancesSpoolQueueEventMonitorList.TryGetValue(printerName, out printerInstanceSpoolQueueEventMonitor))
+                {
+                    printerInstanceSpoolQueueEventMonitor.StopMonitoringForPrinterDeleteAndSpoolQueueEvents(1000);
                     printerInstanceSpoolQueueEventMonitor.TerminatePolling();
-                m_printerInstancesStatusPollerList.TryGetValue(printerName, out printerInstanceStatusPoller);
+                    m_printerInstancesSpoolQueueEventMonitorList.Remove(printerName);
+                }
+                if (m_printerInstancesStatusPollerList.TryGetValue(printerName, out printerInstanceStatusPoller))
+                {
+                    printerInstanceStatusPoller.TerminatePolling();
+                    m_printerInstancesStatusPollerList.Remove(printerName);
+                }
             }
             return bReturnCode;
         }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System;
 using System.Xml.Serialization;
+using DriverUI.dvm;
 
 namespace NorviRix
 {

@@ -77,10 +77,8 @@ namespace NorviRix
 
             if (show_help)
             {
-                // The help text lists an -s option that the parser does not define, so passing it
-                // would fail to parse.
-                Console.WriteLine ("Usage: {0} [-e] [-c [configuration file]] [-s [string file]]", applicationName);
-                Console.WriteLine ("Specify configuration and string files.");
+                Console.WriteLine ("Usage: {0} [-e] [-c [configuration file]]", applicationName);
+                Console.WriteLine ("Specify the configuration file.");
                 Console.WriteLine ("e.g. {0} -c statusMonitor.xml", applicationName);
                 Console.WriteLine ();
                 Console.WriteLine ("Options:");
@@ -109,16 +107,18 @@ namespace NorviRix
             }
             
             // Runs the tray application through SingleInstance, meant to keep one copy running.
-            SingleInstance.SingleApplication.Run(new TaskTrayApplication(m_appConfig));
+            TaskTrayApplication taskTrayApplication = new TaskTrayApplication(m_appConfig);
+            taskTrayApplication.ShowNotifyIcon();
+            SingleInstance.SingleApplication.Run(taskTrayApplication);
         }
 
         public static void SaveConfigurationToFile()
         {
             // Writes the file only when the configuration has unsaved changes, back to the path
-            // given with -c.
+            // it was loaded from.
             if (m_appConfig.IsDirty)
             {
-                m_appConfig.SaveToFile(m_configFile);
+                m_appConfig.FlushToFile();
             }
         }
 
@@ -314,6 +314,21 @@ namespace NorviRix
             return sevList;
         }
       
+        public static bool GetLaunchOnStartup()
+        {
+            try
+            {
+                string sAppName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
+                Microsoft.Win32.RegistryKey rkApp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", false);
+                return rkApp != null && rkApp.GetValue(sAppName) != null;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("{0}", e.Message);
+                return false;
+            }
+        }
+
         public static void SetLaunchOnStartup(bool bEnable)
         {
             try

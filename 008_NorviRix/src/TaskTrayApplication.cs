@@ -1248,6 +1248,8 @@ namespace NorviRix
 			m1.Checked = m_appConfig.AlertMsgEnable;
             var m2 = new MenuItem(global::NorviRix.Properties.Resources.EnableIconAlert, MenuEventHandler_enableFlashIcon);
 			m2.Checked = m_appConfig.AlertFlashIcon;
+            var m3 = new MenuItem(global::NorviRix.Properties.Resources.LaunchOnStartup, MenuEventHandler_enableLaunchOnStartup);
+			m3.Checked = Program.GetLaunchOnStartup();
 
 			m_notifyIcon.ContextMenu.MenuItems.Clear();
 
@@ -1258,6 +1260,7 @@ namespace NorviRix
                 m_notifyIcon.ContextMenu.MenuItems.Add("-");
                 m_notifyIcon.ContextMenu.MenuItems.Add(m1);
                 m_notifyIcon.ContextMenu.MenuItems.Add(m2);
+                m_notifyIcon.ContextMenu.MenuItems.Add(m3);
                 m_notifyIcon.ContextMenu.MenuItems.Add(
                     new MenuItem(global::NorviRix.Properties.Resources.Configuration, ShowMainForm));
             }
