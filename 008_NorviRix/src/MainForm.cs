@@ -139,7 +139,7 @@ namespace NorviRix
         {
             m_logPrinter.DropDownStyle = ComboBoxStyle.DropDownList;
             m_logPrinter.SetBounds(8, 8, 220, 24);
-            m_logPrinter.SelectedIndexChanged += (s, e) => RefreshSystemLog();
+            m_logPrinter.SelectedIndexChanged += (s, e) => RefreshSelectedPage();
 
             AddButton(m_pageSysLog, MainFormResource.Refresh, 240, (s, e) => RefreshSystemLog());
             AddButton(m_pageSysLog, MainFormResource.ClearLog, 350, ClearLog_Click);
@@ -162,7 +162,7 @@ namespace NorviRix
         {
             m_jobsPrinter.DropDownStyle = ComboBoxStyle.DropDownList;
             m_jobsPrinter.SetBounds(8, 8, 220, 24);
-            m_jobsPrinter.SelectedIndexChanged += (s, e) => RefreshActiveJobs();
+            m_jobsPrinter.SelectedIndexChanged += (s, e) => RefreshSelectedPage();
 
             AddButton(m_pageJobs, MainFormResource.Refresh, 240, (s, e) => RefreshActiveJobs());
 
