@@ -40,7 +40,7 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(_dir, "spool", "printers"));
             Environment.SetEnvironmentVariable("WINSPOOL_STATE", Path.Combine(_dir, "spool"));
             _config = Path.Combine(_dir, "statusMonitor.xml");
-            string xml = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "statusMonitor.xml"));
+            string xml = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(NorviRixTests).Assembly.Location), "statusMonitor.xml"));
             File.WriteAllText(_config, xml.Replace("value=\"4000\"", "value=\"200\""));
         }
 
@@ -71,9 +71,10 @@ namespace Tests
             File.WriteAllText(Path.Combine(queue, "device"), text);
         }
 
+        // Program's own configuration, which the tray menu and the window save.
         AppConfig LoadConfig(params string[] printers)
         {
-            var cfg = new AppConfig();
+            var cfg = (AppConfig)typeof(Program).GetField("m_appConfig", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             cfg.Initialize(_config);
             foreach (string p in printers)
                 cfg.AddPrinterInstance(Model, p);
@@ -90,6 +91,7 @@ namespace Tests
                 ((AlertUserControl)Field(app, "m_alertControl")).AlertFormList.ForEach(f => f.Close());
                 ((MainForm)Field(app, "m_mainForm")).Dispose();
                 app.HideNotifyIcon();
+                ((NotifyIcon)Field(app, "m_notifyIcon")).Dispose();
             });
             return app;
         }

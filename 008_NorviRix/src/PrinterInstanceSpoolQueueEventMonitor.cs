@@ -368,7 +368,9 @@ namespace NorviRix
                     if (!(m_mrEventSpoolQueue.SafeWaitHandle.IsClosed))
                     {
                         m_mrEventSpoolQueue.SafeWaitHandle.Close();
-                        m_mrEventSpoolQueue.SafeWaitHandle = null;
+                        // The next wrapper goes on a fresh event: the finished wait still
+                        // releases the closed wrapper through the old one.
+                        m_mrEventSpoolQueue = new ManualResetEvent(false);
                     }
                 }
                 catch (Exception e)
@@ -504,7 +506,9 @@ namespace NorviRix
                     if (!(m_mrEventSpoolQueue.SafeWaitHandle.IsClosed))
                     {
                         m_mrEventSpoolQueue.SafeWaitHandle.Close();
-                        m_mrEventSpoolQueue.SafeWaitHandle = null;
+                        // The next wrapper goes on a fresh event: the finished wait still
+                        // releases the closed wrapper through the old one.
+                        m_mrEventSpoolQueue = new ManualResetEvent(false);
                     }
                 }
                 catch (Exception e)
