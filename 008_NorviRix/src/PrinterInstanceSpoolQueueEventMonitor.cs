@@ -648,8 +648,10 @@ namespace NorviRix
                 if (true == keepGoing)
                 {
                     // Sets m_keepGoing back to true on exit. The finalizer's wait loop ends as
-                    // soon as it sees this.
+                    // soon as it sees this; a finalizer run after this exit would wait for a
+                    // worker that is gone, so it is not run.
                     m_keepGoing = true;
+                    GC.SuppressFinalize(this);
                     return;
                 }
             }
