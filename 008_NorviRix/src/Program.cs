@@ -110,6 +110,7 @@ namespace NorviRix
             TaskTrayApplication taskTrayApplication = new TaskTrayApplication(m_appConfig);
             taskTrayApplication.ShowNotifyIcon();
             SingleInstance.SingleApplication.Run(taskTrayApplication);
+            taskTrayApplication.HideNotifyIcon();
         }
 
         public static void SaveConfigurationToFile()
