@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using DriverUI.dvm;
@@ -10,11 +11,16 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// DriverUI.dvm through PrinterDevmode as the driver host calls it, on the shipped model config.
+    /// DriverUI.dvm through PrinterDevmode as the driver host calls it, on the shipped model config
+    /// (printer data on the spooler stand-in, WINSPOOL_STATE a temp folder filled here).
     /// </summary>
+    [Collection("Spooler")]
     public class DvmTests : IDisposable
     {
         const string Model = "Norvi CX1 Card Printer";
+        const string Printer = "Card Printer 1";
+        const int RibbonYMCKK = 2;
+        readonly string _spool = Path.Combine(Path.GetTempPath(), "dvm-tests-" + Guid.NewGuid().ToString("N"));
         readonly IPrinterDevmode _host = new PrinterDevmode();
         readonly List<IntPtr> _devmodes = new List<IntPtr>();
 
@@ -49,20 +55,26 @@ namespace Tests
             return value;
         }
 
+        string Value(IntPtr pdm, string category, string property)
+        {
+            string value = "";
+            Assert.True(_host.GetPropertyValue(Model, pdm, category, property, ref value));
+            return value;
+        }
+
         public void Dispose()
         {
             _devmodes.ForEach(Marshal.FreeHGlobal);
+            if (Directory.Exists(_spool))
+                Directory.Delete(_spool, true);
         }
 
         [Fact]
         public void DefaultDevmodeCarriesTheModelConfig()
         {
             IntPtr pdm = NewDevmode();
-            string value = "";
-            Assert.True(_host.GetPropertyValue(Model, pdm, "Card", "InputHopper", ref value));
-            Assert.Equal("FirstAvailable", value);
-            Assert.True(_host.GetPropertyValue(Model, pdm, "ImageTransfer", "Temperature", ref value));
-            Assert.Equal("175", value);
+            Assert.Equal("FirstAvailable", Value(pdm, "Card", "InputHopper"));
+            Assert.Equal("175", Value(pdm, "ImageTransfer", "Temperature"));
             Assert.True(_host.SupportsColor(Model, pdm));
 
             Assert.False(_host.GetDefaultDevmode("Other Model", NewDevmode(false)));
@@ -109,11 +121,8 @@ namespace Tests
 
             // The host merges the public fields itself; the merge carries the private settings.
             Assert.True(_host.MergeInputDevmode(Model, pdmOut, pdmIn));
-            string value = "";
-            Assert.True(_host.GetPropertyValue(Model, pdmOut, "Flattener", "Temperature", ref value));
-            Assert.Equal("150", value);
-            Assert.True(_host.GetPropertyValue(Model, pdmOut, "DeviceOptions", "DualSided", ref value));
-            Assert.Equal("true", value);
+            Assert.Equal("150", Value(pdmOut, "Flattener", "Temperature"));
+            Assert.Equal("true", Value(pdmOut, "DeviceOptions", "DualSided"));
         }
 
         [Fact]
@@ -159,16 +168,30 @@ namespace Tests
         [Fact]
         public void RibbonAutoConfigSplitsPanelsForADuplexRibbon()
         {
-            PrinterProperties props = new PrinterProperties();
-            Assert.True(PrinterDevmode.DevmodeToProperties(props, NewDevmode(), Model));
-            props.DeviceConfig.FlipperModule = true;
-            int ymckk = props.RipConfig.GetRibbons().Single(x => x.eName == RipRibbonName.RIBBON_YMCKK).DeviceID;
+            IntPtr pdm = NewDevmode();
+            Assert.True(_host.SetAutoConfigRibbon(Model, pdm, Printer, RibbonYMCKK, true));
+            Assert.Equal(new[] { "2", "1,2,3,10,4", "4", "True" },
+                new[] { "RibbonType", "PanelsSide1", "PanelsSide2" }.Select(x => Value(pdm, "ImageColor", x))
+                .Concat(new[] { Value(pdm, "DeviceOptions", "DualSided") }));
+        }
 
-            Assert.True(PrinterDevmode.SetAutoConfigRibbon(props, ymckk));
-            Assert.Equal(ymckk.ToString(), Prop(props, RipProps.cRibbonID));
-            Assert.Equal("1,2,3,10,4", Prop(props, RipProps.cResinIDFront));
-            Assert.Equal("4", Prop(props, RipProps.cResinIDBack));
-            Assert.True(Convert.ToBoolean(Prop(props, RipProps.Duplex)));
+        [Fact]
+        public void DefinedAreaBitmapMarksTheAreas()
+        {
+            Directory.CreateDirectory(Path.Combine(_spool, "printers"));
+            File.WriteAllText(Path.Combine(_spool, "printers", Printer), "driver=" + Model + "\n");
+            Environment.SetEnvironmentVariable("WINSPOOL_STATE", _spool);
+            PrinterProperties props = new PrinterProperties();
+            props.PrinterName = Printer;
+            props.DefinedAreas.InhibitAreas[0].Add(new RectangleF(10, 10, 20, 20));
+            Assert.True(props.SaveToCache());
+
+            // 300 dpi over a 53.98 x 85.6 mm card; side 1 comes back flipped top to bottom.
+            Bitmap bmp = _host.GetDefinedArea(Model, NewDevmode(), Printer, DEFINED_AREA.INHIBIT, 1);
+            Assert.Equal(new Size(638, 1011), bmp.Size);
+            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(236, 1011 - 236).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(236, 236).ToArgb());
+            Assert.Null(_host.GetDefinedArea(Model, NewDevmode(), Printer, DEFINED_AREA.INHIBIT, 2));
         }
     }
 }

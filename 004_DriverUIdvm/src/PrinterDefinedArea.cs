@@ -63,18 +63,22 @@ namespace DriverUI.dvm
             // Card sizes are in microns, areas in millimetres.
             float dotsPerMmX = Convert.ToSingle(strDpiX) / 25.4f;
             float dotsPerMmY = Convert.ToSingle(strDpiY) / 25.4f;
-            Bitmap bmp = new Bitmap((int)Math.Round(Convert.ToInt32(strWidth) / 1000.0f * dotsPerMmX),
-                                    (int)Math.Round(Convert.ToInt32(strLength) / 1000.0f * dotsPerMmY));
-            using (Graphics g = Graphics.FromImage(bmp))
-            using (SolidBrush brushIn = new SolidBrush(colorIn))
+            using (Bitmap bmp = new Bitmap((int)Math.Round(Convert.ToInt32(strWidth) / 1000.0f * dotsPerMmX),
+                                           (int)Math.Round(Convert.ToInt32(strLength) / 1000.0f * dotsPerMmY)))
             {
-                g.Clear(colorOut);
-                foreach (RectangleF rect in lstAreas)
+                using (Graphics g = Graphics.FromImage(bmp))
+                using (SolidBrush brushIn = new SolidBrush(colorIn))
                 {
-                    g.FillRectangle(brushIn, rect.X * dotsPerMmX, rect.Y * dotsPerMmY, rect.Width * dotsPerMmX, rect.Height * dotsPerMmY);
+                    g.Clear(colorOut);
+                    foreach (RectangleF rect in lstAreas)
+                    {
+                        g.FillRectangle(brushIn, rect.X * dotsPerMmX, rect.Y * dotsPerMmY, rect.Width * dotsPerMmX, rect.Height * dotsPerMmY);
+                    }
                 }
+                // A copy, so the caller's RotateFlip works under Mono too: libgdiplus drops the flip
+                // of a bitmap that a Graphics has drawn on.
+                return bmp.Clone(new Rectangle(Point.Empty, bmp.Size), bmp.PixelFormat);
             }
-            return bmp;
         }
     }
 }
