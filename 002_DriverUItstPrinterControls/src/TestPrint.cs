@@ -69,7 +69,7 @@ namespace DriverUI.tst.PrinterControls
             this._printerProps = printerProps;
 
             string showBackPicture = string.Empty;
-            if (printerProps.RipConfig.GetPropValue(RipProps.LCAR_LBIN_PAPERPATH_HEIGHT_ST, ref showBackPicture))
+            if (printerProps.RipConfig.GetPropValue(RipProps.DevOptDualSided, ref showBackPicture))
             {
                 // If the property is not found, the back side keeps its current visibility.
                 this.label_back.Visible = Convert.ToBoolean(showBackPicture);
@@ -370,7 +370,7 @@ namespace DriverUI.tst.PrinterControls
                 // DEVMODE is taken from the selected printer.
                 IntPtr pdevmode = GlobalLock(hdevmode);
                 PrinterDevmode.PropertiesToDevmode(pdevmode, this._printerProps);
-                GlobalUnlock(pdevmode);
+                GlobalUnlock(hdevmode);
                 printDocument.PrinterSettings.SetHdevmode(hdevmode);
                 GlobalFree(hdevmode);
 
