@@ -66,7 +66,7 @@ namespace DriverUI.frm
             this.barButtonItem_selfTests = NewButton(Resources.TTTitleSelfTests, Resources.TTContentsSelfTests, Resources.SelfTests_32x32, null);
             this.barButtonItem_updateManager = NewButton(Resources.TTTitleUpdateManager, Resources.TTContentsUpdateManager, Resources.UpdateManager_32x32, null);
             this.barButtonItem_driverDefaults = NewButton(Resources.TTTitleDriverDefaults, Resources.TTContentsDriverDefaults, Resources.DriverDefault_32x32, null);
-            this.barButtonItem_testPrint = NewButton(Resources.TTTitleTestPrint, Resources.TTContentsTestPrint, Resources.TestPrint_32x32, null);
+            this.barButtonItem_testPrint = NewButton(Resources.TTTitleTestPrint, Resources.TTContentsTestPrint, Resources.TestPrint_32x32, (s, e) => ShowPage(new DriverUI.tst.PrinterControls.TestPrint()));
             this.barButtonItem_testMagEncoder = NewButton(Resources.TTTitleTestMagEncoder, Resources.TTContentsTestMagEncoder, Resources.MagneticStrip_32x32, null);
             this.barButtonItem_testSmartCard = NewButton(Resources.TTTitleTestSmartCard, Resources.TTContentsTestSmartCard, Resources.smartcard_32x32, null);
 
