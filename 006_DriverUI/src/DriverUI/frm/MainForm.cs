@@ -52,24 +52,19 @@ namespace DriverUI.frm
 
         /// <summary>
         /// Shows a page: a control page in the client area in place of the one before, which is
-        /// closed first; a form page (Test Print) modally. UpdateView initializes it.
+        /// closed first; a form page (Test Print) as a child form with its own ribbon, so that it
+        /// follows the window's settings too. UpdateView initializes it.
         /// </summary>
         public void ShowPage(IPrinterControl page)
         {
-            Form form = page as Form;
-            if (form != null)
-            {
-                page.InitializeView(_printerProps);
-                form.ShowDialog(this);
-                page.OnClose(this, EventArgs.Empty);
-                form.Dispose();
-                UpdateView(PrinterControl.PrinterSetup);
-                return;
-            }
             ClosePage();
             Control control = (Control)page;
+            Form form = page as Form;
+            if (form != null)
+                form.TopLevel = false;
             control.Dock = DockStyle.Fill;
             panel_page.Controls.Add(control);
+            control.Visible = true;
             _currentPage = page;
             UpdateView(PrinterControl.PrinterSetup);
         }
