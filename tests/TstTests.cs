@@ -18,8 +18,9 @@ namespace Tests
 {
     /// <summary>
     /// Test Print (DriverUI.tst) as the window's "Test Print" button opens it, on a DEVMODE made as
-    /// the driver host makes it.
+    /// the driver host makes it. With the other window tests, one at a time.
     /// </summary>
+    [Collection("Spooler")]
     public class TstTests : IDisposable
     {
         const string Model = "Norvi CX1 Card Printer";
