@@ -52,7 +52,7 @@ namespace DriverUI.dvm
         cRipResolutionY = DevOptDpiY, Y_DPI = DevOptDpiY, PrintResVert = DevOptDpiY,
         cOptionsScramble = DevOptResinScramble, WsResinScramble = DevOptResinScramble,
         RIP_prop_CardSide = DevOptFlipCard, eFlipCard = DevOptFlipCard,
-        Duplex = DevOptDualSided, RIP_clr_Split = DevOptDualSided, LCAR_LBIN_PAPERPATH_HEIGHT_ST = DevOptDualSided,
+        Duplex = DevOptDualSided, RIP_clr_Split = DevOptDualSided,
         Prop_FlipperModuleEnabled = DevOptDualSided, DOUBLE_PANEL_SIDE = DevOptDualSided,
         eCardSides = DevOptDualSided, PostPrintAxis = DevOptDualSided,
         RIP_prop_Cipher = DevOptEncryptJob, eJobEncrypted = DevOptEncryptJob,
