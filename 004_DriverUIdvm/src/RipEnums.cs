@@ -34,6 +34,7 @@ namespace DriverUI.dvm
 
         // Settings only the pages read or write; each has a schema entry of its own.
         cOptions3in, cEnableImageTransferNoPreheat, RIP_prop_Overlay, PremiumTemp, PostPrintLength,
+        LamSide1, LamSide2, Lam1Temp, Lam2Temp, Lam1Position, Lam2Position,
 
         // Names with no setting behind them.
         USE_FPANEL, MEASUREMENT, IMG_TRANS_SCALE_ENGLISH, YELLOW_X_IMAGE_OFFSET, YELLOW_Y_IMAGE_OFFSET,
@@ -51,7 +52,7 @@ namespace DriverUI.dvm
         cRipResolutionY = DevOptDpiY, Y_DPI = DevOptDpiY, PrintResVert = DevOptDpiY,
         cOptionsScramble = DevOptResinScramble, WsResinScramble = DevOptResinScramble,
         RIP_prop_CardSide = DevOptFlipCard, eFlipCard = DevOptFlipCard,
-        Duplex = DevOptDualSided, RIP_clr_Split = DevOptDualSided, LCAR_LBIN_PAPERPATH_HEIGHT_ST = DevOptDualSided,
+        Duplex = DevOptDualSided, RIP_clr_Split = DevOptDualSided,
         Prop_FlipperModuleEnabled = DevOptDualSided, DOUBLE_PANEL_SIDE = DevOptDualSided,
         eCardSides = DevOptDualSided, PostPrintAxis = DevOptDualSided,
         RIP_prop_Cipher = DevOptEncryptJob, eJobEncrypted = DevOptEncryptJob,
