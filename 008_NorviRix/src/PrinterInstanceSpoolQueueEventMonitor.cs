@@ -368,7 +368,9 @@ namespace NorviRix
                     if (!(m_mrEventSpoolQueue.SafeWaitHandle.IsClosed))
                     {
                         m_mrEventSpoolQueue.SafeWaitHandle.Close();
-                        m_mrEventSpoolQueue.SafeWaitHandle = null;
+                        // The next wrapper goes on a fresh event: the finished wait still
+                        // releases the closed wrapper through the old one.
+                        m_mrEventSpoolQueue = new ManualResetEvent(false);
                     }
                 }
                 catch (Exception e)
@@ -504,7 +506,9 @@ namespace NorviRix
                     if (!(m_mrEventSpoolQueue.SafeWaitHandle.IsClosed))
                     {
                         m_mrEventSpoolQueue.SafeWaitHandle.Close();
-                        m_mrEventSpoolQueue.SafeWaitHandle = null;
+                        // The next wrapper goes on a fresh event: the finished wait still
+                        // releases the closed wrapper through the old one.
+                        m_mrEventSpoolQueue = new ManualResetEvent(false);
                     }
                 }
                 catch (Exception e)
@@ -644,8 +648,10 @@ namespace NorviRix
                 if (true == keepGoing)
                 {
                     // Sets m_keepGoing back to true on exit. The finalizer's wait loop ends as
-                    // soon as it sees this.
+                    // soon as it sees this; a finalizer run after this exit would wait for a
+                    // worker that is gone, so it is not run.
                     m_keepGoing = true;
+                    GC.SuppressFinalize(this);
                     return;
                 }
             }
