@@ -47,7 +47,7 @@ static char *device_state(const char *queue, char *path, size_t n)
     for (const char *c = queue; *c; c++)
         h = (h ^ (BYTE)*c) * 16777619u;
     snprintf(def, sizeof def,
-             "online=1\nstatus=32\nmodel=%s\nfirmware=V1.02.07\nserial=CX1%06u\ncards=0\n"
+             "online=1\nstatus=32\nmodel=%s\nfirmware=1.2.7\nserial=CX1%06u\ncards=0\n"
              "options=FI:1;LM:1;FL:1;MG:1;PE:0;SG:0;SC:1;MF:1;HD:1;IC:1;FT:1;DH:0\n"
              "ribbon=NCX-R01,0,0,1,0,80\nfilm=NCX-F01,0,0,1,0,90\n"
              "lam1=NCX-L01,0,0,1,0,70\nlam2=NCX-L02,0,0,2,0,65\nlamfirmware=L1.00.05\n"
