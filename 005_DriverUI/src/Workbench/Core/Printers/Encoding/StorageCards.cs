@@ -5,12 +5,12 @@ using Workbench.Core.PCSC;
 namespace Workbench.Core.Printers.Encoding
 {
     /// <summary>
-    /// A MIFARE (ISO 14443 A) card through the PC/SC part 3 storage-card commands of a
-    /// contactless encoder.
+    /// A card reached through the PC/SC part 3 storage-card commands of a contactless encoder:
+    /// its UID and the reading and writing of its blocks.
     /// </summary>
-    public class MIFARE1430Card
+    public abstract class StorageCard
     {
-        private ContactEncoder encoder;
+        protected ContactEncoder encoder;
 
         public void InitializeEncoder(ContactEncoder contactEncoder)
         {
@@ -23,6 +23,27 @@ namespace Workbench.Core.Printers.Encoding
             return encoder.Transmit(new byte[] { 0xFF, 0xCA, 0x00, 0x00, 0x00 }, out uid);
         }
 
+        /// <summary>UPDATE BINARY (FF D6) of one block.</summary>
+        public bool UpdateBinary(int blockNumber, byte[] data)
+        {
+            byte[] command = new byte[] { 0xFF, 0xD6, 0x00, (byte)blockNumber, (byte)data.Length }.Concat(data).ToArray();
+            byte[] response;
+            return encoder.Transmit(command, out response);
+        }
+
+        /// <summary>READ BINARY (FF B0) of length bytes from a block.</summary>
+        public bool ReadBinary(int blockNumber, int length, out byte[] data)
+        {
+            return encoder.Transmit(new byte[] { 0xFF, 0xB0, 0x00, (byte)blockNumber, (byte)length }, out data);
+        }
+    }
+
+    /// <summary>
+    /// A MIFARE (ISO 14443 A) card through the PC/SC part 3 storage-card commands of a
+    /// contactless encoder.
+    /// </summary>
+    public class MIFARE1430Card : StorageCard
+    {
         /// <summary>
         /// LOAD KEYS (FF 82): puts a 6-byte key into the reader's key slot keyNumber, as a card key
         /// or a reader key, into volatile or non-volatile memory, encrypted with the reader key
@@ -44,40 +65,14 @@ namespace Workbench.Core.Printers.Encoding
             byte[] response;
             return encoder.Transmit(command, out response);
         }
-
-        /// <summary>UPDATE BINARY (FF D6) of one block.</summary>
-        public bool UpdateBinary(int blockNumber, byte[] data)
-        {
-            byte[] command = new byte[] { 0xFF, 0xD6, 0x00, (byte)blockNumber, (byte)data.Length }.Concat(data).ToArray();
-            byte[] response;
-            return encoder.Transmit(command, out response);
-        }
-
-        /// <summary>READ BINARY (FF B0) of length bytes from a block.</summary>
-        public bool ReadBinary(int blockNumber, int length, out byte[] data)
-        {
-            return encoder.Transmit(new byte[] { 0xFF, 0xB0, 0x00, (byte)blockNumber, (byte)length }, out data);
-        }
     }
 
     /// <summary>
     /// An iCLASS (PicoPass) card through the PC/SC storage-card commands of a contactless
     /// encoder; its blocks are 8 bytes long.
     /// </summary>
-    public class iClassCard
+    public class iClassCard : StorageCard
     {
-        private ContactEncoder encoder;
-
-        public void InitializeEncoder(ContactEncoder contactEncoder)
-        {
-            encoder = contactEncoder;
-        }
-
-        public bool GetUID(out byte[] uid)
-        {
-            return encoder.Transmit(new byte[] { 0xFF, 0xCA, 0x00, 0x00, 0x00 }, out uid);
-        }
-
         /// <summary>
         /// AUTHENTICATE (FF 88) of the application with the reader key keyNumber: the credit key
         /// (Kc) or the debit key (Kd).
@@ -87,18 +82,6 @@ namespace Workbench.Core.Printers.Encoding
             byte[] command = new byte[] { 0xFF, 0x88, 0x00, 0x00, (byte)(creditKey ? 0x61 : 0x60), (byte)keyNumber };
             byte[] response;
             return encoder.Transmit(command, out response);
-        }
-
-        public bool UpdateBinary(int blockNumber, byte[] data)
-        {
-            byte[] command = new byte[] { 0xFF, 0xD6, 0x00, (byte)blockNumber, (byte)data.Length }.Concat(data).ToArray();
-            byte[] response;
-            return encoder.Transmit(command, out response);
-        }
-
-        public bool ReadBinary(int blockNumber, int length, out byte[] data)
-        {
-            return encoder.Transmit(new byte[] { 0xFF, 0xB0, 0x00, (byte)blockNumber, (byte)length }, out data);
         }
     }
 
