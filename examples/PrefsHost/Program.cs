@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DriverUI.dvm;
 using DriverUI.net;
 using DriverUI.frm;
+using DriverUI.mgr;
 
 namespace PrefsHost
 {
@@ -40,17 +41,11 @@ namespace PrefsHost
                 return 1;
             }
             // The printer's model is the name of its driver.
-            uint cbNeeded;
-            GetPrinterDriverW(hPrinter, IntPtr.Zero, 1, null, 0, out cbNeeded);
-            byte[] driverInfo = new byte[cbNeeded];
-            GetPrinterDriverW(hPrinter, IntPtr.Zero, 1, driverInfo, cbNeeded, out cbNeeded);
-            GCHandle pinned = GCHandle.Alloc(driverInfo, GCHandleType.Pinned);
-            string strModelName = Marshal.PtrToStringUni(Marshal.ReadIntPtr(pinned.AddrOfPinnedObject()));
-            pinned.Free();
+            string strModelName = PrinterDefaults.GetDriverName(strPrinterName);
 
             int nSize = Marshal.SizeOf(typeof(OEMDEVMODE));
             byte[] devmode = new byte[nSize];
-            uint nType;
+            uint nType, cbNeeded;
             IntPtr pdm = Marshal.AllocHGlobal(nSize);
             if (GetPrinterDataW(hPrinter, DevmodeValue, out nType, devmode, (uint)nSize, out cbNeeded) == 0 && cbNeeded == nSize)
             {
@@ -100,9 +95,6 @@ namespace PrefsHost
 
         [DllImport("winspool.drv", SetLastError = true)]
         static extern bool ClosePrinter(IntPtr hPrinter);
-
-        [DllImport("winspool.drv", CharSet = CharSet.Unicode, SetLastError = true)]
-        static extern bool GetPrinterDriverW(IntPtr hPrinter, IntPtr pEnvironment, uint dwLevel, byte[] pDriverInfo, uint cbBuf, out uint pcbNeeded);
 
         [DllImport("winspool.drv", CharSet = CharSet.Unicode)]
         static extern uint GetPrinterDataW(IntPtr hPrinter, string pValueName, out uint pType, byte[] pData, uint nSize, out uint pcbNeeded);
