@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using DriverUI.dvm;
 using DriverUI.net;
 using Xunit;
+using static Tests.PrinterHost;
 
 namespace Tests
 {
@@ -17,7 +18,6 @@ namespace Tests
     [Collection("Spooler")]
     public class DvmTests : IDisposable
     {
-        const string Model = "Norvi CX1 Card Printer";
         const string Printer = "Card Printer 1";
         const int RibbonYMCKK = 2;
         readonly string _spool = Path.Combine(Path.GetTempPath(), "dvm-tests-" + Guid.NewGuid().ToString("N"));
@@ -27,19 +27,9 @@ namespace Tests
         // A zeroed DEVMODE with the driver's private block, sized as the host allocates it.
         IntPtr NewDevmode(bool withDefaults = true)
         {
-            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
-            IntPtr pdm = Marshal.AllocHGlobal(size);
+            IntPtr pdm = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(OEMDEVMODE)));
             _devmodes.Add(pdm);
-            Marshal.Copy(new byte[size], 0, pdm, size);
-            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
-            dm.dmPublic.dmSize = (ushort)Marshal.SizeOf(typeof(DEVMODE));
-            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-            dm.dmPublic.dmOrientation = 1;
-            dm.dmPublic.dmDuplex = 1;
-            dm.dmPublic.dmDefaultSource = 256;
-            Marshal.StructureToPtr(dm, pdm, true);
-            if (withDefaults)
-                Assert.True(_host.GetDefaultDevmode(Model, pdm));
+            FillDevmode(pdm, withDefaults);
             return pdm;
         }
 

@@ -19,6 +19,7 @@ using Workbench.Core.Encoding;
 using Workbench.Core.Encoding.SmartCards;
 using Workbench.Core.PCSC;
 using Xunit;
+using static Tests.PrinterHost;
 
 namespace Tests
 {
@@ -35,7 +36,6 @@ namespace Tests
     [Collection("Encoder station")]
     public class EncTests : IDisposable
     {
-        const string Model = "Norvi CX1 Card Printer";
         const string Printer = "NorviCX1";
         readonly string _state = Path.Combine(Path.GetTempPath(), "enc-" + Guid.NewGuid().ToString("N"));
         Form _window;
@@ -61,18 +61,7 @@ namespace Tests
 
         static PrinterProperties Props()
         {
-            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
-            IntPtr pdm = Marshal.AllocHGlobal(size);
-            Marshal.Copy(new byte[size], 0, pdm, size);
-            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
-            dm.dmPublic.dmSize = (ushort)Marshal.SizeOf(typeof(DEVMODE));
-            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-            Marshal.StructureToPtr(dm, pdm, true);
-            PrinterProperties props = new PrinterProperties();
-            Assert.True(new PrinterDevmode().GetDefaultDevmode(Model, pdm));
-            Assert.True(PrinterDevmode.DevmodeToProperties(props, pdm, Model));
-            Marshal.FreeHGlobal(pdm);
-            props.PrinterName = Printer;
+            PrinterProperties props = NewProperties(Printer);
             props.DeviceConfig.MagneticEncoder = props.DeviceConfig.ContactEncoder = props.DeviceConfig.MifareEncoder =
                 props.DeviceConfig.iClassEncoder = props.DeviceConfig.ProximityEncoder = true;
             return props;
@@ -83,15 +72,8 @@ namespace Tests
         {
             _window = new MainForm(props);
             _window.Show();
-            BarItem item = Field<BarItem>(_window, button);
-            typeof(BarItem).GetMethod("RaiseItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
-            Application.DoEvents();
+            Click(_window, button);
             return Field<T>(_window, "_currentPage");
-        }
-
-        static T Field<T>(object page, string name)
-        {
-            return (T)page.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
         }
 
         // A link's OpenLink handler, as the link raises it.

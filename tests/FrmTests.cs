@@ -14,6 +14,7 @@ using DriverUI.frm.PrinterControls;
 using DriverUI.mgr;
 using DriverUI.net;
 using Xunit;
+using static Tests.PrinterHost;
 
 namespace Tests
 {
@@ -24,7 +25,6 @@ namespace Tests
     [Collection("Spooler")]
     public class FrmTests : IDisposable
     {
-        const string Model = "Norvi CX1 Card Printer";
         const string Printer = "Card Printer 7";
         readonly string _dir = Path.Combine(Path.GetTempPath(), "frm-tests-" + Guid.NewGuid().ToString("N"));
         readonly IntPtr _pdm = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(OEMDEVMODE)));
@@ -42,23 +42,6 @@ namespace Tests
             Directory.Delete(_dir, true);
         }
 
-        // The host's part: a new DEVMODE with the model's defaults, turned into properties.
-        PrinterProperties NewProperties()
-        {
-            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
-            Marshal.Copy(new byte[size], 0, _pdm, size);
-            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(_pdm, typeof(OEMDEVMODE));
-            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-            dm.dmPublic.dmOrientation = 1;
-            dm.dmPublic.dmDuplex = 1;
-            dm.dmPublic.dmDefaultSource = 256;
-            Marshal.StructureToPtr(dm, _pdm, true);
-            Assert.True(new PrinterDevmode().GetDefaultDevmode(Model, _pdm));
-            PrinterProperties props = new PrinterProperties() { PrinterName = Printer, ModelName = Model };
-            Assert.True(PrinterDevmode.DevmodeToProperties(props, _pdm, Model));
-            return props;
-        }
-
         static string Prop(PrinterProperties props, RipProps prop)
         {
             string value = "";
@@ -66,15 +49,10 @@ namespace Tests
             return value;
         }
 
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void SettingsMadeInTheWindowReachTheDevmode()
         {
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer, _pdm);
             using (MainForm mainForm = new MainForm(props))
             {
                 // The backstage's basic setup calls these handlers.
@@ -109,7 +87,7 @@ namespace Tests
         [Fact]
         public void FlattenerDialogKeepsItsValuesOrThePrinterDefaults()
         {
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer, _pdm);
             using (Flattener flattener = new Flattener(props))
             {
                 flattener.Show();
@@ -134,7 +112,7 @@ namespace Tests
             Directory.CreateDirectory(queue);
             File.WriteAllText(Path.Combine(queue, "device"), "serial=CX0042\ncards=1234\noptions=FL:0;MG:1;SC:0;IC:0;FT:1;LM:0;PE:1;DH:0\n" +
                 "ribbon=20,0,0,3,0,75\nfilm=10,0,0,2,0,50\n");
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer, _pdm);
             using (MainForm mainForm = new MainForm(props))
             {
                 Configuration page = new Configuration(mainForm);
@@ -167,7 +145,7 @@ namespace Tests
         [Fact]
         public void DetailsAreListedInTheirOrderWithThePrinterHeadingBeforeTheModel()
         {
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer, _pdm);
             using (MainForm mainForm = new MainForm(props))
             {
                 Configuration page = new Configuration(mainForm);
@@ -187,7 +165,7 @@ namespace Tests
         [Fact]
         public void CardPageShowsTheBackOnlyForTwoSidesAndOffsetsInTheirOwnResolution()
         {
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer, _pdm);
             Assert.True(props.RipConfig.SetPropValue(RipProps.DevOptDpiY, "600"));
             Assert.True(props.RipConfig.SetPropValue(RipProps.ImgPosVerticalSide1, "30"));
             using (Card card = new Card())
@@ -217,7 +195,7 @@ namespace Tests
         [Fact]
         public void DefinedAreasShowOnlyOnASideWhosePanelsPrintThem()
         {
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer, _pdm);
             props.EnableAreaInhibit[0] = props.EnableAreaInhibit[1] = true;
             props.DefinedAreas.InhibitAreas[0].Add(new RectangleF(5, 5, 20, 30));
             props.DefinedAreas.InhibitAreas[1].Add(new RectangleF(5, 5, 20, 30));

@@ -19,6 +19,7 @@ using HDP6600.DriverUI.frm.PrinterControls;
 using HDP6600.DriverUI.utl.PrinterControls;
 using HID.ProductUpdater.Client.ProductUpdateService;
 using Xunit;
+using static Tests.PrinterHost;
 
 namespace Tests
 {
@@ -30,7 +31,6 @@ namespace Tests
     [Collection("Spooler")]
     public class HdpTests : IDisposable
     {
-        const string Model = "Norvi CX1 Card Printer";
         // The window lists the installed printers (CUPS under Mono) that the spooler has for the
         // model; .ci/run makes a CUPS queue of this name.
         const string Printer = "NorviCX1";
@@ -50,35 +50,11 @@ namespace Tests
             Directory.Delete(_dir, true);
         }
 
-        // The host's part: the model's default DEVMODE turned into properties.
-        static PrinterProperties NewProperties(string printer)
-        {
-            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
-            IntPtr pdm = Marshal.AllocHGlobal(size);
-            Marshal.Copy(new byte[size], 0, pdm, size);
-            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
-            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-            dm.dmPublic.dmOrientation = 1;
-            dm.dmPublic.dmDuplex = 1;
-            dm.dmPublic.dmDefaultSource = 256;
-            Marshal.StructureToPtr(dm, pdm, true);
-            Assert.True(new PrinterDevmode().GetDefaultDevmode(Model, pdm));
-            PrinterProperties props = new PrinterProperties() { PrinterName = printer, ModelName = Model };
-            Assert.True(PrinterDevmode.DevmodeToProperties(props, pdm, Model));
-            Marshal.FreeHGlobal(pdm);
-            return props;
-        }
-
         static string Prop(PrinterProperties props, RipProps prop)
         {
             string value = "";
             Assert.True(props.RipConfig.GetPropValue(prop, ref value));
             return value;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
 
         // What the user's mouse, keys and clicks make the control raise.

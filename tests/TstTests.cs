@@ -13,6 +13,7 @@ using DriverUI.frm;
 using DriverUI.net;
 using DriverUI.tst.PrinterControls;
 using Xunit;
+using static Tests.PrinterHost;
 
 namespace Tests
 {
@@ -23,7 +24,6 @@ namespace Tests
     [Collection("Spooler")]
     public class TstTests : IDisposable
     {
-        const string Model = "Norvi CX1 Card Printer";
         MainForm _window;
 
         public void Dispose()
@@ -34,34 +34,10 @@ namespace Tests
 
         static PrinterProperties Props()
         {
-            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
-            IntPtr pdm = Marshal.AllocHGlobal(size);
-            Marshal.Copy(new byte[size], 0, pdm, size);
-            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
-            dm.dmPublic.dmSize = (ushort)Marshal.SizeOf(typeof(DEVMODE));
-            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-            dm.dmPublic.dmOrientation = 1;
-            dm.dmPublic.dmDuplex = 1;
-            dm.dmPublic.dmDefaultSource = 256;
-            Marshal.StructureToPtr(dm, pdm, true);
-            PrinterProperties props = new PrinterProperties() { PrinterName = "NorviTst", ModelName = Model };
-            Assert.True(new PrinterDevmode().GetDefaultDevmode(Model, pdm));
-            Assert.True(PrinterDevmode.DevmodeToProperties(props, pdm, Model));
-            Marshal.FreeHGlobal(pdm);
+            PrinterProperties props = NewProperties("NorviTst");
             // What the Printer page reads from the printer: it has a flipper, so both sides can be set.
             props.DeviceConfig.FlipperModule = true;
             return props;
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        static void Click(object owner, string item)
-        {
-            typeof(BarItem).GetMethod("RaiseItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<BarItem>(owner, item), null);
-            Application.DoEvents();
         }
 
         // The window on the printer's settings, with Test Print opened from its ribbon.

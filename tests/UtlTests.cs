@@ -15,6 +15,7 @@ using DriverUI.frm;
 using DriverUI.net;
 using DriverUI.utl.PrinterControls;
 using Xunit;
+using static Tests.PrinterHost;
 
 namespace Tests
 {
@@ -25,10 +26,8 @@ namespace Tests
     [Collection("Spooler")]
     public class UtlTests : IDisposable
     {
-        const string Model = "Norvi CX1 Card Printer";
         const string Printer = "Card Printer 9";
         readonly string _dir = Path.Combine(Path.GetTempPath(), "utl-tests-" + Guid.NewGuid().ToString("N"));
-        readonly IntPtr _pdm = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(OEMDEVMODE)));
 
         public UtlTests()
         {
@@ -39,25 +38,7 @@ namespace Tests
 
         public void Dispose()
         {
-            Marshal.FreeHGlobal(_pdm);
             Directory.Delete(_dir, true);
-        }
-
-        // The host's part: the model's default DEVMODE turned into properties.
-        PrinterProperties NewProperties()
-        {
-            int size = Marshal.SizeOf(typeof(OEMDEVMODE));
-            Marshal.Copy(new byte[size], 0, _pdm, size);
-            OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(_pdm, typeof(OEMDEVMODE));
-            dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-            dm.dmPublic.dmOrientation = 1;
-            dm.dmPublic.dmDuplex = 1;
-            dm.dmPublic.dmDefaultSource = 256;
-            Marshal.StructureToPtr(dm, _pdm, true);
-            Assert.True(new PrinterDevmode().GetDefaultDevmode(Model, _pdm));
-            PrinterProperties props = new PrinterProperties() { PrinterName = Printer, ModelName = Model };
-            Assert.True(PrinterDevmode.DevmodeToProperties(props, _pdm, Model));
-            return props;
         }
 
         string QueueFile(string name, string printer = Printer)
@@ -81,11 +62,6 @@ namespace Tests
         string DeviceLog()
         {
             return File.Exists(QueueFile("device.log")) ? File.ReadAllText(QueueFile("device.log")) : "";
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
 
         static void WaitFor(Func<bool> done, int ms = 10000)
@@ -120,7 +96,7 @@ namespace Tests
         [Fact]
         public void AdvancedSettingsAreLoadedEditedAndSavedOnThePrinter()
         {
-            using (MainForm mainForm = new MainForm(NewProperties()))
+            using (MainForm mainForm = new MainForm(NewProperties(Printer)))
             {
                 mainForm.Show();
                 AdvancedSettings page = new AdvancedSettings();
@@ -149,7 +125,7 @@ namespace Tests
         [Fact]
         public void AdvancedSettingsNamesFollowTheUiLanguageAndAReopenedPageReloads()
         {
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer);
             using (Form host = new Form())
             {
                 AdvancedSettings page = new AdvancedSettings();
@@ -186,7 +162,7 @@ namespace Tests
                 AdvancedSettings page = new AdvancedSettings();
                 host.Controls.Add(page);
                 host.Show();
-                page.InitializeView(NewProperties());
+                page.InitializeView(NewProperties(Printer));
                 WaitFor(() => Find<HyperLinkEdit>(page, "hyp_refresh").Enabled);
                 Assert.True(Find<LabelControl>(page, "label_noConnection").Visible);
                 Assert.Null(Settings(page));
@@ -196,7 +172,7 @@ namespace Tests
         [Fact]
         public void CalibrateAndCleanSendTheirCommands()
         {
-            PrinterProperties props = NewProperties();
+            PrinterProperties props = NewProperties(Printer);
             props.DeviceConfig.LaminationModule = true;
             using (MainForm mainForm = new MainForm(props))
             {
@@ -226,7 +202,7 @@ namespace Tests
         [Fact]
         public void SelfTestRunsTestsAndFollowsTheSensorsAndDisplay()
         {
-            using (MainForm mainForm = new MainForm(NewProperties()))
+            using (MainForm mainForm = new MainForm(NewProperties(Printer)))
             {
                 mainForm.Show();
                 SelfTest page = new SelfTest();
