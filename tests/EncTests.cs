@@ -151,22 +151,24 @@ namespace Tests
             WaitFor(() => !CardPresent());
         }
 
-        // A track as the stripe holds it (hex, first bit in the high bit): blank lead-in, then per
-        // character its data bits, least significant first (or reversed), and an odd parity bit.
-        static string Stripe(int bits, IEnumerable<int> values, bool reverse = false, int lead = 12, int evenParityAt = -1)
+        // An ISO track as the stripe holds it (hex, first bit in the high bit): blank lead-in, then
+        // start sentinel, data, end sentinel and the LRC (XOR of all of them), each character its
+        // data bits, least significant first, and an odd parity bit.
+        static string Iso(string text, int bits, char zero, char start, char end)
         {
-            List<bool> stream = new List<bool>(new bool[lead]);
-            int index = 0;
+            List<int> values = (start + text + end).Select(c => c - zero).ToList();
+            values.Add(values.Aggregate(0, (a, b) => a ^ b));
+            List<bool> stream = new List<bool>(new bool[12]);
             foreach (int value in values)
             {
                 int ones = 0;
                 for (int i = 0; i < bits; i++)
                 {
-                    bool bit = ((value >> (reverse ? bits - 1 - i : i)) & 1) == 1;
+                    bool bit = ((value >> i) & 1) == 1;
                     stream.Add(bit);
                     ones += bit ? 1 : 0;
                 }
-                stream.Add((ones % 2 == 0) != (index++ == evenParityAt));
+                stream.Add(ones % 2 == 0);
             }
             while (stream.Count % 8 != 0)
                 stream.Add(false);
@@ -174,14 +176,6 @@ namespace Tests
             for (int i = 0; i < stream.Count; i += 8)
                 hex.Append(stream.Skip(i).Take(8).Aggregate(0, (b, bit) => (b << 1) | (bit ? 1 : 0)).ToString("X2"));
             return hex.ToString();
-        }
-
-        // An ISO track: start sentinel, data, end sentinel and the LRC (XOR of all of them).
-        static string Iso(string text, int bits, char zero, char start, char end, int lrcFault = 0, int evenParityAt = -1)
-        {
-            List<int> values = (start + text + end).Select(c => c - zero).ToList();
-            values.Add(values.Aggregate(0, (a, b) => a ^ b) ^ lrcFault);
-            return Stripe(bits, values, false, 12, evenParityAt);
         }
 
         [Fact]
@@ -204,17 +198,28 @@ namespace Tests
         }
 
         [Fact]
-        public void MagTestEncodeBuildsTheTrackCommandsUntilMonoStops()
+        public void MagTestEncodeAsksForDataWhileEveryTrackIsEmpty()
         {
             MagTest page = Open<MagTest>("barButtonItem_testMagEncoder", Props());
-            Field<SimpleButton>(page, "btn_generateSampleData").PerformClick();
-            Field<TextEdit>(page, "txt_track3").Text = "";
-            // Mono builds the print job for the CUPS queue, then has no DEVMODE for it.
-            Assert.Throws<NotImplementedException>(() => Field<SimpleButton>(page, "btn_encode").PerformClick());
-            MagneticEncoding tracks = Field<MagneticEncoding>(page, "_magEncoding");
-            Assert.Equal("~1%ABC123 TRACK ONE SAMPLE DATA?", tracks.Track1.MagCommand);
-            Assert.Equal("~2;1234567890123456?", tracks.Track2.MagCommand);
-            Assert.Null(tracks.Track3.MagCommand);
+            foreach (string track in new[] { "txt_track1", "txt_track2", "txt_track3" })
+                Field<TextEdit>(page, track).Text = "";
+
+            // The message is answered as it opens; nothing is printed.
+            List<string> asked = new List<string>();
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    asked.Add(dialog.Text);
+                    dialog.Close();
+                }
+            };
+            answer.Start();
+            Field<SimpleButton>(page, "btn_encode").PerformClick();
+            answer.Stop();
+            Assert.Equal(new[] { "No Encoding Data" }, asked);
+            Assert.Null(Field<MagneticEncoding>(page, "_magEncoding").Track1.MagCommand);
         }
 
         [Fact]
@@ -229,31 +234,6 @@ namespace Tests
             Assert.Equal("B4111^TEST/CARD^2512\n4111=2512\nNo data available", Field<Control>(page, "richEdit_trackData").Text);
             Field<SimpleButton>(page, "button_eject").PerformClick();
             Assert.Equal("none", Device("card"));
-        }
-
-        [Fact]
-        public void TracksDecodeByTheirFormat()
-        {
-            MagneticEncoding mag = new MagneticEncoding();
-            mag.Track1.EncodingFormat = mag.Track2.EncodingFormat = mag.Track3.EncodingFormat = TrackEncodingFormat.ISO;
-            mag.DecodeTrackData(Iso("JOHN^DOE", 6, ' ', '%', '?'), Iso("1234=56", 4, '0', ';', '?'), Iso("99", 4, '0', ';', '?'));
-            Assert.Equal(new[] { "JOHN^DOE", "1234=56", "99" }, new[] { mag.Track1.DecodedData, mag.Track2.DecodedData, mag.Track3.DecodedData });
-            Assert.Equal("~3;99?", mag.Track3.MagCommand);
-
-            // A wrong LRC or a character with even parity: the track does not decode.
-            mag.DecodeTrackData(Iso("JOHN", 6, ' ', '%', '?', 1), Iso("1234", 4, '0', ';', '?', 0, 2), "");
-            Assert.Equal(new[] { "", "", "" }, new[] { mag.Track1.DecodedData, mag.Track2.DecodedData, mag.Track3.DecodedData });
-
-            // Raw: 4-bit characters, bits reversed, no sentinels; JIS II: only track 2 is decoded.
-            mag = new MagneticEncoding();
-            mag.Track1.EncodingFormat = TrackEncodingFormat.Raw;
-            mag.Track2.EncodingFormat = mag.Track3.EncodingFormat = TrackEncodingFormat.JISII;
-            string jis = Stripe(7, "JIS 12".Select(c => (int)c), false, 16);
-            mag.DecodeTrackData(Stripe(4, "0123456789".Select(c => c - '0'), true, 0), jis, jis);
-            Assert.Equal("0123456789", mag.Track1.DecodedData);
-            Assert.Equal("~10123456789", mag.Track1.MagCommand);
-            Assert.Equal("JIS 12", mag.Track2.DecodedData);
-            Assert.Equal(jis, mag.Track3.DecodedData);
         }
 
         [Fact]

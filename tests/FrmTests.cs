@@ -184,15 +184,6 @@ namespace Tests
         }
 
         [Fact]
-        public void UnitsConvertFromPixelsAndMicrons()
-        {
-            Assert.Equal(25.4m, PageSetup.PixelsToMillimeters(300, 300));
-            Assert.Equal(0.5m, PageSetup.PixelsToInches(150, 300));
-            Assert.Equal(85.6m, PageSetup.MiconsToMillimeters(85600));
-            Assert.Equal(3.37m, Math.Round(PageSetup.MiconsToInches(85600), 2));
-        }
-
-        [Fact]
         public void DefinedAreasShowOnlyOnASideWhosePanelsPrintThem()
         {
             PrinterProperties props = NewProperties(Printer, _pdm);

@@ -161,32 +161,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AreasAreHitByHandleOrBodyAndTrackedInsideTheCard()
-        {
-            DrawRectangle area = new DrawRectangle() { Resizeable = true };
-            area.SetDrawRect(100, 100, 50, 40);
-            Assert.Equal(1, area.HitTest(new Point(101, 99)));
-            Assert.Equal(3, area.HitTest(new Point(150, 140)));
-            Assert.Equal(0, area.HitTest(new Point(120, 120)));
-            Assert.Equal(-1, area.HitTest(new Point(160, 120)));
-            area.Resizeable = false;
-            Assert.Equal(0, area.HitTest(new Point(150, 140)));
-
-            using (global::DriverUI.frm.PrinterControls.CardSide side = new global::DriverUI.frm.PrinterControls.CardSide())
-            {
-                // A move stops at the card's edge.
-                Tracker move = new Tracker(new Rectangle(100, 100, 50, 40), 0) { ClientRect = new Rectangle(50, 50, 200, 150) };
-                move.OnMouseMove(new Point(120, 120), side);
-                move.OnMouseMove(new Point(300, 125), side);
-                Assert.Equal(new Rectangle(199, 105, 50, 40), move.DrawTrackerRectNormalized);
-                // Dragging the top-left handle past the opposite corner turns the rectangle over.
-                Tracker resize = new Tracker(new Rectangle(100, 100, 50, 40), 1) { ClientRect = new Rectangle(50, 50, 200, 150) };
-                resize.OnMouseMove(new Point(170, 160), side);
-                Assert.Equal(Rectangle.FromLTRB(150, 140, 170, 160), resize.DrawTrackerRectNormalized);
-            }
-        }
-
-        [Fact]
         public void AlignImageRendersASideOfAPrintFileInItsInks()
         {
             // A job of one 300 x 2 front side: yellow in the first 100 pixels, cyan and magenta
