@@ -3,8 +3,7 @@ namespace DriverUI.dvm
     /// <summary>
     /// Every setting of the model config. The first block holds one member per RipXmlSchema entry.
     /// The pages name the same settings differently from file to file; those names follow as
-    /// aliases of the same value, so one schema entry serves all of them. A name with no setting
-    /// behind it keeps a value of its own and finds no schema entry.
+    /// aliases of the same value, so one schema entry serves all of them.
     /// </summary>
     public enum RipProps
     {
@@ -36,63 +35,52 @@ namespace DriverUI.dvm
         cOptions3in, cEnableImageTransferNoPreheat, RIP_prop_Overlay, PremiumTemp, PostPrintLength,
         LamSide1, LamSide2, Lam1Temp, Lam2Temp, Lam1Position, Lam2Position,
 
-        // Names with no setting behind them.
-        USE_FPANEL, MEASUREMENT, IMG_TRANS_SCALE_ENGLISH, YELLOW_X_IMAGE_OFFSET, YELLOW_Y_IMAGE_OFFSET,
-        FLUOR_UV_DUAL_TRANSFER, IMG_TRANS_POSITION, FRONT_TRANS_POSITION, BACK_TRANS_POSITION,
-        FRONT_MULTPASS, BACK_MULTPASS, UNDERAGE_USA, INVERT_BLACK, FPANEL_INTENSITY, eRotateBack,
-        WsTransfer, ThermalHeadMode, XferPremiumParams, EnableMultipassFront, EnableMultipassBack,
-
         // Card
-        FLAT_CARD = CardType, WsCardType = CardType,
-        RIP_prop_CPHeight = CardLength, eCardCustomHeight = CardLength,
-        RIP_prop_CPWidth = CardWidth, eCardCustomWidth = CardWidth,
+        FLAT_CARD = CardType,
+        RIP_prop_CPHeight = CardLength,
+        RIP_prop_CPWidth = CardWidth,
 
         // DeviceOptions
-        cRipResolutionX = DevOptDpiX, X_DPI = DevOptDpiX, PrintResHori = DevOptDpiX,
-        cRipResolutionY = DevOptDpiY, Y_DPI = DevOptDpiY, PrintResVert = DevOptDpiY,
-        cOptionsScramble = DevOptResinScramble, WsResinScramble = DevOptResinScramble,
-        RIP_prop_CardSide = DevOptFlipCard, eFlipCard = DevOptFlipCard,
+        cRipResolutionX = DevOptDpiX, PrintResHori = DevOptDpiX,
+        cRipResolutionY = DevOptDpiY, PrintResVert = DevOptDpiY,
+        cOptionsScramble = DevOptResinScramble,
+        RIP_prop_CardSide = DevOptFlipCard,
         Duplex = DevOptDualSided, RIP_clr_Split = DevOptDualSided,
-        Prop_FlipperModuleEnabled = DevOptDualSided, DOUBLE_PANEL_SIDE = DevOptDualSided,
-        eCardSides = DevOptDualSided, PostPrintAxis = DevOptDualSided,
-        RIP_prop_Cipher = DevOptEncryptJob, eJobEncrypted = DevOptEncryptJob,
+        Prop_FlipperModuleEnabled = DevOptDualSided,
+        PostPrintAxis = DevOptDualSided,
+        RIP_prop_Cipher = DevOptEncryptJob,
         OverlayPosition = RIP_prop_Overlay,
-        eCardUsesMetricUnits = PostPrintLength,
 
         // Flattener
-        cOptionsFlattener = FltnEnabled, RIP_prop_Flatten = FltnEnabled, FLATTEN = FltnEnabled,
-        eFlattenerEnabled = FltnEnabled, eFlattenCard = FltnEnabled,
-        FLATTENER_DWELL = FltnDwellTime, cFlattenerTime = FltnDwellTime, TIME = FltnDwellTime,
-        FLATTENER_TEMPERATURE = FltnTemperature, cFlattenerTemp = FltnTemperature, TEMP = FltnTemperature,
-        FLATTENER_DELAY = FltnDelay, cFlattenerDelay = FltnDelay, DELAY = FltnDelay,
+        cOptionsFlattener = FltnEnabled, RIP_prop_Flatten = FltnEnabled,
+        FLATTENER_DWELL = FltnDwellTime, cFlattenerTime = FltnDwellTime,
+        FLATTENER_TEMPERATURE = FltnTemperature, cFlattenerTemp = FltnTemperature,
+        FLATTENER_DELAY = FltnDelay, cFlattenerDelay = FltnDelay,
         FLATTENER_USE_PRINTER_FLAT_SETTINGS = FltnUseDefaults, cFlattenerEnable = FltnUseDefaults,
-        USE_FLATTENER = FltnUseDefaults,
 
         // ImageColor
-        cRibbonID = ImgClrRibbonType, Prop_DefaultRibbon = ImgClrRibbonType, ID = ImgClrRibbonType,
+        cRibbonID = ImgClrRibbonType, Prop_DefaultRibbon = ImgClrRibbonType,
         cKpanelThreshold = ImgClrBlackLevel,
-        cResinIDFront = ImgClrPanelsSide1, Prop_FrontPanelColor = ImgClrPanelsSide1, FRONT_PANELS = ImgClrPanelsSide1,
-        cResinIDBack = ImgClrPanelsSide2, Prop_BackPanelColor = ImgClrPanelsSide2, BACK_PANELS = ImgClrPanelsSide2,
-        DyesubIntensity = ImgClrHeatDyesub, cSpeedIcc = ImgClrHeatDyesub, INTENSITY_YMC_RIBBON = ImgClrHeatDyesub,
-        ResinIntensity = ImgClrHeatResin, cSpeedResinK = ImgClrHeatResin, INTENSITY_KRESIN_RIBBON = ImgClrHeatResin,
-        AUTO_INVERT_FPANEL = ImgClrInvertFPanel,
+        cResinIDFront = ImgClrPanelsSide1, Prop_FrontPanelColor = ImgClrPanelsSide1,
+        cResinIDBack = ImgClrPanelsSide2, Prop_BackPanelColor = ImgClrPanelsSide2,
+        DyesubIntensity = ImgClrHeatDyesub, cSpeedIcc = ImgClrHeatDyesub,
+        ResinIntensity = ImgClrHeatResin, cSpeedResinK = ImgClrHeatResin,
         cOptionsKpanel = ImgClrUseKResin,
         cOptionsKpanelUnderAllColors = ImgClrYMCUnderK,
 
         // ImagePosition
-        cImageOffsetFrontX = ImgPosHorizontalSide1, FRONT_X_IMAGE_OFFSET = ImgPosHorizontalSide1,
-        cImageOffsetFrontY = ImgPosVerticalSide1, FRONT_Y_IMAGE_OFFSET = ImgPosVerticalSide1,
+        cImageOffsetFrontX = ImgPosHorizontalSide1,
+        cImageOffsetFrontY = ImgPosVerticalSide1,
         cImageOffsetBackX = ImgPosHorizontalSide2,
         cImageOffsetBackY = ImgPosVerticalSide2,
 
         // ImageTransfer
-        RegionFilm = XferFilmType, WsXferFilm = XferFilmType,
-        Temp = XferTemperature, cImageTransferCardTemperature = XferTemperature, WsTransferDwellTemp = XferTemperature,
-        Dwell = XferDwellTime, cImageTransferDurationFront = XferDwellTime, WsTransferDwell = XferDwellTime,
-        Dwell2 = XferDwellTime2, cImageTransferDurationBack = XferDwellTime2, WsTransferDwell2 = XferDwellTime2,
-        WsDualPassEnabled = XferDualPass,
-        ImageTransferUseSystemDefaults = XferUseDefaults, XferDefaultsActive = XferUseDefaults,
-        ImageTransferPremiumMode = XferMode, XferPremiumActive = XferMode,
+        RegionFilm = XferFilmType,
+        Temp = XferTemperature, cImageTransferCardTemperature = XferTemperature,
+        Dwell = XferDwellTime, cImageTransferDurationFront = XferDwellTime,
+        Dwell2 = XferDwellTime2, cImageTransferDurationBack = XferDwellTime2,
+        ImageTransferUseSystemDefaults = XferUseDefaults,
+        ImageTransferPremiumMode = XferMode,
 
         // MagneticEncoding
         MAG_TRACK_START_CMD = MagStartOfData,
@@ -104,8 +92,8 @@ namespace DriverUI.dvm
 
     public enum RipForms
     {
-        CR80, Custom, eOrigin, eCardHalfLength, LAST_FORM,
-        Forms_CR80 = CR80, Forms_CUSTOM = Custom, eCardCustom = Custom, Forms_Unknown = LAST_FORM
+        CR80, Custom, LAST_FORM,
+        Forms_CR80 = CR80, Forms_CUSTOM = Custom, Forms_Unknown = LAST_FORM
     }
 
     /// <summary>
@@ -114,24 +102,16 @@ namespace DriverUI.dvm
     /// </summary>
     public enum RipInputHopper
     {
-        FirstAvailable = 0, Hopper1 = 1, Hopper2 = 2, eDefault, LAST_INPUT,
-        InputHopper_FirstAvailable = FirstAvailable, eFirstAvailable = FirstAvailable,
-        InputHopper_Top = Hopper1, eHopper1 = Hopper1,
-        InputHopper_Bottom = Hopper2, eHopper2 = Hopper2,
+        FirstAvailable = 0, Hopper1 = 1, Hopper2 = 2, LAST_INPUT,
+        InputHopper_FirstAvailable = FirstAvailable,
+        InputHopper_Top = Hopper1,
+        InputHopper_Bottom = Hopper2,
         InputHopper_Unknown = LAST_INPUT
     }
 
     public enum RipLamination
     {
-        FirstAvailable, Lam1, Lam2, None, DEFAULT, eLamThickness,
-        FIRST = FirstAvailable, LAM1 = Lam1, LAM2 = Lam2, NONE = None
-    }
-
-    public enum RipLaminateName
-    {
-        eLaminateAbsent, eLaminateNone, eLaminateClearFull, eLaminateClearFullUV, eLaminateCustHoloFull,
-        eLaminateCustomFull, eLaminateClearHalf, eLaminateClearHalfUV, eLaminateCustomHalf, eLaminateClearIC,
-        eLaminateClearICUV, eLaminateCustomIC
+        FirstAvailable, Lam1, Lam2, None
     }
 
     public enum RipMagOption
@@ -151,19 +131,19 @@ namespace DriverUI.dvm
         YMCFKK, YMCFKO, YMCFKOK, YMCI, YMCIKH, YMCK, YMCK_Half, YMCKH, YMCKI, YMCKIKI, YMCKK, YMCKK_Half,
         YMCKO, YMCKO_Half, YMCKOK, YMCKOK_Half, YMCKOKO_Half,
 
-        RIBBON_NONE = None, Ribbon_None = None, eRibbonNone = None,
-        RIBBON_K_PREMIUM = KPremium, Ribbon_K = KPremium, eRibbonKPrem = KPremium,
-        RIBBON_KI = KI, Ribbon_KI = KI, eRibbonKI = KI,
-        RIBBON_YMC = YMC, Ribbon_YMC = YMC, eRibbonYMC = YMC,
-        RIBBON_YMCFK = YMCFK, Ribbon_YMCFK = YMCFK, eRibbonYMCFK = YMCFK,
-        RIBBON_YMCIKH = YMCIKH, Ribbon_YMCIKH = YMCIKH, eRibbonYMCKHC = YMCIKH,
-        RIBBON_YMCK = YMCK, Ribbon_YMCK = YMCK, eRibbonYMCK = YMCK,
-        RIBBON_YMCKH = YMCKH, Ribbon_YMCKH = YMCKH, eRibbonYMCKH = YMCKH,
-        RIBBON_YMCKI = YMCKI, Ribbon_YMCKI = YMCKI, eRibbonYMCKI = YMCKI,
-        RIBBON_YMCKIKI = YMCKIKI, Ribbon_YMCKIKI = YMCKIKI, eRibbonYMCKIKI = YMCKIKI,
-        RIBBON_YMCKK = YMCKK, Ribbon_YMCKK = YMCKK, eRibbonYMCKK = YMCKK,
-        RIBBON_YMCK_HALF = YMCK_Half, Ribbon_YMCK_KK = YMCK_Half, eRibbonHalfYMCK = YMCK_Half,
-        RIBBON_YMCKK_HALF = YMCKK_Half, Ribbon_KK = YMCKK_Half, eRibbonHalfYMCKK = YMCKK_Half
+        RIBBON_NONE = None, Ribbon_None = None,
+        RIBBON_K_PREMIUM = KPremium, Ribbon_K = KPremium,
+        RIBBON_KI = KI, Ribbon_KI = KI,
+        RIBBON_YMC = YMC, Ribbon_YMC = YMC,
+        RIBBON_YMCFK = YMCFK, Ribbon_YMCFK = YMCFK,
+        RIBBON_YMCIKH = YMCIKH, Ribbon_YMCIKH = YMCIKH,
+        RIBBON_YMCK = YMCK, Ribbon_YMCK = YMCK,
+        RIBBON_YMCKH = YMCKH, Ribbon_YMCKH = YMCKH,
+        RIBBON_YMCKI = YMCKI, Ribbon_YMCKI = YMCKI,
+        RIBBON_YMCKIKI = YMCKIKI, Ribbon_YMCKIKI = YMCKIKI,
+        RIBBON_YMCKK = YMCKK, Ribbon_YMCKK = YMCKK,
+        RIBBON_YMCK_HALF = YMCK_Half, Ribbon_YMCK_KK = YMCK_Half,
+        RIBBON_YMCKK_HALF = YMCKK_Half, Ribbon_KK = YMCKK_Half
     }
 
     /// <summary>
@@ -172,20 +152,20 @@ namespace DriverUI.dvm
     /// </summary>
     public enum RipPanelColor
     {
-        None, Yellow, Magenta, Cyan, Black, Fluorescent, Scramble, Icc, PATCH, YMCKPLUSK,
-        NoColor = None, NO_COLOR = None, Special = None, Panel_OTR = None,
+        None, Yellow, Magenta, Cyan, Black, Fluorescent, Scramble, Icc,
+        NoColor = None, Special = None, Panel_OTR = None,
         Panel_Y = Yellow, Panel_M = Magenta, Panel_C = Cyan,
-        Panel_K = Black, BLACK = Black, Resin = Black, Clear = Black,
-        Panel_F = Fluorescent, FLOURESCENT = Fluorescent,
-        Color = Icc, RESIN = Icc
+        Panel_K = Black, Resin = Black, Clear = Black,
+        Panel_F = Fluorescent,
+        Color = Icc
     }
 
     public enum RipPanelComposition
     {
-        DyeSub, Resin, HeatSeal, Inhibit, ExclusionArea, Overlay, ReWritable, TEXT, GRAPHIC_TEXT, Composition_Other,
-        Full = Resin, Mono = Resin, SOLID = Resin, KPanel = Resin, Composition_Resin = Resin,
+        DyeSub, Resin, HeatSeal, Inhibit, ExclusionArea, Overlay, ReWritable, Composition_Other,
+        Full = Resin, Mono = Resin, KPanel = Resin, Composition_Resin = Resin,
         Composition_HeatSeal = HeatSeal,
-        INHIBIT = Inhibit, Composition_Inhibit = Inhibit
+        Composition_Inhibit = Inhibit
     }
 
     /// <summary>
@@ -194,35 +174,34 @@ namespace DriverUI.dvm
     public enum RipPanelOption
     {
         Split = 0, Half = 1, LAST_PANELOPTION,
-        HalfPanel = Half, HALF_PANEL = Half
+        HalfPanel = Half
     }
 
     public enum RipResinDither
     {
-        Graphics, Photos, GRAPHIC2, DEFAULT,
-        GRAPHIC1 = Graphics, PHOTO1 = Photos
+        Graphics, Photos
     }
 
     public enum RipXferFilmName
     {
         None, Clear, Holographic, DurableClear, DurableHolographic,
-        XFER_NONE = None, eFilmNone = None,
-        XFER_CLEAR = Clear, eFilmClear = Clear,
-        XFER_HOLO = Holographic, eFilmHolo = Holographic,
-        XFER_DUR = DurableClear, eFilmDurable = DurableClear,
-        XFER_DUR_HOLO = DurableHolographic, eFilmDurableHolo = DurableHolographic
+        XFER_NONE = None,
+        XFER_CLEAR = Clear,
+        XFER_HOLO = Holographic,
+        XFER_DUR = DurableClear,
+        XFER_DUR_HOLO = DurableHolographic
     }
 
     public enum RipCardType
     {
         GarderioUltraCardPremium, GarderioUltraCard, GarderioUltraCardPC, HIDTechCardComposite, HIDTechCardPVC,
-        Generic, DEFAULT, PVC, WHITE_PVC, Undefined, SINGLEPASS, LAST_CARDNAME,
-        ULTRACARD_PLUS = GarderioUltraCardPremium, eCardGarderioUltraCardPremium = GarderioUltraCardPremium,
-        ULTRACARD = GarderioUltraCard, eCardGarderioUltraCard = GarderioUltraCard,
-        ULTRACARD_PC = GarderioUltraCardPC, eCardGarderioUltraCardPC = GarderioUltraCardPC,
-        Smart_Composite = HIDTechCardComposite, eCardHIDTechCardComposite = HIDTechCardComposite,
-        Smart_PVC = HIDTechCardPVC, eCardHIDTechCardPVC = HIDTechCardPVC,
-        Unknown = LAST_CARDNAME, eCardMax = LAST_CARDNAME
+        Generic, LAST_CARDNAME,
+        ULTRACARD_PLUS = GarderioUltraCardPremium,
+        ULTRACARD = GarderioUltraCard,
+        ULTRACARD_PC = GarderioUltraCardPC,
+        Smart_Composite = HIDTechCardComposite,
+        Smart_PVC = HIDTechCardPVC,
+        Unknown = LAST_CARDNAME
     }
 
     public enum RipMediaDefault
@@ -236,8 +215,8 @@ namespace DriverUI.dvm
     public enum RipColorMatch
     {
         None, ICC1, ICC2, iccDisable, LAST_COLORMATCH,
-        Default = None, DEFAULT = None, NONE = None, Disabled = None,
-        Legacy = ICC1, LEGACY = ICC1, Standard = ICC1,
-        VIVID = ICC2, iccEnable = ICC2
+        Default = None, Disabled = None,
+        Legacy = ICC1, Standard = ICC1,
+        iccEnable = ICC2
     }
 }

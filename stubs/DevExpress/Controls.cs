@@ -12,8 +12,7 @@ namespace DevExpress.XtraEditors.Controls
 {
     public enum BorderStyles { NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003, Default }
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, Plus, Minus, Redo, Undo, Delete, DropDown, Search, Clear }
-    [Flags]
-    public enum CheckStyles { Standard = 0, Radio = 1, Default = 0, Style01 = 2, Style02 = 4 }
+    public enum CheckStyles { Standard, Radio }
     public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
     public enum PictureStoreMode { Default, Image, ByteArray }
     public enum SpinStyles { Vertical, Horizontal }
