@@ -3,10 +3,8 @@
 // the settings back on OK. Start: PrefsHost.exe "<printer name>".
 using System;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DriverUI.dvm;
-using DriverUI.net;
 using DriverUI.frm;
 using DriverUI.mgr;
 
@@ -14,9 +12,6 @@ namespace PrefsHost
 {
     static class Program
     {
-        // Where the spooler keeps a printer's DEVMODE.
-        const string DevmodeValue = "Default DevMode";
-
         [STAThread]
         static int Main(string[] args)
         {
@@ -34,44 +29,18 @@ namespace PrefsHost
         [MethodImpl(MethodImplOptions.NoInlining)]
         static int ShowPreferences(string strPrinterName)
         {
-            IntPtr hPrinter;
-            if (!OpenPrinterW(strPrinterName, out hPrinter, IntPtr.Zero))
+            // The printer's model is the name of its driver.
+            PrinterProperties props = new PrinterProperties();
+            props.PrinterName = strPrinterName;
+            props.ModelName = PrinterDefaults.GetDriverName(strPrinterName);
+            if (props.ModelName == "")
             {
                 Console.Error.WriteLine("No printer \"{0}\"", strPrinterName);
                 return 1;
             }
-            // The printer's model is the name of its driver.
-            string strModelName = PrinterDefaults.GetDriverName(strPrinterName);
-
-            int nSize = Marshal.SizeOf(typeof(OEMDEVMODE));
-            byte[] devmode = new byte[nSize];
-            uint nType, cbNeeded;
-            IntPtr pdm = Marshal.AllocHGlobal(nSize);
-            if (GetPrinterDataW(hPrinter, DevmodeValue, out nType, devmode, (uint)nSize, out cbNeeded) == 0 && cbNeeded == nSize)
-            {
-                Marshal.Copy(devmode, 0, pdm, nSize);
-            }
-            else
-            {
-                // A printer with no DEVMODE yet: the public part as the driver fills it, the
-                // private part with the model's defaults.
-                Marshal.Copy(new byte[nSize], 0, pdm, nSize);
-                OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
-                dm.dmPublic.dmDeviceName = strPrinterName;
-                dm.dmPublic.dmSize = (ushort)Marshal.SizeOf(typeof(DEVMODE));
-                dm.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-                dm.dmPublic.dmOrientation = 1;      // portrait
-                dm.dmPublic.dmDuplex = 1;           // one side
-                dm.dmPublic.dmDefaultSource = 256;  // first available hopper
-                Marshal.StructureToPtr(dm, pdm, true);
-                IPrinterDevmode printerDevmode = new PrinterDevmode();
-                printerDevmode.GetDefaultDevmode(strModelName, pdm);
-            }
-
-            PrinterProperties props = new PrinterProperties();
-            props.PrinterName = strPrinterName;
-            props.ModelName = strModelName;
-            PrinterDevmode.DevmodeToProperties(props, pdm, strModelName);
+            // The printer's DEVMODE as the spooler keeps it ("Default DevMode"); a printer with
+            // none yet gets a new one with the model's defaults.
+            PrinterDefaults.GetDefaultDevmode(strPrinterName, ref props, false);
             props.RestoreFromCache();
 
             Application.EnableVisualStyles();
@@ -79,27 +48,11 @@ namespace PrefsHost
             {
                 if (mainForm.ShowDialog() == DialogResult.OK)
                 {
-                    PrinterDevmode.PropertiesToDevmode(pdm, props);
-                    Marshal.Copy(pdm, devmode, 0, nSize);
-                    SetPrinterDataW(hPrinter, DevmodeValue, 3 /* REG_BINARY */, devmode, (uint)nSize);
+                    PrinterDefaults.SetDefaultDevmode(strPrinterName, props, false);
                     props.SaveToCache();
                 }
             }
-            Marshal.FreeHGlobal(pdm);
-            ClosePrinter(hPrinter);
             return 0;
         }
-
-        [DllImport("winspool.drv", CharSet = CharSet.Unicode, SetLastError = true)]
-        static extern bool OpenPrinterW(string pPrinterName, out IntPtr phPrinter, IntPtr pDefault);
-
-        [DllImport("winspool.drv", SetLastError = true)]
-        static extern bool ClosePrinter(IntPtr hPrinter);
-
-        [DllImport("winspool.drv", CharSet = CharSet.Unicode)]
-        static extern uint GetPrinterDataW(IntPtr hPrinter, string pValueName, out uint pType, byte[] pData, uint nSize, out uint pcbNeeded);
-
-        [DllImport("winspool.drv", CharSet = CharSet.Unicode)]
-        static extern uint SetPrinterDataW(IntPtr hPrinter, string pValueName, uint Type, byte[] pData, uint cbData);
     }
 }

@@ -63,9 +63,7 @@ namespace DriverUI.mgr
             IntPtr pdm = Marshal.AllocHGlobal(nSize);
             try
             {
-                Marshal.Copy(NewDevmode(strPrinterName), 0, pdm, nSize);
-                IPrinterDevmode printerDevmode = new PrinterDevmode();
-                if (!printerDevmode.GetDefaultDevmode(printerProps.ModelName, pdm) || !PrinterDevmode.PropertiesToDevmode(pdm, printerProps))
+                if (!NewDevmode(strPrinterName, printerProps.ModelName, pdm) || !PrinterDevmode.PropertiesToDevmode(pdm, printerProps))
                     return false;
                 Marshal.Copy(pdm, devmode, 0, nSize);
             }
@@ -103,22 +101,24 @@ namespace DriverUI.mgr
             return WriteDevmode(strPrinterName, GlobalDevmodeValue, devmode) && WriteDevmode(strPrinterName, UserDevmodeValue, devmode);
         }
 
-        /// <summary>A DEVMODE of the printer as the driver fills it before the model's defaults.</summary>
-        private static byte[] NewDevmode(string strPrinterName)
+        /// <summary>
+        /// Fills pdm with a new DEVMODE of the printer as the driver makes it: portrait, one side,
+        /// first available hopper, no private options, and the model config's default values.
+        /// </summary>
+        private static bool NewDevmode(string strPrinterName, string strModelName, IntPtr pdm)
         {
-            OEMDEVMODE devmode = new OEMDEVMODE();
+            int nSize = Marshal.SizeOf(typeof(OEMDEVMODE));
+            Marshal.Copy(new byte[nSize], 0, pdm, nSize);
+            OEMDEVMODE devmode = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
             devmode.dmPublic.dmDeviceName = strPrinterName;
             devmode.dmPublic.dmSize = (ushort)Marshal.SizeOf(typeof(DEVMODE));
             devmode.dmPublic.dmOrientation = 1;     // DMORIENT_PORTRAIT
             devmode.dmPublic.dmDuplex = 1;          // DMDUP_SIMPLEX
             devmode.dmPublic.dmDefaultSource = 256; // first available
             devmode.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-            int nSize = Marshal.SizeOf(typeof(OEMDEVMODE));
-            byte[] bytes = new byte[nSize];
-            GCHandle pinned = GCHandle.Alloc(bytes, GCHandleType.Pinned);
-            Marshal.StructureToPtr(devmode, pinned.AddrOfPinnedObject(), false);
-            pinned.Free();
-            return bytes;
+            Marshal.StructureToPtr(devmode, pdm, true);
+            IPrinterDevmode printerDevmode = new PrinterDevmode();
+            return printerDevmode.GetDefaultDevmode(strModelName, pdm);
         }
 
         private static byte[] ReadDevmode(string strPrinterName, string strValue)
@@ -150,8 +150,7 @@ namespace DriverUI.mgr
 
         /// <summary>
         /// Puts the printer's default DEVMODE into printerProps: the one stored for the user
-        /// (bGlobal false) or for every user (SetDefaultDevmode), else the model's: portrait, one side,
-        /// first available hopper, no private options, and the model config's default values. The
+        /// (bGlobal false) or for every user (SetDefaultDevmode), else a new one (NewDevmode). The
         /// printer, its device configuration and its defined areas are kept. The object itself is
         /// kept too, since the main form and its pages share it.
         /// </summary>
@@ -168,16 +167,7 @@ namespace DriverUI.mgr
                     Marshal.Copy(stored, 0, pdm, nSize);
                     return PrinterDevmode.DevmodeToProperties(printerProps, pdm, printerProps.ModelName);
                 }
-                Marshal.Copy(new byte[nSize], 0, pdm, nSize);
-                OEMDEVMODE devmode = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
-                devmode.dmPublic.dmOrientation = 1;     // DMORIENT_PORTRAIT
-                devmode.dmPublic.dmDuplex = 1;          // DMDUP_SIMPLEX
-                devmode.dmPublic.dmDefaultSource = 256; // first available
-                devmode.dmPublic.dmDriverExtra = (ushort)Marshal.SizeOf(typeof(PRIVATEDEVMODE));
-                Marshal.StructureToPtr(devmode, pdm, true);
-
-                IPrinterDevmode printerDevmode = new PrinterDevmode();
-                bRet = printerDevmode.GetDefaultDevmode(printerProps.ModelName, pdm) &&
+                bRet = NewDevmode(strPrinterName, printerProps.ModelName, pdm) &&
                        PrinterDevmode.DevmodeToProperties(printerProps, pdm, printerProps.ModelName);
             }
             finally
