@@ -34,7 +34,7 @@ namespace DriverUI.frm
             this.barSubItem_orientation = NewSubItem(Resources.TTTitleOrientation, Resources.TTContentsOrientation, Resources.orientation_32x32);
             this.barCheckItem_portrait = NewCheckItem(Resources.PortraitOrientation, this.barCheckItem_portrait_ItemClick);
             this.barCheckItem_landscape = NewCheckItem(Resources.LandscapeOrientation, this.barCheckItem_landscape_ItemClick);
-            this.barCheckItem_flipCard = NewCheckItem("Flip Card", this.barCheckItem_flipCard_ItemClick);
+            this.barCheckItem_flipCard = NewCheckItem(Resources.FlipCard, this.barCheckItem_flipCard_ItemClick);
             this.barSubItem_ribbonColor = NewSubItem(Resources.TTTitleRibbonColor, Resources.TTContentsRibbonColor, Resources.RibbonColor_32x32);
             this.barCheckItem_autoColor = NewCheckItem(Resources.AutoColor, this.barCheckItem_autoColor_ItemClick);
             this.barCheckItem_autoColor.SuperTip = NewSuperTip(Resources.TTTitleAutoColor, Resources.TTContentsAutoColor);
@@ -58,7 +58,7 @@ namespace DriverUI.frm
             this.barButtonItem_flattener = NewButton(Resources.TTTitleFlattener, Resources.TTContentsFlattener, Resources.Flattner_32x32, (s, e) => ShowDialog(new Dialogs.Flattener(_printerProps)));
             this.barButtonItem_lamination = NewButton(Resources.Lamination, Resources.Lamination, Resources.laminator_32x32, (s, e) => ShowDialog(new Dialogs.Lamination(_printerProps)));
             this.barButtonItem_definedAreas = NewButton(Resources.TTTitleDefinedAreas, Resources.TTContentsDefinedAreas, Resources.DefinedArea_32x32, (s, e) => ShowPage(new HDP6600.DriverUI.frm.PrinterControls.DefinedAreas()));
-            this.barButtonItem_card = NewButton("Card", "", Resources.cardSize_32x32, (s, e) => ShowPage(new PrinterControls.Card()));
+            this.barButtonItem_card = NewButton(Resources.Card, "", Resources.cardSize_32x32, (s, e) => ShowPage(new PrinterControls.Card()));
             this.barButtonItem_configuration = NewButton(Resources.Printer, Resources.Details, Resources.PrintMode_32x32, (s, e) => ShowPage(new PrinterControls.Configuration(this)));
             this.barButtonItem_advancedSettings = NewButton(Resources.TTTitleAdvancedSettings, Resources.TTContentsAdvancedSettings, Resources.AdvancedSettings_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.AdvancedSettings()));
             this.barButtonItem_calibrateSensors = NewButton(Resources.TTTitleCalibrateSensors, Resources.TTContentsCalibrateSensors, Resources.Calibrate_32x32, (s, e) => ShowPage(new DriverUI.utl.PrinterControls.CalibrateSensors()));
@@ -71,14 +71,14 @@ namespace DriverUI.frm
             this.barButtonItem_testSmartCard = NewButton(Resources.TTTitleTestSmartCard, Resources.TTContentsTestSmartCard, Resources.smartcard_32x32, (s, e) => ShowPage(new enc.PrinterControls.ChipTest(this)));
 
             RibbonPage ribbonPage_setup = new RibbonPage();
-            ribbonPage_setup.Text = "Printing Preferences";
+            ribbonPage_setup.Text = Resources.PrintingPreferences;
             ribbonPage_setup.Groups.AddRange(new RibbonPageGroup[] {
-                NewGroup("Card", this.barSubItem_card, this.barSubItem_duplex, this.barSubItem_orientation),
+                NewGroup(Resources.Card, this.barSubItem_card, this.barSubItem_duplex, this.barSubItem_orientation),
                 NewGroup(Resources.Color, this.barSubItem_ribbonColor, this.barButtonItem_intensity, this.barButtonItem_imageTransfer,
                     this.barButtonItem_flattener, this.barButtonItem_lamination, this.barButtonItem_definedAreas),
-                NewGroup("View", this.barButtonItem_card, this.barButtonItem_configuration) });
+                NewGroup(Resources.View, this.barButtonItem_card, this.barButtonItem_configuration) });
             RibbonPage ribbonPage_utilities = new RibbonPage();
-            ribbonPage_utilities.Text = "Printer Utilities";
+            ribbonPage_utilities.Text = Resources.PrinterUtilities;
             ribbonPage_utilities.Groups.AddRange(new RibbonPageGroup[] {
                 NewGroup(Resources.Printer, this.barButtonItem_advancedSettings, this.barButtonItem_calibrateSensors, this.barButtonItem_cleanPrinter,
                     this.barButtonItem_selfTests, this.barButtonItem_updateManager, this.barButtonItem_driverDefaults),

@@ -215,6 +215,15 @@ namespace DriverUI.frm.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Card.
+        /// </summary>
+        internal static string Card {
+            get {
+                return ResourceManager.GetString("Card", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Card Count: {0}.
         /// </summary>
         internal static string CardCount {
@@ -750,6 +759,15 @@ namespace DriverUI.frm.Properties {
             get {
                 object obj = ResourceManager.GetObject("Fluorescent_32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Flip Card.
+        /// </summary>
+        internal static string FlipCard {
+            get {
+                return ResourceManager.GetString("FlipCard", resourceCulture);
             }
         }
         
@@ -1386,6 +1404,24 @@ namespace DriverUI.frm.Properties {
         internal static string Printer {
             get {
                 return ResourceManager.GetString("Printer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Printer Utilities.
+        /// </summary>
+        internal static string PrinterUtilities {
+            get {
+                return ResourceManager.GetString("PrinterUtilities", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Printing Preferences.
+        /// </summary>
+        internal static string PrintingPreferences {
+            get {
+                return ResourceManager.GetString("PrintingPreferences", resourceCulture);
             }
         }
         
@@ -2298,6 +2334,15 @@ namespace DriverUI.frm.Properties {
         internal static string Version {
             get {
                 return ResourceManager.GetString("Version", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to View.
+        /// </summary>
+        internal static string View {
+            get {
+                return ResourceManager.GetString("View", resourceCulture);
             }
         }
         
