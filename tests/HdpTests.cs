@@ -102,6 +102,17 @@ namespace Tests
             Assert.False(props.AutoColor);
             // The last pack of the front list is the black panel alone.
             Assert.Equal("4", Prop(props, RipProps.ImgClrPanelsSide1));
+
+            // KPremium: the first pack of its list is left out, then its own pack is selected.
+            using (RibbonColor dialog = new RibbonColor(props))
+            {
+                dialog.Show();
+                Find<ComboBoxEdit>(dialog, "comboBox_defaultRibbon").SelectedIndex = props.RipConfig.GetRibbons().FindIndex(r => r.eName == RipRibbonName.KPremium);
+                Assert.NotNull(Find<ComboBoxEdit>(dialog, "comboBox_front").SelectedItem);
+                Find<SimpleButton>(dialog, "button_ok").PerformClick();
+            }
+            Assert.Equal("4", Prop(props, RipProps.ImgClrRibbonType));
+            Assert.Equal("4", Prop(props, RipProps.ImgClrPanelsSide1));
         }
 
         [Fact]

@@ -141,7 +141,8 @@ namespace DevExpress.XtraEditors
 
         internal ComboBox Combo { get { return (ComboBox)Inner; } }
         public RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)Item; } }
-        public int SelectedIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value; } }
+        /// <summary>An index outside the items is no selection.</summary>
+        public int SelectedIndex { get { return Combo.SelectedIndex; } set { Combo.SelectedIndex = value >= 0 && value < Combo.Items.Count ? value : -1; } }
         public object SelectedItem { get { return Combo.SelectedItem; } set { Combo.SelectedItem = value; } }
         public override object EditValue
         {
