@@ -184,6 +184,26 @@ namespace Tests
         }
 
         [Fact]
+        public void CardPageShowsTwoSavedAreas()
+        {
+            PrinterProperties props = NewProperties(Printer, _pdm);
+            props.EnableAreaResinKeepOut[0] = props.EnableAreaIccActive[0] = true;
+            props.DefinedAreas.ResinKeepOutAreas[0].Add(new RectangleF(10, 10, 10, 10));
+            props.DefinedAreas.IccActiveAreas[0].Add(new RectangleF(15, 15, 10, 10));
+            using (MainForm mainForm = new MainForm(props))
+            {
+                // The window lays its Card page out before it shows.
+                mainForm.Show();
+                Application.DoEvents();
+                Assert.False(mainForm.IsDisposed);
+                CardSide front = Find<CardSide>(mainForm, "cardSide1");
+                string legend = Find<RichEditControl>(front, "richEdit_definedAreas").Text;
+                Assert.Contains("K-resin Keepout", legend);
+                Assert.Contains("ColorCorrection Active", legend);
+            }
+        }
+
+        [Fact]
         public void UnitsConvertFromPixelsAndMicrons()
         {
             Assert.Equal(25.4m, PageSetup.PixelsToMillimeters(300, 300));

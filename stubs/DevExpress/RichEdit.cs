@@ -75,6 +75,11 @@ namespace DevExpress.XtraRichEdit
             Options = new RichEditControlOptions(UpdateScrollBars);
             Views = new RichEditViews();
             Views.SimpleView.BackColorChanged = c => BackColor = c;
+            // The window first: under Mono a RichTextBox whose window comes after its text gives
+            // all of it the control's font and colour, losing the character formats, and the new
+            // layout of a line of several formats can fail in its kerning table (the legend of
+            // two defined areas).
+            CreateHandle();
         }
 
         public RichEditDocument Document { get; private set; }
