@@ -184,7 +184,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CardPageShowsTwoSavedAreas()
+        public void CardPageShowsTwoSavedAreasAndItsSummaryInTheTextColour()
         {
             PrinterProperties props = NewProperties(Printer, _pdm);
             props.EnableAreaResinKeepOut[0] = props.EnableAreaIccActive[0] = true;
@@ -200,6 +200,14 @@ namespace Tests
                 string legend = Find<RichEditControl>(front, "richEdit_definedAreas").Text;
                 Assert.Contains("K-resin Keepout", legend);
                 Assert.Contains("ColorCorrection Active", legend);
+
+                // KPremium's panel label is white on black; the lines after it are in the text colour.
+                Assert.True(props.RipConfig.SetPropValue(RipProps.ImgClrRibbonType, "4"));
+                Assert.True(props.RipConfig.SetPropValue(RipProps.ImgClrPanelsSide1, "4"));
+                mainForm.UpdateView(MainForm.PrinterControl.PrinterSetup);
+                RichEditControl summary = Find<RichEditControl>(front, "richEdit_setup");
+                summary.Select(summary.Text.IndexOf("Image Transfer"), 1);
+                Assert.Equal(summary.ForeColor.ToArgb(), summary.SelectionColor.ToArgb());
             }
         }
 

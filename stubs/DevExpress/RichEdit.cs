@@ -196,7 +196,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal RichEditDocument(XtraRichEdit.RichEditControl box)
         {
             this.box = box;
-            DefaultCharacterProperties = new CharacterProperties(null);
+            // Inserted text takes the control's colour, not the colour of the text before it.
+            DefaultCharacterProperties = new CharacterProperties(null) { ForeColor = Color.Empty };
         }
 
         public CharacterProperties DefaultCharacterProperties { get; private set; }
