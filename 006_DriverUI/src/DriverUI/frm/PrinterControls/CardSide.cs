@@ -738,7 +738,7 @@ namespace DriverUI.frm.PrinterControls
                     CardSize,
                     _cardCornerArc);
 
-            DrawAlignmentImage(e.Graphics, 600, 600);
+            DrawAlignmentImage(e.Graphics, AlignmentDPI.X, AlignmentDPI.Y);
 
             // Areas are drawn in list order, so later ones cover earlier ones. Their 64-alpha
             // fills keep overlaps visible.
