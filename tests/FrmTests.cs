@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
@@ -103,6 +104,38 @@ namespace Tests
             Assert.True(PrinterDefaults.GetDefaultDevmode(Printer, ref props, true));
             Assert.Same(same, props);
             Assert.Equal("120", Prop(props, RipProps.FLATTENER_TEMPERATURE));
+        }
+
+        [Fact]
+        public void RestoreDefaultsLeavesEachListEntryOnce()
+        {
+            PrinterProperties props = NewProperties(Printer, _pdm);
+            using (MainForm mainForm = new MainForm(props))
+            {
+                mainForm.Show();
+                // The File tab shows the backstage's basic setup, where the link is.
+                mainForm.Ribbon.SelectedIndex = 0;
+                Control backstage = (Control)mainForm.Ribbon.ApplicationButtonDropDownControl;
+                // The question is answered Yes as soon as it shows.
+                Timer answer = new Timer() { Interval = 200 };
+                answer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box != null)
+                    {
+                        answer.Stop();
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                answer.Start();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Find<HyperLinkEdit>(backstage, "hyperLink_restoreDefaults"), new object[] { EventArgs.Empty });
+                answer.Dispose();
+
+                Assert.Equal(PageSetup.GetCardTypes(props).Count, Find<ImageComboBoxEdit>(backstage, "imageCBoxEdit_cardType").Properties.Items.Count);
+                // Auto colour and manual: the printer has no flipper for auto split.
+                Assert.Equal(2, Find<ImageComboBoxEdit>(backstage, "imageCBoxEdit_ribbon").Properties.Items.Count);
+            }
         }
 
         [Fact]

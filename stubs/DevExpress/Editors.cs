@@ -132,6 +132,7 @@ namespace DevExpress.XtraEditors
             item.Items.Shown = Combo.Items;
             Combo.SelectedIndexChanged += delegate(object s, EventArgs e)
             {
+                if (!TakeSelection()) return;
                 if (SelectedIndexChanged != null) SelectedIndexChanged(this, e);
                 if (SelectedValueChanged != null) SelectedValueChanged(this, e);
                 RaiseEditValueChanged();
@@ -152,6 +153,9 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
 
+        /// <summary>Whether a new selection is a change to raise.</summary>
+        internal virtual bool TakeSelection() { return true; }
+
         internal override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -159,9 +163,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A combo box whose items show an image from LargeImages beside their description.</summary>
+    /// <summary>
+    /// A combo box whose items show an image from LargeImages beside their description. Its
+    /// EditValue stays over Items.Clear(); a selection is a change only when it brings another value.
+    /// </summary>
     public class ImageComboBoxEdit : ComboBoxEdit
     {
+        private object editValue;
+
         public ImageComboBoxEdit() : base(new RepositoryItemImageComboBox())
         {
             Combo.DrawMode = DrawMode.OwnerDrawFixed;
@@ -171,12 +180,20 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)Item; } }
         public override object EditValue
         {
-            get { ImageComboBoxItem i = SelectedItem as ImageComboBoxItem; return i != null ? i.Value : null; }
+            get { return editValue; }
             set
             {
                 for (int i = 0; i < Combo.Items.Count; i++)
                     if (Equals(((ImageComboBoxItem)Combo.Items[i]).Value, value)) { Combo.SelectedIndex = i; return; }
             }
+        }
+
+        internal override bool TakeSelection()
+        {
+            ImageComboBoxItem i = SelectedItem as ImageComboBoxItem;
+            if (i == null || Equals(i.Value, editValue)) return false;
+            editValue = i.Value;
+            return true;
         }
 
         internal override void ApplyProperties()
