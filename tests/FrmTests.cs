@@ -54,6 +54,7 @@ namespace Tests
         public void SettingsMadeInTheWindowReachTheDevmode()
         {
             PrinterProperties props = NewProperties(Printer, _pdm);
+            Control popup;
             using (MainForm mainForm = new MainForm(props))
             {
                 // The backstage's basic setup calls these handlers.
@@ -61,6 +62,7 @@ namespace Tests
                 mainForm.barCheckItem_duplexDualSided_ItemClick(null, null);
                 mainForm.barCheckItem_autoColor_ItemClick(null, null);
                 // The intensity popup of the ribbon.
+                popup = mainForm.barButtonItem_intensity.DropDownControl;
                 mainForm.barButtonItem_intensity.DropDownControl.ShowPopup(Point.Empty);
                 Find<TrackBarControl>(mainForm.barButtonItem_intensity.DropDownControl, "trackBar_intensity_dyesub").Value = 7;
                 Find<SimpleButton>(mainForm.barButtonItem_intensity.DropDownControl, "simpleButton_intensity_ok").PerformClick();
@@ -72,6 +74,8 @@ namespace Tests
                     Find<SimpleButton>(lamination, "button_ok").PerformClick();
                 }
             }
+            // The window takes its popups with it.
+            Assert.True(popup.IsDisposed);
             Assert.True(PrinterDevmode.PropertiesToDevmode(_pdm, props));
 
             OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(_pdm, typeof(OEMDEVMODE));

@@ -369,5 +369,12 @@ namespace DevExpress.XtraBars
         {
             if (dropDown != null) dropDown.Close();
         }
+
+        /// <summary>The drop-down goes with the panel (its host, once the panel is disposed, leaves it alone).</summary>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing && dropDown != null) dropDown.Dispose();
+        }
     }
 }

@@ -34,6 +34,8 @@ namespace DriverUI.frm
             InitializeComponent();
             _printerProps = printerProps;
             _popupControls = new PopupControls(this, printerProps);
+            // Disposed with the window, its popups with it (left to the finalizer, they end the process).
+            Disposed += delegate { _popupControls.Dispose(); };
             ribbonControl.ApplicationButtonDropDownControl = _popupControls.backstageView_mainForm;
             barButtonItem_intensity.DropDownControl = _popupControls.popupContainer_intensity;
             barButtonItem_intensity.Enabled = true;
