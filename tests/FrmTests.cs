@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
@@ -53,6 +54,7 @@ namespace Tests
         public void SettingsMadeInTheWindowReachTheDevmode()
         {
             PrinterProperties props = NewProperties(Printer, _pdm);
+            Control popup;
             using (MainForm mainForm = new MainForm(props))
             {
                 // The backstage's basic setup calls these handlers.
@@ -60,6 +62,7 @@ namespace Tests
                 mainForm.barCheckItem_duplexDualSided_ItemClick(null, null);
                 mainForm.barCheckItem_autoColor_ItemClick(null, null);
                 // The intensity popup of the ribbon.
+                popup = mainForm.barButtonItem_intensity.DropDownControl;
                 mainForm.barButtonItem_intensity.DropDownControl.ShowPopup(Point.Empty);
                 Find<TrackBarControl>(mainForm.barButtonItem_intensity.DropDownControl, "trackBar_intensity_dyesub").Value = 7;
                 Find<SimpleButton>(mainForm.barButtonItem_intensity.DropDownControl, "simpleButton_intensity_ok").PerformClick();
@@ -71,6 +74,8 @@ namespace Tests
                     Find<SimpleButton>(lamination, "button_ok").PerformClick();
                 }
             }
+            // The window takes its popups with it.
+            Assert.True(popup.IsDisposed);
             Assert.True(PrinterDevmode.PropertiesToDevmode(_pdm, props));
 
             OEMDEVMODE dm = (OEMDEVMODE)Marshal.PtrToStructure(_pdm, typeof(OEMDEVMODE));
@@ -103,6 +108,38 @@ namespace Tests
             Assert.True(PrinterDefaults.GetDefaultDevmode(Printer, ref props, true));
             Assert.Same(same, props);
             Assert.Equal("120", Prop(props, RipProps.FLATTENER_TEMPERATURE));
+        }
+
+        [Fact]
+        public void RestoreDefaultsLeavesEachListEntryOnce()
+        {
+            PrinterProperties props = NewProperties(Printer, _pdm);
+            using (MainForm mainForm = new MainForm(props))
+            {
+                mainForm.Show();
+                // The File tab shows the backstage's basic setup, where the link is.
+                mainForm.Ribbon.SelectedIndex = 0;
+                Control backstage = (Control)mainForm.Ribbon.ApplicationButtonDropDownControl;
+                // The question is answered Yes as soon as it shows.
+                Timer answer = new Timer() { Interval = 200 };
+                answer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box != null)
+                    {
+                        answer.Stop();
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                answer.Start();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Find<HyperLinkEdit>(backstage, "hyperLink_restoreDefaults"), new object[] { EventArgs.Empty });
+                answer.Dispose();
+
+                Assert.Equal(PageSetup.GetCardTypes(props).Count, Find<ImageComboBoxEdit>(backstage, "imageCBoxEdit_cardType").Properties.Items.Count);
+                // Auto colour and manual: the printer has no flipper for auto split.
+                Assert.Equal(2, Find<ImageComboBoxEdit>(backstage, "imageCBoxEdit_ribbon").Properties.Items.Count);
+            }
         }
 
         [Fact]
@@ -180,6 +217,34 @@ namespace Tests
                 props.RipConfig.SetPropValue(RipProps.Duplex, "true");
                 card.InitializeView(props);
                 Assert.False(Find<SplitContainer>(card, "splitContainer_card").Panel2Collapsed);
+            }
+        }
+
+        [Fact]
+        public void CardPageShowsTwoSavedAreasAndItsSummaryInTheTextColour()
+        {
+            PrinterProperties props = NewProperties(Printer, _pdm);
+            props.EnableAreaResinKeepOut[0] = props.EnableAreaIccActive[0] = true;
+            props.DefinedAreas.ResinKeepOutAreas[0].Add(new RectangleF(10, 10, 10, 10));
+            props.DefinedAreas.IccActiveAreas[0].Add(new RectangleF(15, 15, 10, 10));
+            using (MainForm mainForm = new MainForm(props))
+            {
+                // The window lays its Card page out before it shows.
+                mainForm.Show();
+                Application.DoEvents();
+                Assert.False(mainForm.IsDisposed);
+                CardSide front = Find<CardSide>(mainForm, "cardSide1");
+                string legend = Find<RichEditControl>(front, "richEdit_definedAreas").Text;
+                Assert.Contains("K-resin Keepout", legend);
+                Assert.Contains("ColorCorrection Active", legend);
+
+                // KPremium's panel label is white on black; the lines after it are in the text colour.
+                Assert.True(props.RipConfig.SetPropValue(RipProps.ImgClrRibbonType, "4"));
+                Assert.True(props.RipConfig.SetPropValue(RipProps.ImgClrPanelsSide1, "4"));
+                mainForm.UpdateView(MainForm.PrinterControl.PrinterSetup);
+                RichEditControl summary = Find<RichEditControl>(front, "richEdit_setup");
+                summary.Select(summary.Text.IndexOf("Image Transfer"), 1);
+                Assert.Equal(summary.ForeColor.ToArgb(), summary.SelectionColor.ToArgb());
             }
         }
 
