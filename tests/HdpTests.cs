@@ -172,23 +172,17 @@ namespace Tests
         }
 
         [Fact]
-        public void AlignImageRendersASideOfAPrintFileInItsInks()
+        public void AlignImageShowsTheFrontOfAPrintFileAtThePrintersResolution()
         {
-            // A job of one 300 x 2 front side: yellow in the first 100 pixels, cyan and magenta
-            // (blue) in the next 100, black in the last 100 of line 2.
+            // A job of one 600 x 354 front side at 300 dpi, black from its guard pixels (88) to
+            // 20 mm right and 20 mm down: 324 pixels of 236 lines, white elsewhere.
             var job = new List<byte>();
             Action<int[]> u32 = v => { foreach (int i in v) job.AddRange(BitConverter.GetBytes(i)); };
             Action<int, byte[]> lines = (count, rle) => { u32(new[] { 16, 2 + rle.Length }); job.AddRange(BitConverter.GetBytes((short)count)); job.AddRange(rle); };
-            u32(new[] { 96, 0, 1, 8, 300, 1 });
-            foreach (int color in new[] { 1, 2, 3, 4 })
-            {
-                u32(new[] { 15, 12, 1, color, 2 });
-                byte[] run = { 99, 0, 99, 0, 99, 0 };
-                run[color == 1 ? 1 : color == 4 ? 5 : 3] = 0xFF;
-                lines(color == 4 ? 1 : 2, color == 4 ? new byte[] { 127, 0, 127, 0, 43, 0 } : run);
-                if (color == 4)
-                    lines(1, run);
-            }
+            u32(new[] { 96, 0, 1, 8, 600, 1 });
+            u32(new[] { 15, 12, 1, 4, 354 });
+            lines(236, new byte[] { 127, 0xFF, 127, 0xFF, 67, 0xFF, 127, 0, 127, 0, 19, 0 });
+            lines(118, new byte[] { 127, 0, 127, 0, 127, 0, 127, 0, 87, 0 });
             var file = new List<byte>();
             for (int at = 0; at < job.Count; at += 512)
             {
@@ -202,13 +196,42 @@ namespace Tests
             string prn = Path.Combine(_dir, "card.prn");
             File.WriteAllBytes(prn, file.ToArray());
 
-            using (Bitmap page = (Bitmap)PrnViewer.GetImageFromPRN(null, NewProperties(Printer), prn, 1))
+            PrinterProperties props = NewProperties(Printer);
+            using (MainForm mainForm = new MainForm(props))
             {
-                Assert.Equal(new Size(300, 2), page.Size);
-                Assert.Equal(Color.FromArgb(255, 255, 0), Color.FromArgb(page.GetPixel(50, 0).ToArgb() & 0xFFFFFF | unchecked((int)0xFF000000)));
-                Assert.Equal(Color.Blue.ToArgb(), page.GetPixel(150, 0).ToArgb());
-                Assert.Equal(Color.White.ToArgb(), page.GetPixel(250, 0).ToArgb());
-                Assert.Equal(Color.Black.ToArgb(), page.GetPixel(250, 1).ToArgb());
+                mainForm.Show();
+                DefinedAreas page = new DefinedAreas();
+                mainForm.ShowPage(page);
+                Application.DoEvents();
+                global::DriverUI.frm.PrinterControls.CardSide side = Find<global::DriverUI.frm.PrinterControls.CardSide>(page, "cardSide1");
+                // An area from 10 to 20 mm measures where the image lands.
+                Find<CheckEdit>(page, "checkEdit_kPanel").Checked = true;
+                Find<CheckEdit>(page, "checkEdit_kpanel_active").Checked = true;
+                Raise(Find<DropDownButton>(page, "dropDownButton_addArea"), "OnClick", EventArgs.Empty);
+                Rectangle area = side.DefinedDrawObjects.Single().DrawRect;
+
+                // The file is typed into the open dialog as it shows.
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog != null)
+                    {
+                        answer.Stop();
+                        dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = prn;
+                        dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
+                };
+                answer.Start();
+                Find<SimpleButton>(page, "btn_alignImage").PerformClick();
+                answer.Dispose();
+
+                using (Bitmap shown = new Bitmap(side.Width, side.Height))
+                {
+                    side.DrawToBitmap(shown, new Rectangle(Point.Empty, side.Size));
+                    Assert.True(shown.GetPixel(area.Left + area.Width / 2, area.Top + area.Height / 2).GetBrightness() < 0.5);
+                    Assert.True(shown.GetPixel(area.Right + area.Width / 2, area.Bottom + area.Height / 2).GetBrightness() > 0.5);
+                }
             }
         }
 
