@@ -345,12 +345,12 @@ namespace NorviRix
                 {
                     try
                     {
-                        // The event is passed to Unregister so the call signals it once any
-                        // running callback has finished.
+                        // No event is passed to Unregister: Mono would signal it after the
+                        // callback, when its handle is already closed below.
                         if (!(m_mrEventSpoolQueue.SafeWaitHandle.IsClosed))
                         {
                             // Unregister the ThreadPool wait handle that was registered with RegisterWaitForSingleObject() from FindFirstPrinterChangeNotification event
-                            bResult = m_waitHandleSpoolQueue.Unregister(m_mrEventSpoolQueue);
+                            bResult = m_waitHandleSpoolQueue.Unregister(null);
                         }
                     }
                     catch (Exception e)
@@ -488,7 +488,7 @@ namespace NorviRix
                         if (!(m_mrEventSpoolQueue.SafeWaitHandle.IsClosed))
                         {
                             // Unregister the ThreadPool wait handle that was registered with RegisterWaitForSingleObject()
-                            bUnregistered = m_waitHandleSpoolQueue.Unregister(m_mrEventSpoolQueue);
+                            bUnregistered = m_waitHandleSpoolQueue.Unregister(null);
                         }
                     }
                     catch (Exception e)

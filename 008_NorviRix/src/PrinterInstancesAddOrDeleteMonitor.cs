@@ -450,7 +450,7 @@ namespace NorviRix
                         {
                             try
                             {
-                                m_waitHandlePrinterAdd.Unregister(m_mrEventPrinterAdd);
+                                m_waitHandlePrinterAdd.Unregister(null);
                             }
                             catch (Exception)
                             {
