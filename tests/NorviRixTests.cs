@@ -183,6 +183,24 @@ namespace Tests
         }
 
         [Fact]
+        public void N3_PolledPrinterChangedToAnotherDriver_StopsPolling()
+        {
+            AddPrinter(Printer);
+            SetDevice(Printer, "status=29\n");
+            AppConfig cfg = LoadConfig(Printer);
+            var jobs = (PrinterInstancesJobManager)Field(StartTray(cfg), "m_printerInstancesJobManager");
+            int polled = 0;
+            jobs.OnGenericInstanceGlobalStatusChangedEvent += (s, e) => polled++;
+            AddJob(Printer, 5, "alice");
+            WaitFor(() => polled > 0, 15);
+
+            // A poll after the printer left the config would end the process.
+            AddPrinter(Printer, "Other Model");
+            WaitFor(() => !cfg.FindPrinterInstance(Model, Printer), 10);
+            Assert.False(((SortedList<string, PrinterInstanceStatusPoller>)Field(jobs, "m_printerInstancesStatusPollerList")).ContainsKey(Printer));
+        }
+
+        [Fact]
         public void N4_N5_SpooledJob_PollsDeviceStatusAndErrors()
         {
             AddPrinter(Printer);

@@ -407,6 +407,10 @@ namespace NorviRix
 
 		public void PrinterInstanceAddEventHandler(object Sender, PrinterAddEventArgs e)
 		{
+			// A printer changed to a model not configured leaves the config below, so it is
+			// handled as a deleted one: its monitoring stops before its config entry goes.
+			if (!m_appConfig.PrinterModels.Contains(e.ModelName))
+				m_printerInstancesJobManager.StopEventMonitorForAnInstance(e.PrinterName);
 			UpdatePrinterInstancesInAppConfig();
 			m_mainForm.RefreshPrinterInstancesFromAppConfig();
 		}
