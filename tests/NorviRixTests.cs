@@ -436,7 +436,7 @@ namespace Tests
             string desc, cause, resolve;
 
             Assert.True(cfg.GetEventString(Printer, "JobsCancelled", out desc, out cause, out resolve));
-            Assert.Equal(new[] { "The print jobs were cancelled.", "The printer cancelled printing; the jobs left in the queue are deleted.", "Send the jobs again once the printer is ready." },
+            Assert.Equal(new[] { "The print jobs were cancelled.", "The printer cancelled printing, and the jobs left in the queue are deleted.", "Send the jobs again once the printer is ready." },
                 new[] { desc, cause, resolve });
             Assert.True(cfg.GetEventString(Printer, "ribbonLow", out desc, out cause, out resolve));
             Assert.Equal("The ribbon is running low. (Reorder number:RB-2040)", desc);
