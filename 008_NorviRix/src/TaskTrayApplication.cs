@@ -186,9 +186,9 @@ namespace NorviRix
 			// The icon starts hidden. ShowNotifyIcon makes it visible.
 			m_notifyIcon.Visible = false;
 
-			// System.Timers.Timer raises Elapsed on a thread-pool thread, so the icon swaps happen
-			// off the UI thread.
-			m_iconTimer.Elapsed += new ElapsedEventHandler(notifyIcon_onTimer);
+			// System.Timers.Timer raises Elapsed on a thread-pool thread, so each icon swap is
+			// posted to the UI thread, which paints the icon.
+			m_iconTimer.Elapsed += (s, e) => m_uiContext.Post(o => notifyIcon_onTimer(s, e), null);
 			// At 1000 ms per tick and two icons, one flash cycle takes 2 seconds.
 			m_iconTimer.Interval = 1000;
 			m_iconTimer.Enabled = false;
@@ -1224,7 +1224,7 @@ namespace NorviRix
 		{
 			m_iconTimer.Enabled = bEnable;
 			// Stopping the flash also resets the icon, so the error icon is never left showing.
-			m_notifyIcon.Icon = Properties.Resources.AppIcon;
+			m_uiContext.Send(s => m_notifyIcon.Icon = Properties.Resources.AppIcon, null);
 		}
 
 		private bool m_bIconToggle = false;
