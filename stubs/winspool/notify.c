@@ -65,6 +65,7 @@ static struct {
     void (*gchandle_free)(uint32_t);
     P (*unbox)(P);
     P (*attach)(P, P *);
+    int (*shutting_down)(void);
     void (*detach)(P, P *);
 } mono;
 
@@ -79,7 +80,7 @@ static int mono_found(void)
             SYM(property_get, "mono_property_get_value") && SYM(gchandle_new, "mono_gchandle_new") &&
             SYM(gchandle_target, "mono_gchandle_get_target") && SYM(gchandle_free, "mono_gchandle_free") &&
             SYM(unbox, "mono_object_unbox") && SYM(attach, "mono_threads_attach_coop") &&
-            SYM(detach, "mono_threads_detach_coop"));
+            SYM(shutting_down, "mono_runtime_is_shutting_down") && SYM(detach, "mono_threads_detach_coop"));
 #undef SYM
 }
 
@@ -254,7 +255,8 @@ static int pending(notify_t *n)
 }
 
 /* Sets the events of the notifications with a change pending. It runs on a thread of its own
- * that ends at once: a thread that stays attached would hold Mono up when the program ends. */
+ * that ends at once: a thread that stays attached would hold Mono up when the program ends.
+ * None is started once Mono shuts down, which would keep a thread attaching then for ever. */
 static void *setter(void *arg)
 {
     pthread_mutex_lock(&lock);
@@ -279,7 +281,7 @@ static void *watcher(void *arg)
             any |= !n->signalled && pending(n);
         pthread_mutex_unlock(&lock);
         pthread_t t;
-        if (any && !pthread_create(&t, NULL, setter, NULL))
+        if (any && !mono.shutting_down() && !pthread_create(&t, NULL, setter, NULL))
             pthread_join(t, NULL);
     }
     return NULL;
