@@ -186,9 +186,9 @@ namespace NorviRix
 			// The icon starts hidden. ShowNotifyIcon makes it visible.
 			m_notifyIcon.Visible = false;
 
-			// System.Timers.Timer raises Elapsed on a thread-pool thread, so the icon swaps happen
-			// off the UI thread.
-			m_iconTimer.Elapsed += new ElapsedEventHandler(notifyIcon_onTimer);
+			// System.Timers.Timer raises Elapsed on a thread-pool thread, so each icon swap is
+			// posted to the UI thread, which paints the icon.
+			m_iconTimer.Elapsed += (s, e) => m_uiContext.Post(o => notifyIcon_onTimer(s, e), null);
 			// At 1000 ms per tick and two icons, one flash cycle takes 2 seconds.
 			m_iconTimer.Interval = 1000;
 			m_iconTimer.Enabled = false;
@@ -407,6 +407,10 @@ namespace NorviRix
 
 		public void PrinterInstanceAddEventHandler(object Sender, PrinterAddEventArgs e)
 		{
+			// A printer changed to a model not configured leaves the config below, so it is
+			// handled as a deleted one: its monitoring stops before its config entry goes.
+			if (!m_appConfig.PrinterModels.Contains(e.ModelName))
+				m_printerInstancesJobManager.StopEventMonitorForAnInstance(e.PrinterName);
 			UpdatePrinterInstancesInAppConfig();
 			m_mainForm.RefreshPrinterInstancesFromAppConfig();
 		}
@@ -1220,7 +1224,7 @@ namespace NorviRix
 		{
 			m_iconTimer.Enabled = bEnable;
 			// Stopping the flash also resets the icon, so the error icon is never left showing.
-			m_notifyIcon.Icon = Properties.Resources.AppIcon;
+			m_uiContext.Send(s => m_notifyIcon.Icon = Properties.Resources.AppIcon, null);
 		}
 
 		private bool m_bIconToggle = false;
