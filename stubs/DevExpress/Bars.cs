@@ -13,8 +13,8 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarItemEventFireMode { Default, Immediate, Postponed }
+    public enum BarItemVisibility { Always, Never }
+    public enum BarItemEventFireMode { Default, Immediate }
 
     public class ItemClickEventArgs : EventArgs
     {

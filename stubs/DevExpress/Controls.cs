@@ -10,13 +10,13 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003, Default }
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, Plus, Minus, Redo, Undo, Delete, DropDown, Search, Clear }
+    public enum BorderStyles { NoBorder, Simple, Style3D, Default }
+    public enum ButtonPredefines { Glyph, Ellipsis, Combo }
     public enum CheckStyles { Standard, Radio }
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
-    public enum PictureStoreMode { Default, Image, ByteArray }
+    public enum PictureSizeMode { Clip, Zoom, Squeeze }
+    public enum PictureStoreMode { Default, Image }
     public enum SpinStyles { Vertical, Horizontal }
-    public enum StyleIndeterminate { Inactive, Checked, Unchecked, Grayed }
+    public enum StyleIndeterminate { Inactive, Unchecked }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
     public class EditorButton

@@ -14,9 +14,9 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonItemStyles { Default, Large, SmallWithText, SmallWithoutText, All }
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
-    public enum RibbonControlColorScheme { Default, Yellow, Blue, Green, Orange, Purple, DarkBlue }
+    public enum RibbonItemStyles { Default, Large }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
+    public enum RibbonControlColorScheme { Default, Yellow }
 
     public class RibbonForm : XtraForm
     {
@@ -460,5 +460,5 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
 
 namespace DevExpress.XtraBars.Ribbon.Gallery
 {
-    public enum ItemCheckMode { None, SingleCheck, SingleRadio, Multiple, SingleCheckInGroup, SingleRadioInGroup }
+    public enum ItemCheckMode { None, Multiple }
 }

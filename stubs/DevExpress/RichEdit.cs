@@ -12,10 +12,10 @@ using DevExpress.XtraRichEdit.API.Native;
 
 namespace DevExpress.XtraRichEdit
 {
-    public enum RichEditViewType { Simple, Draft, PrintLayout }
-    public enum RichEditScrollbarVisibility { Auto, Visible, Hidden }
-    public enum RichEditRulerVisibility { Auto, Visible, Hidden }
-    public enum DocumentLayoutUnit { Document, Twip, Pixel }
+    public enum RichEditViewType { Simple }
+    public enum RichEditScrollbarVisibility { Auto, Hidden }
+    public enum RichEditRulerVisibility { Auto, Hidden }
+    public enum DocumentLayoutUnit { Document }
 
     public class ScrollbarOptions
     {
@@ -131,8 +131,8 @@ namespace DevExpress.XtraRichEdit
 
 namespace DevExpress.XtraRichEdit.API.Native
 {
-    public enum TableBorderLineStyle { Nil, None, Single, Thick, Double, Dotted, Dashed }
-    public enum AutoFitBehaviorType { FixedColumnWidth, AutoFitToContents, AutoFitToWindow }
+    public enum TableBorderLineStyle { Nil }
+    public enum AutoFitBehaviorType { FixedColumnWidth, AutoFitToContents }
 
     /// <summary>A character offset in the document.</summary>
     public class DocumentPosition
