@@ -206,18 +206,7 @@ namespace Tests
 
             // The message is answered as it opens; nothing is printed.
             List<string> asked = new List<string>();
-            Timer answer = new Timer { Interval = 100 };
-            answer.Tick += delegate
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    asked.Add(dialog.Text);
-                    dialog.Close();
-                }
-            };
-            answer.Start();
-            Field<SimpleButton>(page, "btn_encode").PerformClick();
-            answer.Stop();
+            Answering(dialog => { asked.Add(dialog.Text); dialog.Close(); }, () => Field<SimpleButton>(page, "btn_encode").PerformClick());
             Assert.Equal(new[] { "No Encoding Data" }, asked);
             Assert.Null(Field<MagneticEncoding>(page, "_magEncoding").Track1.MagCommand);
         }
@@ -295,28 +284,24 @@ namespace Tests
 
             // The dialogs are answered as they open: upgrade, then load MIFARE.
             List<object> offered = null;
-            Timer answer = new Timer { Interval = 100 };
-            answer.Tick += delegate
+            Answering(dialog =>
             {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+                SelectTechnology select = dialog as SelectTechnology;
+                if (select != null)
                 {
-                    SelectTechnology select = dialog as SelectTechnology;
-                    if (select != null)
-                    {
-                        offered = select.GetSelectedTechnology;
-                        select.GetSelectedTechnology = new List<object> { "MIFARE" };
-                    }
-                    if (select != null || dialog is SamFirmwareUpgradeForm)
-                        dialog.DialogResult = DialogResult.OK;
+                    offered = select.GetSelectedTechnology;
+                    select.GetSelectedTechnology = new List<object> { "MIFARE" };
                 }
-            };
-            answer.Start();
-            Link(page, "hyp_SAMVersion_OpenLink");
-            Assert.Equal(new[] { "version=2.1", "technologies=MIFARE" }, File.ReadAllLines(sam));
-            Link(page, "hyp_SAMVersion_OpenLink");
-            WaitFor(() => Field<MemoEdit>(page, "mem_results").Text.Contains("The SAM firmware is up to date."));
-            Link(page, "chkViewIntalledTech_OpenLink");
-            answer.Stop();
+                if (select != null || dialog is SamFirmwareUpgradeForm)
+                    dialog.DialogResult = DialogResult.OK;
+            }, () =>
+            {
+                Link(page, "hyp_SAMVersion_OpenLink");
+                Assert.Equal(new[] { "version=2.1", "technologies=MIFARE" }, File.ReadAllLines(sam));
+                Link(page, "hyp_SAMVersion_OpenLink");
+                WaitFor(() => Field<MemoEdit>(page, "mem_results").Text.Contains("The SAM firmware is up to date."));
+                Link(page, "chkViewIntalledTech_OpenLink");
+            });
             Assert.Equal(new object[] { "MIFARE" }, offered);
 
             // The SAM now reads MIFARE cards and tells its version.

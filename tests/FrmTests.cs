@@ -121,20 +121,8 @@ namespace Tests
                 mainForm.Ribbon.SelectedIndex = 0;
                 Control backstage = (Control)mainForm.Ribbon.ApplicationButtonDropDownControl;
                 // The question is answered Yes as soon as it shows.
-                Timer answer = new Timer() { Interval = 200 };
-                answer.Tick += (s, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                    if (box != null)
-                    {
-                        answer.Stop();
-                        box.DialogResult = DialogResult.Yes;
-                    }
-                };
-                answer.Start();
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(Find<HyperLinkEdit>(backstage, "hyperLink_restoreDefaults"), new object[] { EventArgs.Empty });
-                answer.Dispose();
+                Answering(box => box.DialogResult = DialogResult.Yes, () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Find<HyperLinkEdit>(backstage, "hyperLink_restoreDefaults"), new object[] { EventArgs.Empty }));
 
                 Assert.Equal(PageSetup.GetCardTypes(props).Count, Find<ImageComboBoxEdit>(backstage, "imageCBoxEdit_cardType").Properties.Items.Count);
                 // Auto colour and manual: the printer has no flipper for auto split.

@@ -211,20 +211,11 @@ namespace Tests
                 Rectangle area = side.DefinedDrawObjects.Single().DrawRect;
 
                 // The file is typed into the open dialog as it shows.
-                Timer answer = new Timer { Interval = 100 };
-                answer.Tick += delegate
+                Answering(dialog =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                    if (dialog != null)
-                    {
-                        answer.Stop();
-                        dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = prn;
-                        dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                    }
-                };
-                answer.Start();
-                Find<SimpleButton>(page, "btn_alignImage").PerformClick();
-                answer.Dispose();
+                    dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = prn;
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                }, () => Find<SimpleButton>(page, "btn_alignImage").PerformClick());
 
                 using (Bitmap shown = new Bitmap(side.Width, side.Height))
                 {
@@ -246,19 +237,7 @@ namespace Tests
                 mainForm.ShowPage(page);
                 mainForm.Show();
                 // The confirmation is answered Yes as soon as it shows.
-                Timer answer = new Timer() { Interval = 200 };
-                answer.Tick += (s, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                    if (box != null)
-                    {
-                        answer.Stop();
-                        box.DialogResult = DialogResult.Yes;
-                    }
-                };
-                answer.Start();
-                Find<SimpleButton>(page, "button_saveDefaults").PerformClick();
-                answer.Dispose();
+                Answering(box => box.DialogResult = DialogResult.Yes, () => Find<SimpleButton>(page, "button_saveDefaults").PerformClick());
             }
 
             PrinterProperties stored = NewProperties(Printer);

@@ -70,6 +70,21 @@ namespace Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>Does act while each dialog it shows is handed to answer, as the user answers it.</summary>
+        public static void Answering(Action<Form> answer, Action act)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        answer(dialog);
+                };
+                timer.Start();
+                act();
+            }
+        }
+
         /// <summary>Clicks the bar item held in owner's field item, as the ribbon does.</summary>
         public static void Click(object owner, string item)
         {
