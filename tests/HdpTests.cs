@@ -115,8 +115,34 @@ namespace Tests
             Assert.Equal("4", Prop(props, RipProps.ImgClrPanelsSide1));
         }
 
+        // The print file of one job of one 600 x 354 front side at 300 dpi, black from its guard
+        // pixels (88) to 20 mm right and 20 mm down: 324 pixels of 236 lines, white elsewhere.
+        string FrontPrn()
+        {
+            var job = new List<byte>();
+            Action<int[]> u32 = v => { foreach (int i in v) job.AddRange(BitConverter.GetBytes(i)); };
+            Action<int, byte[]> lines = (count, rle) => { u32(new[] { 16, 2 + rle.Length }); job.AddRange(BitConverter.GetBytes((short)count)); job.AddRange(rle); };
+            u32(new[] { 96, 0, 1, 8, 600, 1 });
+            u32(new[] { 15, 12, 1, 4, 354 });
+            lines(236, new byte[] { 127, 0xFF, 127, 0xFF, 67, 0xFF, 127, 0, 127, 0, 19, 0 });
+            lines(118, new byte[] { 127, 0, 127, 0, 127, 0, 127, 0, 87, 0 });
+            var file = new List<byte>();
+            for (int at = 0; at < job.Count; at += 512)
+            {
+                int n = Math.Min(512, job.Count - at);
+                file.AddRange(BitConverter.GetBytes((ushort)(at == 0 ? 0x7346 : 0x6746)));
+                file.AddRange(BitConverter.GetBytes((ushort)0));
+                file.AddRange(BitConverter.GetBytes((ushort)n));
+                file.AddRange(job.Skip(at).Take(n));
+                file.AddRange(BitConverter.GetBytes((ushort)0x5065));
+            }
+            string prn = Path.Combine(_dir, "card.prn");
+            File.WriteAllBytes(prn, file.ToArray());
+            return prn;
+        }
+
         [Fact]
-        public void DefinedAreasEditorAddsMovesResizesAndDeletesAreas()
+        public void DefinedAreasEditorAlignsAnImageAndAddsMovesResizesAndDeletesAreas()
         {
             PrinterProperties props = NewProperties(Printer);
             using (MainForm mainForm = new MainForm(props))
@@ -132,6 +158,22 @@ namespace Tests
                 Raise(add, "OnClick", EventArgs.Empty);
                 DrawObj area = side.DefinedDrawObjects.Single();
                 Assert.Equal(new RectangleF(10, 10, 10, 10), area.AreaRect);
+
+                // Align Image: the front of a print file, typed into the open dialog, is drawn at
+                // the printer's resolution, black under the area and white beyond it.
+                string prn = FrontPrn();
+                Answering(dialog =>
+                {
+                    dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = prn;
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                }, () => Find<SimpleButton>(page, "btn_alignImage").PerformClick());
+                using (Bitmap shown = new Bitmap(side.Width, side.Height))
+                {
+                    side.DrawToBitmap(shown, new Rectangle(Point.Empty, side.Size));
+                    Rectangle at = area.DrawRect;
+                    Assert.True(shown.GetPixel(at.Left + at.Width / 2, at.Top + at.Height / 2).GetBrightness() < 0.5);
+                    Assert.True(shown.GetPixel(at.Right + at.Width / 2, at.Bottom + at.Height / 2).GetBrightness() > 0.5);
+                }
 
                 // Select it, then drag its body by 10 mm to the right and 5 down.
                 float scale = side.ImageScale;
@@ -168,61 +210,6 @@ namespace Tests
                 mainForm.ShowPage(new Card());
                 Assert.Equal(kept, props.DefinedAreas.ResinActiveAreas[0].Single());
                 Assert.True(props.EnableAreaResinActive[0]);
-            }
-        }
-
-        [Fact]
-        public void AlignImageShowsTheFrontOfAPrintFileAtThePrintersResolution()
-        {
-            // A job of one 600 x 354 front side at 300 dpi, black from its guard pixels (88) to
-            // 20 mm right and 20 mm down: 324 pixels of 236 lines, white elsewhere.
-            var job = new List<byte>();
-            Action<int[]> u32 = v => { foreach (int i in v) job.AddRange(BitConverter.GetBytes(i)); };
-            Action<int, byte[]> lines = (count, rle) => { u32(new[] { 16, 2 + rle.Length }); job.AddRange(BitConverter.GetBytes((short)count)); job.AddRange(rle); };
-            u32(new[] { 96, 0, 1, 8, 600, 1 });
-            u32(new[] { 15, 12, 1, 4, 354 });
-            lines(236, new byte[] { 127, 0xFF, 127, 0xFF, 67, 0xFF, 127, 0, 127, 0, 19, 0 });
-            lines(118, new byte[] { 127, 0, 127, 0, 127, 0, 127, 0, 87, 0 });
-            var file = new List<byte>();
-            for (int at = 0; at < job.Count; at += 512)
-            {
-                int n = Math.Min(512, job.Count - at);
-                file.AddRange(BitConverter.GetBytes((ushort)(at == 0 ? 0x7346 : 0x6746)));
-                file.AddRange(BitConverter.GetBytes((ushort)0));
-                file.AddRange(BitConverter.GetBytes((ushort)n));
-                file.AddRange(job.Skip(at).Take(n));
-                file.AddRange(BitConverter.GetBytes((ushort)0x5065));
-            }
-            string prn = Path.Combine(_dir, "card.prn");
-            File.WriteAllBytes(prn, file.ToArray());
-
-            PrinterProperties props = NewProperties(Printer);
-            using (MainForm mainForm = new MainForm(props))
-            {
-                mainForm.Show();
-                DefinedAreas page = new DefinedAreas();
-                mainForm.ShowPage(page);
-                Application.DoEvents();
-                global::DriverUI.frm.PrinterControls.CardSide side = Find<global::DriverUI.frm.PrinterControls.CardSide>(page, "cardSide1");
-                // An area from 10 to 20 mm measures where the image lands.
-                Find<CheckEdit>(page, "checkEdit_kPanel").Checked = true;
-                Find<CheckEdit>(page, "checkEdit_kpanel_active").Checked = true;
-                Raise(Find<DropDownButton>(page, "dropDownButton_addArea"), "OnClick", EventArgs.Empty);
-                Rectangle area = side.DefinedDrawObjects.Single().DrawRect;
-
-                // The file is typed into the open dialog as it shows.
-                Answering(dialog =>
-                {
-                    dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = prn;
-                    dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                }, () => Find<SimpleButton>(page, "btn_alignImage").PerformClick());
-
-                using (Bitmap shown = new Bitmap(side.Width, side.Height))
-                {
-                    side.DrawToBitmap(shown, new Rectangle(Point.Empty, side.Size));
-                    Assert.True(shown.GetPixel(area.Left + area.Width / 2, area.Top + area.Height / 2).GetBrightness() < 0.5);
-                    Assert.True(shown.GetPixel(area.Right + area.Width / 2, area.Bottom + area.Height / 2).GetBrightness() > 0.5);
-                }
             }
         }
 
