@@ -121,8 +121,7 @@ namespace Tests
                 mainForm.Ribbon.SelectedIndex = 0;
                 Control backstage = (Control)mainForm.Ribbon.ApplicationButtonDropDownControl;
                 // The question is answered Yes as soon as it shows.
-                Answering(box => box.DialogResult = DialogResult.Yes, () => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(Find<HyperLinkEdit>(backstage, "hyperLink_restoreDefaults"), new object[] { EventArgs.Empty }));
+                Answering(box => box.DialogResult = DialogResult.Yes, () => Raise(Find<HyperLinkEdit>(backstage, "hyperLink_restoreDefaults"), "OnClick", EventArgs.Empty));
 
                 Assert.Equal(PageSetup.GetCardTypes(props).Count, Find<ImageComboBoxEdit>(backstage, "imageCBoxEdit_cardType").Properties.Items.Count);
                 // Auto colour and manual: the printer has no flipper for auto split.

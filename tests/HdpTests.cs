@@ -57,12 +57,6 @@ namespace Tests
             return value;
         }
 
-        // What the user's mouse, keys and clicks make the control raise.
-        static void Raise(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
         static void Mouse(Control control, string method, Point point, MouseButtons buttons = MouseButtons.Left)
         {
             Raise(control, method, new MouseEventArgs(buttons, 1, point.X, point.Y, 0));

@@ -85,6 +85,12 @@ namespace Tests
             }
         }
 
+        /// <summary>Raises what the user's mouse, keys, clicks and drops make the control raise.</summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
         /// <summary>Clicks the bar item held in owner's field item, as the ribbon does.</summary>
         public static void Click(object owner, string item)
         {

@@ -59,7 +59,7 @@ namespace Tests
         {
             PictureEdit picture = Field<PictureEdit>(page, side);
             DragEventArgs e = new DragEventArgs(new DataObject(Cards(page)[0]), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picture, new object[] { e });
+            Raise(picture, "OnDragDrop", e);
         }
 
         [Fact]

@@ -234,8 +234,7 @@ namespace Tests
                 // The display mirror enables the panel buttons, which press the printer's.
                 SimpleButton right = Find<SimpleButton>(page, "button_right");
                 WaitFor(() => right.Enabled && Find<PictureBox>(page, "pictureBox_displayLed").Image != null);
-                MethodInfo mouse = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
-                mouse.Invoke(right, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Raise(right, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                 Assert.Contains("ButtonPressRight", DeviceLog());
                 Assert.Contains("panel=1", File.ReadAllText(QueueFile("device")));
             }
