@@ -325,6 +325,7 @@ namespace NorviRix
                 m_logList.Items.Add(row);
             }
             m_logList.EndUpdate();
+            m_logList.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
         }
 
         private void ClearLog_Click(object sender, EventArgs e)
@@ -421,6 +422,7 @@ namespace NorviRix
                 }
             }
             m_jobList.EndUpdate();
+            m_jobList.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
         }
 
         #endregion

@@ -159,7 +159,8 @@ namespace DevExpress.XtraEditors
         internal override void ApplyProperties()
         {
             base.ApplyProperties();
-            Combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            // No combo here reads typed text, and Mono's DropDown style drops a pick made with the keyboard.
+            Combo.DropDownStyle = ComboBoxStyle.DropDownList;
         }
     }
 
@@ -199,7 +200,6 @@ namespace DevExpress.XtraEditors
         internal override void ApplyProperties()
         {
             base.ApplyProperties();
-            Combo.DropDownStyle = ComboBoxStyle.DropDownList;
             ImageCollection images = Properties == null ? null : Properties.LargeImages;
             Combo.ItemHeight = Math.Max(images != null ? images.ImageSize.Height + 4 : 0, Font.Height + 2);
         }
