@@ -120,18 +120,8 @@ namespace Tests
             u32(new[] { 15, 12, 1, 4, 354 });
             lines(236, new byte[] { 127, 0xFF, 127, 0xFF, 67, 0xFF, 127, 0, 127, 0, 19, 0 });
             lines(118, new byte[] { 127, 0, 127, 0, 127, 0, 127, 0, 87, 0 });
-            var file = new List<byte>();
-            for (int at = 0; at < job.Count; at += 512)
-            {
-                int n = Math.Min(512, job.Count - at);
-                file.AddRange(BitConverter.GetBytes((ushort)(at == 0 ? 0x7346 : 0x6746)));
-                file.AddRange(BitConverter.GetBytes((ushort)0));
-                file.AddRange(BitConverter.GetBytes((ushort)n));
-                file.AddRange(job.Skip(at).Take(n));
-                file.AddRange(BitConverter.GetBytes((ushort)0x5065));
-            }
             string prn = Path.Combine(_dir, "card.prn");
-            File.WriteAllBytes(prn, file.ToArray());
+            File.WriteAllBytes(prn, PrnReaderTests.Packets(job.ToArray()));
             return prn;
         }
 

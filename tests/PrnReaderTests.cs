@@ -42,7 +42,7 @@ namespace Tests
             return s.ToArray();
         }
 
-        static byte[] Packets(byte[] data, ushort endMarker = 0x5065)
+        internal static byte[] Packets(byte[] data, ushort endMarker = 0x5065)
         {
             var f = new List<byte>();
             for (int at = 0; at < data.Length; at += 16)
