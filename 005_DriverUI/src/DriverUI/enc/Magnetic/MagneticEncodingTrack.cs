@@ -91,8 +91,8 @@ namespace DriverUI.enc.Magnetic
         public void SetData(string encodingInput)
         {
             data = encodingInput;
-            // Setting Data rebuilds the command from decodedData, not from the new input, so Data
-            // never appears in MagCommand.
+            decodedData = encodingInput;
+            // Setting Data also sets decodedData, so the new input appears in MagCommand.
             CreateMagCommand();
         }
 
@@ -126,10 +126,15 @@ namespace DriverUI.enc.Magnetic
                     decEncFormat = SetEncodingFormatType();
                     break;
                 case TrackEncodingFormat.Raw:
-                    // Raw mode always reads the Track1 settings, whatever TrackNumber is; a
-                    // CharacterSizeTrack1 of 0 means 4-bit characters, anything else means 8.
-                    RawCharBits = (RawEncodeMode.CharacterSizeTrack1 == 0) ? 4 : 8;
-                    rawReverseBits = RawEncodeMode.ReverseCharBitsTrack1;
+                    // Raw mode reads the settings of the current TrackNumber; a character
+                    // size of 0 means 4-bit characters, anything else means 8.
+                    int rawCharSize = TrackNumber == MagneticTrackNumber.Two ? RawEncodeMode.CharacterSizeTrack2
+                        : TrackNumber == MagneticTrackNumber.Three ? RawEncodeMode.CharacterSizeTrack3
+                        : RawEncodeMode.CharacterSizeTrack1;
+                    RawCharBits = (rawCharSize == 0) ? 4 : 8;
+                    rawReverseBits = TrackNumber == MagneticTrackNumber.Two ? RawEncodeMode.ReverseCharBitsTrack2
+                        : TrackNumber == MagneticTrackNumber.Three ? RawEncodeMode.ReverseCharBitsTrack3
+                        : RawEncodeMode.ReverseCharBitsTrack1;
                     LF = false;
                     upCase = false;
                     parity = DecodeMag.ParityType.NO_PARITY;
