@@ -452,7 +452,7 @@ namespace DriverUI.enc.PrinterControls
         /// <summary>
         /// Only UpgradeRequired opens dialogs: first confirm the upgrade, then choose a technology
         /// to load. Cancelling either one ends the flow. Any exception closes the wait form and
-        /// adds nothing to the log.
+        /// adds an error message to the log.
         /// </summary>
         private void hyp_SAMVersion_OpenLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
@@ -510,9 +510,11 @@ namespace DriverUI.enc.PrinterControls
                             break;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     HideWaitForm();
+                    AddToResults(Resources.FirmwareStatus_Error);
+                    AddToResults(String.Format("\r\n{0}", ex.Message));
                 }
             }
         }
@@ -551,9 +553,10 @@ namespace DriverUI.enc.PrinterControls
                         XtraMessageBox.Show(Resources.SamVersionIsnotCompatibleToEnableControl,Resources.MessageAlert);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     HideWaitForm();
+                    XtraMessageBox.Show(ex.Message, Resources.MessageAlert);
                 }
             }
         }

@@ -439,9 +439,11 @@ namespace HDP6600.DriverUI.enc.PrinterControls
 						break;
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
 				HideWaitForm();
+				AddToResults(Resources.FirmwareStatus_Error);
+				AddToResults($"\r\n{ex.Message}");
 			}
 
 			
