@@ -112,6 +112,12 @@ namespace DriverUI.enc.PrinterControls
             pd.PrinterSettings.Copies = 1;
             pd.PrintController = printController;
 
+            // For an invalid printer name, nothing is printed and printInProgress stays false.
+            if (!pd.PrinterSettings.IsValid)
+            {
+                return;
+            }
+
             // GetHdevmode hands back a global-memory copy of the DEVMODE. It is locked so
             // PropertiesToDevmode can write the driver settings into it, and SetHdevmode copies it
             // back into the printer settings, so the handle is freed afterwards.
@@ -121,12 +127,6 @@ namespace DriverUI.enc.PrinterControls
             GlobalUnlock(pDevMode);
             pd.PrinterSettings.SetHdevmode(hDevMode);
             GlobalFree(hDevMode);
-
-            // For an invalid printer name, nothing is printed and printInProgress stays false.
-            if (!pd.PrinterSettings.IsValid)
-            {
-                return;
-            }
 
             // This must be set before Print, because the PrintPage handler reads it to pick the
             // print layout and to draw the mag commands. DrawMag clears it when it finishes.
