@@ -476,8 +476,10 @@ namespace HDP6600.DriverUI.enc.PrinterControls
 					}
 				
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				HideWaitForm();
+				DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message, global::HDP6600.DriverUI.enc.Properties.Resources.MessageAlert, MessageBoxButtons.OK);
 			}
 		}
 		private bool IsEncoderContainsSAM()
