@@ -138,13 +138,13 @@ namespace DriverUI.frm.Dialogs
                 string temp = "";
                 string dwell = "";
                 string delay = "";
-                if (_printerProps.RipConfig.GetPropValue(RipProps.FLATTENER_TEMPERATURE, ref temp) && _printerProps.RipConfig.GetPropValue(RipProps.FLATTENER_DWELL, ref dwell))
+                if (_printerProps.RipConfig.GetPropValue(RipProps.FLATTENER_TEMPERATURE, ref temp) && _printerProps.RipConfig.GetPropValue(RipProps.FLATTENER_DWELL, ref dwell)
+                    && _printerProps.RipConfig.GetPropValue(RipProps.FLATTENER_DELAY, ref delay))
                 {
-                    _printerProps.RipConfig.GetPropValue(RipProps.FLATTENER_DELAY, ref delay);
+                    trackBar_flattener_dwell.Value = Convert.ToInt32(dwell);
+                    trackBar_flattener_temp.Value = Convert.ToInt32(temp);
+                    trackBar_flattener_delay.Value = Convert.ToInt32(delay);
                 }
-                trackBar_flattener_dwell.Value = Convert.ToInt32(dwell);
-                trackBar_flattener_temp.Value = Convert.ToInt32(temp);
-                trackBar_flattener_delay.Value = Convert.ToInt32(delay);
             }
         }
     }
