@@ -355,7 +355,7 @@ namespace DriverUI.frm
 
         public void initBasicSetup(bool bAllowUpdates = false)
         {
-            _bInBasicSetupInit = !bAllowUpdates;
+            _bInBasicSetupInit = true;
 
             // Fill in all of the comboboxes
             imageCBoxEdit_duplex.Properties.Items.Clear();
