@@ -141,6 +141,8 @@ namespace Tests
             {
                 Configuration page = new Configuration(mainForm);
                 mainForm.ShowPage(page);
+                // Refresh waits for the query pass that showing the page started.
+                Assert.False(Find<SimpleButton>(page, "button_refresh").Enabled);
                 // The film reply comes last.
                 LabelControl film = Find<LabelControl>(page, "label_filmType");
                 for (int i = 0; i < 200 && film.Text == "Type:"; i++)

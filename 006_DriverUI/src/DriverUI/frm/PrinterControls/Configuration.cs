@@ -92,6 +92,7 @@ namespace DriverUI.frm.PrinterControls
                 this._workerThread.RunWorkerCompleted += new RunWorkerCompletedEventHandler(workerThread_RunWorkerCompleted);
                 // mannual reset must be done before starting the thread.
                 this._threadEnded.Reset();
+                this.button_refresh.Enabled = false;
                 this._workerThread.RunWorkerAsync(printerProps);
             }   // if (this._workerThread == null)
 
