@@ -1198,6 +1198,9 @@ namespace HDP6600.DriverUI.frm.PrinterControls
             }
             else
             {
+                if (_workerThread.IsBusy)
+                    return;
+
                 _threadEnded.Reset();
                 _workerThread.RunWorkerAsync(new WorkerConfig { PrinterProps = _printerProps, CustomQueries = null });
             }
