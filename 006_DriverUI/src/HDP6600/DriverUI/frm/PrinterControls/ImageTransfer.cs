@@ -407,7 +407,7 @@ namespace HDP6600.DriverUI.frm.PrinterControls
 
         private bool isMultipassOn(dvm.RipProps multipassProperty)
         {
-            string strResstr = "";
+            string strResstr = Convert.ToString(false);
             _printerProps.RipConfig.GetPropValue(multipassProperty, ref strResstr);
             return Convert.ToBoolean(strResstr);
         }
