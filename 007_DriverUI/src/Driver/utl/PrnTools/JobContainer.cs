@@ -188,6 +188,7 @@ namespace Driver.utl.PrnTools
 
                                 // other options here...
                                 default:
+                                    xtr.Read();
                                     break;
                             }
                             break;
@@ -207,6 +208,7 @@ namespace Driver.utl.PrnTools
                             }
                             break;
                         default:
+                            xtr.Read();
                             break;
                     }
                 }
