@@ -169,6 +169,9 @@ namespace Driver.utl.PrnTools
                             case "type":
                                 this.Type = (UInt16)xtr.ReadElementContentAsInt();
                                 break;
+                            default:
+                                xtr.Skip();
+                                break;
                         }
                         break;
                     case XmlNodeType.Text:
@@ -189,6 +192,12 @@ namespace Driver.utl.PrnTools
                             bGetFields = false;
                         }
                         xtr.Read();
+                        break;
+                    default:
+                        if(false == xtr.Read())
+                        {
+                            bGetFields = false;
+                        }
                         break;
                 }
             }
