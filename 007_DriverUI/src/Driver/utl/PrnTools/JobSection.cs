@@ -164,6 +164,12 @@ namespace Driver.utl.PrnTools
                         }
                         xtr.Read();
                         break;
+                    default:
+                        if (!xtr.Read())
+                        {
+                            return false;
+                        }
+                        break;
                 }
             }
             return true;
