@@ -53,10 +53,13 @@ namespace DriverUI.frm.PrinterControls
                     if (!inks.TryGetValue(panel.Color, out ink))
                         continue;
                     panel.ImageMask = ink;
-                    byte[] panelPixels = GetPixels(panel.Bmp);
+                    Bitmap bmp = panel.Bmp;
+                    if (bmp == null)
+                        continue;
+                    byte[] panelPixels = GetPixels(bmp);
                     if (page == null)
                     {
-                        page = new Bitmap(panel.Bmp.Width, panel.Bmp.Height, PixelFormat.Format32bppArgb);
+                        page = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
                         pagePixels = panelPixels;
                     }
                     else if (panelPixels.Length == pagePixels.Length)

@@ -71,13 +71,14 @@ namespace Driver.utl.PrnTools
             if (this._bmp != null)
                 return this._bmp;
 
+            BitmapData bmpData = null;
             try
             {
                 int TotalSize = 0;
                 this._bmp = new Bitmap(_linevars.BytesPerLine, _linevars.LineCount);
 
                 //Get at the backing data
-                BitmapData bmpData = this._bmp.LockBits(new Rectangle(0, 0,
+                bmpData = this._bmp.LockBits(new Rectangle(0, 0,
                                       this._bmp.Width, this._bmp.Height),
                                       ImageLockMode.ReadWrite,
                                       PixelFormat.Format32bppArgb);
@@ -133,6 +134,13 @@ namespace Driver.utl.PrnTools
             }
             catch (Exception)
             {
+                if (this._bmp != null)
+                {
+                    if (bmpData != null)
+                        this._bmp.UnlockBits(bmpData);
+                    this._bmp.Dispose();
+                    this._bmp = null;
+                }
             }
 
             return this._bmp;
