@@ -163,7 +163,7 @@ namespace DriverUI.utl.PrinterControls
 
 			// WaitOne(0) only tests the event without blocking. A run starts only when the control
 			// sits on a form and the previous run has ended.
-			if (ParentForm != null && _threadEnded.WaitOne(0))
+			if (ParentForm != null && _threadEnded.WaitOne(0) && !_workerThread.IsBusy)
 			{
 				// reset the event to let others know it's in use
 				_threadEnded.Reset();

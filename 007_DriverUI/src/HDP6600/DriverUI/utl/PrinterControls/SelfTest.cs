@@ -280,7 +280,7 @@ namespace HDP6600.DriverUI.utl.PrinterControls
             }
 
             // Only start the worker if not already running.
-            if (ParentForm != null && _threadEnded.WaitOne((0)))
+            if (ParentForm != null && _threadEnded.WaitOne((0)) && !_workerThread.IsBusy)
             {
                 // Reset before RunWorkerAsync so a tick that arrives before DoWork starts still
                 // sees the worker as busy.
