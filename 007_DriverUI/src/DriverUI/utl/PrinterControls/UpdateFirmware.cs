@@ -240,6 +240,7 @@ namespace DriverUI.utl.PrinterControls
                 }
                 catch (Exception)
                 {
+                    Stage = UpdateStage.UpdateTimedOut;
                     Updating = false;
                 }
             }

@@ -178,13 +178,19 @@ namespace HDP6600.DriverUI.utl.PrinterControls
                                 if (StatusReady == status)
                                 {
                                     // Ready in an earlier stage is not treated as completion and
-                                    // the loop keeps polling.
+                                    // the loop keeps polling until the overall timeout passes.
                                     if (UpdateStage.FinalizingUpdate == Stage)
                                     {
                                         // Update Complete, Rising Sun!
                                         Stage = UpdateStage.UpdateComplete;
                                         Updating = false;
                                         success = true;
+                                    }
+                                    else if (et.TotalSeconds > (FirmwareUpdateTimeoutSeconds + FirmwareFinalizeTimeoutSeconds))
+                                    {
+                                        // PREVENT INFINITE STRANDING IN TIMEOUT CONDITIONS.
+                                        Stage = UpdateStage.UpdateTimedOut;
+                                        Updating = false;
                                     }
                                 }
                                 else if (StatusUpdating == status)
@@ -240,6 +246,8 @@ namespace HDP6600.DriverUI.utl.PrinterControls
                 }
                 catch (Exception)
                 {
+                    Stage = UpdateStage.UpdateTimedOut;
+                    Updating = false;
                 }
             }
 
