@@ -706,9 +706,8 @@ public bool IsDirty { get { return m_isDirty; } }
                 {
                     foreach (norviRix.printerModelType printerModel in doc.printerModel)
                     {
-                        // Each model is assumed to have an installedPrinters element here. The
-                        // same access is made in FindPrinterInstance, GetPrinterConfig,
-                        // SetPrinterConfig and GetModelFromPrinter.
+                        if (!printerModel.installedPrinters.Exists)
+                            continue;
                         norviRix.installedPrintersType installedPrinter = printerModel.installedPrinters.First;
                         // Uses an index loop rather than foreach because the list is changed by
                         // RemoveAt. The break right after the removal keeps the index valid.
@@ -747,6 +746,8 @@ public bool IsDirty { get { return m_isDirty; } }
                     {
                         if (modelName == printerModel.name.Value)
                         {
+                            if (!printerModel.installedPrinters.Exists)
+                                break;
                             norviRix.installedPrintersType installedPrinter = printerModel.installedPrinters.First;
                             foreach (norviRix.printerType printer in installedPrinter.printer)
                             {
@@ -782,6 +783,8 @@ public bool IsDirty { get { return m_isDirty; } }
                 {
                     foreach (norviRix.printerModelType printerModel in doc.printerModel)
                     {
+                        if (!printerModel.installedPrinters.Exists)
+                            continue;
                         norviRix.installedPrintersType installedPrinter = printerModel.installedPrinters.First;
                         foreach (norviRix.printerType printer in installedPrinter.printer)
                         {
@@ -862,6 +865,8 @@ public bool IsDirty { get { return m_isDirty; } }
                 // printerModel is not checked with Exists here, unlike the read methods.
                 foreach (norviRix.printerModelType printerModel in doc.printerModel)
                 {
+                    if (!printerModel.installedPrinters.Exists)
+                        continue;
                     norviRix.installedPrintersType installedPrinter = printerModel.installedPrinters.First;
                     foreach (norviRix.printerType printer in installedPrinter.printer)
                     {
@@ -1457,6 +1462,8 @@ public bool IsDirty { get { return m_isDirty; } }
                 {
                     foreach (norviRix.printerModelType printerModel in doc.printerModel)
                     {
+                        if (!printerModel.installedPrinters.Exists)
+                            continue;
                         norviRix.installedPrintersType installed = printerModel.installedPrinters.First;
                         foreach (norviRix.printerType printer in installed.printer)
                         {
