@@ -535,7 +535,13 @@ namespace NorviRix
             {
                 if (INVALID_HANDLE_VALUE != m_changeHandlePrinterAdd)
                 {
-                    // Closing the wrapper first is the signal the callback checks before it
+                    if (m_waitHandlePrinterAdd != null)
+                    {
+                        m_waitHandlePrinterAdd.Unregister(null);
+                        m_waitHandlePrinterAdd = null;
+                    }
+                    m_activeThreadPrinterAdd = false;
+                    // Closing the wrapper is the signal the callback checks before it
                     // rearms. Because the wrapper does not own the change handle, the change
                     // handle is closed separately.
                     if (!m_mrEventPrinterAdd.SafeWaitHandle.IsClosed)
