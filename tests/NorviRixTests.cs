@@ -419,6 +419,9 @@ namespace Tests
             Assert.Equal(new[] { "5 alice", "6 dave" }, ds.JobHasBeenAddedList.Select(j => j.JobNumber + " " + j.UserID));
             PrintError error = ds.ErrorHasBeenAddedList.Single();
             Assert.Equal(new object[] { 5, "alice", 101, 4 }, new object[] { error.JobNumber, error.UserID, error.Error, error.Severity });
+            // A record of error 0 and severity 0 still names its user in the text field.
+            SetDevice(Printer, "status=35\nerror=0,0,dave,6\n");
+            Assert.Equal("dave", port.QueryDeviceForStatus().ErrorHasBeenAddedList.Single().UserID);
 
             SetDevice(Printer, "online=0\n");
             ds = port.QueryDeviceForStatus();

@@ -71,13 +71,13 @@ namespace NorviRix
                     string errorString = Encoding.UTF8.GetString(curPrinterErrorStatus, position, sub);
                     System.Char delimiter = ',';
                     string[] substrings = errorString.Split(delimiter);
-                    // Records without exactly four fields are skipped; a non-numeric field in a
-                    // four-field record makes int.Parse throw out of the whole poll.
+                    // Records without exactly four fields are skipped; a non-numeric value in field
+                    // 0, 1 or 3 of a four-field record makes int.Parse throw out of the whole poll.
                     if (substrings.Count() == 4)
                     {
                         // An all-zero record such as "0,0,0,0" is not an error, so it is left out
                         // of the list.
-                        if (0 != int.Parse(substrings[0]) || 0 != int.Parse(substrings[1]) || 0 != int.Parse(substrings[2]) || 0 != int.Parse(substrings[3]))
+                        if (0 != int.Parse(substrings[0]) || 0 != int.Parse(substrings[1]) || "0" != substrings[2] || 0 != int.Parse(substrings[3]))
                         {
                             // Field order in the reply is 0 and 1 numeric, 2 text, 3 numeric; the
                             // constructor takes field 3 first, then field 2, then fields 0 and 1.
