@@ -283,6 +283,7 @@ namespace NorviRix
 								out cbNeeded,
 								out cReturned))
 							{
+								nLastError = Marshal.GetLastWin32Error();
 								bKeepGoing = false;
 							}
 							if (bKeepGoing)
@@ -313,6 +314,13 @@ namespace NorviRix
 				// that case printers stays the empty array, or keeps whatever was filled before
 				// the throw.
 				UseUnmanagedBuffer((int)cbSavedNeeded, printerEnumerator);
+
+				// A printer added between the two calls makes the buffer too small; the caller
+				// retries the whole enumeration.
+				if (!bKeepGoing && nLastError == ERROR_INSUFFICIENT_BUFFER)
+				{
+					throw new Win32Exception(nLastError);
+				}
 			}
 
 			return printers;
