@@ -606,8 +606,8 @@ public bool IsDirty { get { return m_isDirty; } }
                             if (!printerModel.installedPrinters.Exists)
                                 break;
                             // Only the first installedPrinters element of the model is read.
-                            norviRix.installedPrintersType pprtr = printerModel.installedPrinters.First;
-                            foreach (norviRix.printerType printer in pprtr.printer)
+                            norviRix.installedPrintersType installedPrinter = printerModel.installedPrinters.First;
+                            foreach (norviRix.printerType printer in installedPrinter.printer)
                             {
                                 lInstance.Add(printer.name.Value);
                             }

@@ -92,11 +92,11 @@ namespace NorviRix
 
         public void UpdateGlobalStatusList(List<GlobalStatus> lstUpdatedGlobalStatus)
         {
-            List<GlobalStatus> tempLst;
+            List<GlobalStatus> unchanged;
             // Changed means present now and not equal to any earlier item. Equality comes from
             // GlobalStatus's own Equals, and Except also drops duplicates.
-            tempLst = lstUpdatedGlobalStatus.Intersect(m_lstCurrentGlobalStatus).ToList();
-            GlobalStatusHasChangedList = lstUpdatedGlobalStatus.Except(tempLst).ToList();
+            unchanged = lstUpdatedGlobalStatus.Intersect(m_lstCurrentGlobalStatus).ToList();
+            GlobalStatusHasChangedList = lstUpdatedGlobalStatus.Except(unchanged).ToList();
             m_lstCurrentGlobalStatus = lstUpdatedGlobalStatus;
         }
         
@@ -106,9 +106,9 @@ namespace NorviRix
         /// </summary>
         public void UpdateJobAddedDeletedAndChangedLists(List<JobStatus> lstUpdatedJobStatus)
         {
-            List<JobStatus> tempLst;
-            tempLst = lstUpdatedJobStatus.Intersect(m_lstCurrentJobStatus).ToList();
-            JobStatusHasChangedList = lstUpdatedJobStatus.Except(tempLst).ToList();
+            List<JobStatus> unchanged;
+            unchanged = lstUpdatedJobStatus.Intersect(m_lstCurrentJobStatus).ToList();
+            JobStatusHasChangedList = lstUpdatedJobStatus.Except(unchanged).ToList();
 
             // Added and deleted lists are cleared and refilled in place. Callers holding these
             // lists see them overwritten on the next update.
@@ -116,9 +116,9 @@ namespace NorviRix
             foreach (JobStatus js in lstUpdatedJobStatus)
             {
                 bool itWasFound=false;
-                foreach (JobStatus jsUpDated in m_lstCurrentJobStatus)
+                foreach (JobStatus previousJob in m_lstCurrentJobStatus)
                 {
-                    if (js.JobNumber == jsUpDated.JobNumber)
+                    if (js.JobNumber == previousJob.JobNumber)
                     {
                         itWasFound = true;
                         break;
@@ -155,17 +155,17 @@ namespace NorviRix
         /// </summary>
         public void UpdateErrorAddedAndDeletedLists(List<PrintError> lstUpdatedPrintError)
         {
-            List<PrintError> tempLst;
-            tempLst = lstUpdatedPrintError.Intersect(CurrentPrintErrorList).ToList();
-            PrintErrorHasChangedList = lstUpdatedPrintError.Except(tempLst).ToList();
+            List<PrintError> unchanged;
+            unchanged = lstUpdatedPrintError.Intersect(CurrentPrintErrorList).ToList();
+            PrintErrorHasChangedList = lstUpdatedPrintError.Except(unchanged).ToList();
             
             ErrorHasBeenAddedList.Clear();
             foreach (PrintError pr in lstUpdatedPrintError)
             {
                 bool itWasFound = false;
-                foreach (PrintError jsUpDated in CurrentPrintErrorList)
+                foreach (PrintError previousError in CurrentPrintErrorList)
                 {
-                    if (pr.JobNumber == jsUpDated.JobNumber)
+                    if (pr.JobNumber == previousError.JobNumber)
                     {
                         itWasFound = true;
                         break;

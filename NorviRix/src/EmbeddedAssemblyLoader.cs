@@ -14,13 +14,13 @@ namespace NorviRix
                                                     System.ResolveEventArgs args)
         {
             // Only the simple name is kept as the cache key.
-            string tem = new System.Reflection.AssemblyName(args.Name).Name;
+            string assemblyName = new System.Reflection.AssemblyName(args.Name).Name;
             Assembly assem = null;
-            if (_libs.TryGetValue(tem, out assem))
+            if (_libs.TryGetValue(assemblyName, out assem))
             {
                 return assem;
             }
-            string resourceName = typeof(EmbeddedAssemblyLoader).Namespace + ".Resources." + tem + ".dll";
+            string resourceName = typeof(EmbeddedAssemblyLoader).Namespace + ".Resources." + assemblyName + ".dll";
             using (Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
             {
                 if (stream != null)
@@ -31,7 +31,7 @@ namespace NorviRix
             }
             // A null result is cached too, so a name with no embedded copy is looked up in the
             // resources only once and later requests return null at once.
-            _libs[tem] = assem;
+            _libs[assemblyName] = assem;
             return assem;
         }
 

@@ -87,14 +87,13 @@ namespace NorviRix
         
         #region Constructors
 
-        public GenericInstancePrintJobListEventArgs(string printerName, GenericInstancePrintJobListEventType eventType, int jobNumber, string userID, int deviceID)
+        public GenericInstancePrintJobListEventArgs(string printerName, GenericInstancePrintJobListEventType eventType, int jobNumber, string userID, int jobStatus)
         {
             _printerName = printerName;
             _eventType = eventType;
             _jobNumber = jobNumber;
             _userID = userID;
-            // The argument named deviceID is what JobStatus returns.
-            _jobStatus = deviceID;
+            _jobStatus = jobStatus;
         }
 
         #endregion

@@ -213,9 +213,9 @@ namespace NorviRix
                 {
                     // Any exception from the query or from an event handler is swallowed, and the
                     // method returns false.
-                    DeviceStatus qps = m_printerPort.QueryDeviceForStatus();
+                    DeviceStatus deviceStatus = m_printerPort.QueryDeviceForStatus();
 
-                    foreach (GlobalStatus globalStatus in qps.GlobalStatusHasChangedList)
+                    foreach (GlobalStatus globalStatus in deviceStatus.GlobalStatusHasChangedList)
                     {
                         {
                             GenericInstanceGlobalStatusChangedEventArgs genericInstanceGlobalStatusChangedEventArgs;
@@ -225,7 +225,7 @@ namespace NorviRix
                     }
 
                     GenericInstancePrintJobListEventArgs genericInstancePrintJobListEventArgs;
-                    foreach (JobStatus js in qps.JobHasBeenAddedList)
+                    foreach (JobStatus js in deviceStatus.JobHasBeenAddedList)
                     {
                         genericInstancePrintJobListEventArgs = new GenericInstancePrintJobListEventArgs(m_spoolerName,
                                              GenericInstancePrintJobListEventArgs.GenericInstancePrintJobListEventType.eAddPrintJobToPrinterQueue,
@@ -235,7 +235,7 @@ namespace NorviRix
                         FirePrintJobListEvent(genericInstancePrintJobListEventArgs);
                     }
 
-                    foreach (JobStatus js in qps.JobStatusHasChangedList)
+                    foreach (JobStatus js in deviceStatus.JobStatusHasChangedList)
                     {
                         genericInstancePrintJobListEventArgs = new GenericInstancePrintJobListEventArgs(m_spoolerName,
                                              GenericInstancePrintJobListEventArgs.GenericInstancePrintJobListEventType.eJobStatusChanged,
@@ -245,7 +245,7 @@ namespace NorviRix
                         FirePrintJobListEvent(genericInstancePrintJobListEventArgs);
                     }
 
-                    foreach (JobStatus js in qps.JobHasBeenDeletedList)
+                    foreach (JobStatus js in deviceStatus.JobHasBeenDeletedList)
                     {
                         genericInstancePrintJobListEventArgs = new GenericInstancePrintJobListEventArgs(m_spoolerName,
                                              GenericInstancePrintJobListEventArgs.GenericInstancePrintJobListEventType.eDeletePrintJobFromPrinterQueue,
@@ -256,7 +256,7 @@ namespace NorviRix
                     }
 
                     GenericInstancePrinterErrorListEventArgs genericInstancePrinterErrorListEventArgs;
-                    foreach (PrintError pe in qps.ErrorHasBeenAddedList)
+                    foreach (PrintError pe in deviceStatus.ErrorHasBeenAddedList)
                     {
                         genericInstancePrinterErrorListEventArgs = new GenericInstancePrinterErrorListEventArgs(m_spoolerName,
                                              GenericInstancePrinterErrorListEventArgs.GenericInstancePrinterErrorListEventType.eAddPrintError,
@@ -267,7 +267,7 @@ namespace NorviRix
                         FirePrinterErrorListEvent(genericInstancePrinterErrorListEventArgs);
                     }
 
-                    foreach (PrintError pe in qps.ErrorHasBeenDeletedList)
+                    foreach (PrintError pe in deviceStatus.ErrorHasBeenDeletedList)
                     {
                         genericInstancePrinterErrorListEventArgs = new GenericInstancePrinterErrorListEventArgs(m_spoolerName,
                                              GenericInstancePrinterErrorListEventArgs.GenericInstancePrinterErrorListEventType.eDeletePrintError,
@@ -281,11 +281,11 @@ namespace NorviRix
 
                     GenericInstancePrintJobListEventArgs genericInstancePrintJobListEvent;
 
-                    if (qps.GlobalPrinterStatus == (int)LycheeGlobalPrinterStatus.POWER_DOWN)
+                    if (deviceStatus.GlobalPrinterStatus == (int)LycheeGlobalPrinterStatus.POWER_DOWN)
                     {
 
                     }
-                    else if (qps.GlobalPrinterStatus == (int)LycheeGlobalPrinterStatus.POWER_ON)
+                    else if (deviceStatus.GlobalPrinterStatus == (int)LycheeGlobalPrinterStatus.POWER_ON)
                     {
                         // Back-to-ready is raised on every tick that reports POWER_ON, not only
                         // when the status changes.

@@ -134,9 +134,9 @@ namespace NorviRix
                 // Message format is "name \ string ; sub string ; description"; GetSystemEvents
                 // and ReadSystemEventsFromFile split it on '\' and ';' again, so those characters
                 // inside the parts would move the fields.
-                string p_aString = printerName + " \\ " + eString + " ; " + eSubString + " ; " + eDescription;
+                string message = printerName + " \\ " + eString + " ; " + eSubString + " ; " + eDescription;
                 // The category is stored as a short, so its values have to fit in 16 bits.
-                m_eventLog.WriteEntry(p_aString, eType, deviceID, (short)category);
+                m_eventLog.WriteEntry(message, eType, deviceID, (short)category);
             }
             catch (Exception e)
             {
