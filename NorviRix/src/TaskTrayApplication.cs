@@ -1256,12 +1256,12 @@ namespace NorviRix
 		/// </summary>
 		private void notifyIcon_contextPopup(Object sender, EventArgs e)
 		{
-            var m1 = new MenuItem(global::NorviRix.Properties.Resources.EnableDesktopAlert, MenuEventHandler_enableDesktopAlert);
-			m1.Checked = m_appConfig.AlertMsgEnable;
-            var m2 = new MenuItem(global::NorviRix.Properties.Resources.EnableIconAlert, MenuEventHandler_enableFlashIcon);
-			m2.Checked = m_appConfig.AlertFlashIcon;
-            var m3 = new MenuItem(global::NorviRix.Properties.Resources.LaunchOnStartup, MenuEventHandler_enableLaunchOnStartup);
-			m3.Checked = Program.GetLaunchOnStartup();
+            var desktopAlertItem = new MenuItem(global::NorviRix.Properties.Resources.EnableDesktopAlert, MenuEventHandler_enableDesktopAlert);
+			desktopAlertItem.Checked = m_appConfig.AlertMsgEnable;
+            var flashIconItem = new MenuItem(global::NorviRix.Properties.Resources.EnableIconAlert, MenuEventHandler_enableFlashIcon);
+			flashIconItem.Checked = m_appConfig.AlertFlashIcon;
+            var launchOnStartupItem = new MenuItem(global::NorviRix.Properties.Resources.LaunchOnStartup, MenuEventHandler_enableLaunchOnStartup);
+			launchOnStartupItem.Checked = Program.GetLaunchOnStartup();
 
 			m_notifyIcon.ContextMenu.MenuItems.Clear();
 
@@ -1270,9 +1270,9 @@ namespace NorviRix
                 // This entry has no click handler. It acts as a caption.
                 m_notifyIcon.ContextMenu.MenuItems.Add(global::NorviRix.Resources.MainFormResource.MainFormText);
                 m_notifyIcon.ContextMenu.MenuItems.Add("-");
-                m_notifyIcon.ContextMenu.MenuItems.Add(m1);
-                m_notifyIcon.ContextMenu.MenuItems.Add(m2);
-                m_notifyIcon.ContextMenu.MenuItems.Add(m3);
+                m_notifyIcon.ContextMenu.MenuItems.Add(desktopAlertItem);
+                m_notifyIcon.ContextMenu.MenuItems.Add(flashIconItem);
+                m_notifyIcon.ContextMenu.MenuItems.Add(launchOnStartupItem);
                 m_notifyIcon.ContextMenu.MenuItems.Add(
                     new MenuItem(global::NorviRix.Properties.Resources.Configuration, ShowMainForm));
             }
@@ -1465,10 +1465,10 @@ namespace NorviRix
 				if (printerName == ((DesktopMessageParameters)af.Tag).PrinterName &&
 					((DesktopMessageParameters)af.Tag).MessageType == DesktopMessageType.eDeviceInformation)
 				{
-					// Only severities 1 and 4 count here, the same values the error-list handler
-					// maps to the information and warning types.
-					if (((DesktopMessageParameters)af.Tag).Severity == 1 ||
-						((DesktopMessageParameters)af.Tag).Severity == 4)
+					// Only the informational and warning severities count here, the ones the
+					// error-list handler maps to the information and warning types.
+					if (((DesktopMessageParameters)af.Tag).Severity == (int)GenericInstancePrinterErrorListEventArgs.PrinterErrorSeverityType.eInformational ||
+						((DesktopMessageParameters)af.Tag).Severity == (int)GenericInstancePrinterErrorListEventArgs.PrinterErrorSeverityType.eWarning)
 					{
 						anyDeviceInfo = true;
 						break;
@@ -1541,13 +1541,13 @@ namespace NorviRix
 				0,
 				"",
 				globalStatusChangedEventArgs.PrinterStatus,
-				1);
+				(int)GenericInstancePrinterErrorListEventArgs.PrinterErrorSeverityType.eInformational);
 
 			switch (globalStatusChangedEventArgs.PrinterStatus)
 			{
 				// This case clears both the error and status alerts for this printer. Flashing
 				// stops only if no alerts of any printer remain.
-				case 32:
+				case (int)LycheeGlobalStatusType.DEV_STAT_READY:
 					{
 						CloseAllDesktopDeviceErrorMessagesForThisInstance(globalStatusChangedEventArgs.PrinterName);
 						CloseAllDesktopDeviceStatusMessagesForThisInstance(globalStatusChangedEventArgs.PrinterName);
@@ -1626,11 +1626,11 @@ namespace NorviRix
 					break;
 				case LogEventConfig.CategoryType.eError:
 				default:
-					if (printerErrorListEventArgs.Severity == 1)
+					if (printerErrorListEventArgs.Severity == (int)GenericInstancePrinterErrorListEventArgs.PrinterErrorSeverityType.eInformational)
 					{
 						messageType = DesktopMessageType.eDeviceInformation;
 					}
-					else if (printerErrorListEventArgs.Severity == 4)
+					else if (printerErrorListEventArgs.Severity == (int)GenericInstancePrinterErrorListEventArgs.PrinterErrorSeverityType.eWarning)
 					{
 						messageType = DesktopMessageType.eDeviceWarning;
 					}
