@@ -205,7 +205,7 @@ namespace NorviRix
                 // that array is 4 bytes.
                 int pnoSize = Marshal.SizeOf(typeof(PRINTER_NOTIFY_OPTIONS));
                 pnoSize += Marshal.SizeOf(typeof(PRINTER_NOTIFY_OPTIONS_TYPE));
-                pnoSize += (int)field_count * 2;
+                pnoSize += field_count * 2;
 
                 m_pNotifyOptionsPrinterAdd = Marshal.AllocHGlobal(pnoSize);
 

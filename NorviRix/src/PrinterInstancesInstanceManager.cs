@@ -83,7 +83,7 @@ namespace NorviRix
                     catch (Exception e)
                     {
                         bSuccessfullInitialization = false;
-                        Console.WriteLine("ERROR: PrinterManager.Initialize Exception adding PrinterInstanceChangeMonitor: {0}", ((System.Exception)e).ToString());
+                        Console.WriteLine("ERROR: PrinterManager.Initialize Exception adding PrinterInstanceChangeMonitor: {0}", e.ToString());
                     }
                 }
             }
@@ -115,7 +115,7 @@ namespace NorviRix
                     catch (Exception e)
                     {
                         bSuccessfullInitialization = false;
-                        Console.WriteLine("ERROR: PrinterManager.Initialize Exception with StartEventMonitorForAnInstance: {0}", ((System.Exception)e).ToString());
+                        Console.WriteLine("ERROR: PrinterManager.Initialize Exception with StartEventMonitorForAnInstance: {0}", e.ToString());
                     }
                 }
             }

@@ -31,8 +31,7 @@ namespace NorviRix
         }
 
         /// <summary>
-        /// Record labels searched for byte by byte in the replies; both are four bytes long, so
-        /// either length can be used to skip past a label.
+        /// Record labels searched for byte by byte in the replies.
         /// </summary>
         static readonly byte[] _cmdErrLabel = new byte[] { Convert.ToByte('E'), Convert.ToByte('R'), Convert.ToByte('R'), Convert.ToByte(':') };
         static readonly byte[] _cmdJobLabel = new byte[] { Convert.ToByte('J'), Convert.ToByte('O'), Convert.ToByte('B'), Convert.ToByte(':') };
@@ -64,7 +63,7 @@ namespace NorviRix
                 if (IsMatch(curPrinterErrorStatus, position, _cmdErrLabel))
                 {
                     // Skip past "ERR:" and get rest of header line.
-                    position += _cmdJobLabel.Length;
+                    position += _cmdErrLabel.Length;
                     int sub = 0;
                     while ((position + sub) < curPrinterErrorStatus.Length && System.Convert.ToByte(';') != curPrinterErrorStatus[position + sub])
                         sub++;
