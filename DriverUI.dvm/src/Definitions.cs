@@ -573,15 +573,14 @@ namespace DriverUI.dvm
         }
 
         /// <summary>
-        /// This returns the card type name, even though the parameter is called strLamName. It is
-        /// left unchanged when the type has no entry.
+        /// This returns the card type name. It is left unchanged when the type has no entry.
         /// </summary>
-        public static bool FindNameFromEnum(ref string strLamName, RipCardType eOption)
+        public static bool FindNameFromEnum(ref string strCardTypeName, RipCardType eOption)
         {
             var bReturn = false;
             if (_cardType.ContainsKey(eOption))
             {
-                strLamName = _cardType[eOption];
+                strCardTypeName = _cardType[eOption];
                 bReturn = true;
             }
 

@@ -449,7 +449,7 @@ namespace DriverUI.dvm
         }
         public List<string> GetInputBinNames(string strModelName, IntPtr pdm)
         {
-            List<string> lstModelNames = new List<string>();
+            List<string> lstBinNames = new List<string>();
             try
             {
                 OEMDEVMODE devmode = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
@@ -459,13 +459,13 @@ namespace DriverUI.dvm
                 // hoppers. The caller cannot tell these cases apart.
                 if (ripParser.InitParser(strModelName, ref strConfig))
                 {
-                    lstModelNames = ripParser.GetValidValues(RipProps.CardInputHopper);
+                    lstBinNames = ripParser.GetValidValues(RipProps.CardInputHopper);
                 }
             }
             catch (System.Exception)
             {
             }
-            return lstModelNames;
+            return lstBinNames;
         }
         public List<FORM_INFO_OEM> GetForms(string strModelName, IntPtr pdm)
         {
@@ -512,23 +512,23 @@ namespace DriverUI.dvm
             {
                 OEMDEVMODE devmode = (OEMDEVMODE)Marshal.PtrToStructure(pdm, typeof(OEMDEVMODE));
                 string strConfig = Decompress(devmode.dmPrivate.arCompressed);
-                string strTemp1 = "";
-                string strTemp2 = "";
-                string strTemp3 = "";
-                string strTemp4 = "";
+                string strMinLength = "";
+                string strMaxLength = "";
+                string strMinWidth = "";
+                string strMaxWidth = "";
                 RipConfigParser ripParser = new RipConfigParser();
                 if (ripParser.InitParser(strModelName, ref strConfig))
                 {
                     // CardWidth supplies the width, and CardLength supplies the height. Both
                     // minimum and maximum values must parse as base-10 integers, or the method
                     // returns false.
-                    if (ripParser.GetMinMax(RipProps.CardLength, ref strTemp1, ref strTemp2)
-                      && ripParser.GetMinMax(RipProps.CardWidth, ref strTemp3, ref strTemp4))
+                    if (ripParser.GetMinMax(RipProps.CardLength, ref strMinLength, ref strMaxLength)
+                      && ripParser.GetMinMax(RipProps.CardWidth, ref strMinWidth, ref strMaxWidth))
                     {
-                        min.Width = Convert.ToInt32(strTemp3, 10);
-                        min.Height = Convert.ToInt32(strTemp1, 10);
-                        max.Width = Convert.ToInt32(strTemp4, 10);
-                        max.Height = Convert.ToInt32(strTemp2, 10);
+                        min.Width = Convert.ToInt32(strMinWidth, 10);
+                        min.Height = Convert.ToInt32(strMinLength, 10);
+                        max.Width = Convert.ToInt32(strMaxWidth, 10);
+                        max.Height = Convert.ToInt32(strMaxLength, 10);
                         bRet = true;
                     }
                 }
@@ -548,10 +548,10 @@ namespace DriverUI.dvm
                 RipConfigParser ripParser = new RipConfigParser();
                 if (ripParser.InitParser(strModelName, ref strConfig))
                 {
-                    List<string> strTemp = ripParser.GetValidValues(RipProps.DevCapResolution);
+                    List<string> lstResolutionNames = ripParser.GetValidValues(RipProps.DevCapResolution);
                     string[] szRes;
 
-                    foreach (string strRes in strTemp)
+                    foreach (string strRes in lstResolutionNames)
                     {  
                         // Resolutions are stored as "x/y". For example, "300/600" gives Size(300,
                         // 600), and entries without exactly one '/' are skipped.
@@ -584,8 +584,8 @@ namespace DriverUI.dvm
                 }
 
                 // Side 1 maps to index 0, and every other value maps to index 1.
-                int plannedSubSide = (1 == nSide) ? 0 : 1;
-                List<RectangleF> strAreas = new List<RectangleF>();
+                int sideIndex = (1 == nSide) ? 0 : 1;
+                List<RectangleF> lstAreas = new List<RectangleF>();
                 Color colorIn = Color.White;
                 Color colorOut = Color.Black;
                 switch (eType)
@@ -594,34 +594,34 @@ namespace DriverUI.dvm
                     // Active and half-panel areas swap these colours so the region that is printed
                     // is shown the same way.
                     case DEFINED_AREA.RESIN_KEEP_OUT:
-                        strAreas = newProps.DefinedAreas.ResinKeepOutAreas[plannedSubSide];
+                        lstAreas = newProps.DefinedAreas.ResinKeepOutAreas[sideIndex];
                         break;
                     case DEFINED_AREA.RESIN_ACTIVE:
-                        strAreas = newProps.DefinedAreas.ResinActiveAreas[plannedSubSide];
+                        lstAreas = newProps.DefinedAreas.ResinActiveAreas[sideIndex];
                         colorIn = Color.Black;
                         colorOut = Color.White;
                         break;
                     case DEFINED_AREA.ICC_KEEP_OUT:
-                        strAreas = newProps.DefinedAreas.IccKeepOutAreas[plannedSubSide];
+                        lstAreas = newProps.DefinedAreas.IccKeepOutAreas[sideIndex];
                         break;
                     case DEFINED_AREA.ICC_ACTIVE:
-                        strAreas = newProps.DefinedAreas.IccActiveAreas[plannedSubSide];
+                        lstAreas = newProps.DefinedAreas.IccActiveAreas[sideIndex];
                         colorIn = Color.Black;
                         colorOut = Color.White;
                         break;
                     case DEFINED_AREA.INHIBIT:
-                        strAreas = newProps.DefinedAreas.InhibitAreas[plannedSubSide];
+                        lstAreas = newProps.DefinedAreas.InhibitAreas[sideIndex];
                         break;
                     case DEFINED_AREA.HALF_PANEL:
-                        strAreas = newProps.DefinedAreas.HalfPanelAreas[plannedSubSide];
+                        lstAreas = newProps.DefinedAreas.HalfPanelAreas[sideIndex];
                         colorIn = Color.Black;
                         colorOut = Color.White;
                         break;
                 }
 
-                if (strAreas.Count > 0)
+                if (lstAreas.Count > 0)
                 {
-                    printImage = PrinterDefinedArea.CreateDefinedAreaBitmap(newProps.RipConfig, strAreas, colorIn, colorOut);
+                    printImage = PrinterDefinedArea.CreateDefinedAreaBitmap(newProps.RipConfig, lstAreas, colorIn, colorOut);
                     if (null != printImage)
                     {
                         // preview is not correct rotation
@@ -903,19 +903,19 @@ namespace DriverUI.dvm
             Int64 lRet = 0;
             // Wrapping the caller's array makes the gzip output land directly in the devmode
             // buffer, with no copy. Its capacity is the array length.
-            MemoryStream uncompressedMemory = new MemoryStream(dataOut);
+            MemoryStream compressedMemory = new MemoryStream(dataOut);
             // The gzip stream is told to leave the memory stream open because the stream must
             // still be readable after the gzip stream is disposed. Disposing the gzip stream
             // flushes the final block and trailer, so Position only gives the full compressed
             // length after that point.
-            using(GZipStream compressedStream = new GZipStream(uncompressedMemory, CompressionMode.Compress, true)) 
+            using(GZipStream compressedStream = new GZipStream(compressedMemory, CompressionMode.Compress, true)) 
             {
                 compressedStream.Write(dataIn, 0, dataIn.Length);                
             }
             // Position is the number of compressed bytes written, counted from the start of
             // dataOut.
-            lRet = uncompressedMemory.Position;
-            uncompressedMemory.Close();            
+            lRet = compressedMemory.Position;
+            compressedMemory.Close();            
             return lRet;
         }
         private static string Decompress(byte[] data)

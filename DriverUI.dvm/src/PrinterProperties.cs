@@ -186,14 +186,14 @@ namespace DriverUI.dvm
          bool retVal = true;
 
          // Restore the DefinedAreas
-         object defaredaObj = RestoreCachedObject(PrinterName, _RegValueDefinedAreas, typeof(PrinterDefinedArea));
+         object definedAreasObj = RestoreCachedObject(PrinterName, _RegValueDefinedAreas, typeof(PrinterDefinedArea));
          // A failed read leaves the current DefinedAreas in place and only makes the result false.
-         PrinterDefinedArea DefaredaTmp = defaredaObj as PrinterDefinedArea;
+         PrinterDefinedArea restoredAreas = definedAreasObj as PrinterDefinedArea;
 
-         if (DefaredaTmp == null)
+         if (restoredAreas == null)
             retVal = false;
          else
-            DefinedAreas = DefaredaTmp;
+            DefinedAreas = restoredAreas;
 
 
          // Restore DeviceConfig
@@ -232,15 +232,15 @@ namespace DriverUI.dvm
          printerDefaults.DesiredAccess = (int)PRINTER_ACCESS_MASK.PRINTER_ACCESS_USE;
          if (OpenPrinter(strPrinterName, out printerHandle, ref printerDefaults) != 0)
          {
-            uint bufferSize = 0, type1 = 0, status = 0;
+            uint bufferSize = 0, valueType = 0, status = 0;
             byte[] buffer = new byte[0];
 
             // The first call passes an empty buffer only to learn the needed size; a missing value
             // returns some other status and leaves buffer empty.
-            if (ERROR_MORE_DATA == (status = GetPrinterData(printerHandle, strRegLabel, out type1, buffer, (uint)buffer.Length, out bufferSize)))
+            if (ERROR_MORE_DATA == (status = GetPrinterData(printerHandle, strRegLabel, out valueType, buffer, (uint)buffer.Length, out bufferSize)))
             {
                buffer = new byte[bufferSize];
-               status = GetPrinterData(printerHandle, strRegLabel, out type1, buffer, (uint)buffer.Length, out bufferSize);
+               status = GetPrinterData(printerHandle, strRegLabel, out valueType, buffer, (uint)buffer.Length, out bufferSize);
             }
 
             // Needs more than two bytes, so an absent value or a bare "{}" or "[]" gives null
@@ -275,7 +275,7 @@ namespace DriverUI.dvm
 
          // Open printer so we can send data to the registry.
          IntPtr printerHandle = new IntPtr(0);
-         uint dataTypeREGSZ = 3; // winspool.h (WinNT.h)
+         uint dataTypeRegBinary = 3; // winspool.h (WinNT.h)
          PRINTER_DEFAULTS printerDefaults = new PRINTER_DEFAULTS();
          printerDefaults.DesiredAccess = (int)PRINTER_ACCESS_MASK.PRINTER_ALL_ACCESS;
          // Writing asks for full access, so a user without admin rights fails here and nothing is
@@ -297,9 +297,9 @@ namespace DriverUI.dvm
                   js.WriteObject(ms, obj);
 
                   uint status;
-                  // Stored as type 3 (REG_SZ) holding the serializer's raw bytes, which
+                  // Stored as type 3 (REG_BINARY) holding the serializer's raw bytes, which
                   // RestoreCachedObject reads straight back into a stream.
-                  if ((status = SetPrinterData(printerHandle, strRegLabel, dataTypeREGSZ, ms.ToArray(), (uint)ms.ToArray().Length)) != 0)
+                  if ((status = SetPrinterData(printerHandle, strRegLabel, dataTypeRegBinary, ms.ToArray(), (uint)ms.ToArray().Length)) != ERROR_SUCCESS)
                   {
                      retVal = false;
                   }
