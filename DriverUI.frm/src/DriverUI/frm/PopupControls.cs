@@ -326,23 +326,23 @@ namespace DriverUI.frm
 
         private void checkEdit_xferPremiumMode_CheckedChanged(object sender, EventArgs e)
         {
-            string minDwellMax = "";
-            string maxDwellMax = "";
-            string minDwell2Max = "";
-            string maxDwell2Max = "";
+            string dwellMin = "";
+            string dwellMax = "";
+            string dwell2Min = "";
+            string dwell2Max = "";
             string premiumTemp = "";
 
-            if (!_printerProps.RipConfig.GetMinMax(RipProps.Dwell, ref minDwellMax, ref maxDwellMax))
+            if (!_printerProps.RipConfig.GetMinMax(RipProps.Dwell, ref dwellMin, ref dwellMax))
                 return;
-            if (!_printerProps.RipConfig.GetMinMax(RipProps.Dwell2, ref minDwell2Max, ref maxDwell2Max))
+            if (!_printerProps.RipConfig.GetMinMax(RipProps.Dwell2, ref dwell2Min, ref dwell2Max))
                 return;
             if (!_printerProps.RipConfig.GetPropValue(RipProps.PremiumTemp, ref premiumTemp))
                 return;
 
             if (checkEdit_xferPremiumMode.Checked)
             {
-                trackBar_transferDwell.Value = Convert.ToInt32(maxDwellMax);
-                trackBar_transferDwell2.Value = Convert.ToInt32(maxDwell2Max);
+                trackBar_transferDwell.Value = Convert.ToInt32(dwellMax);
+                trackBar_transferDwell2.Value = Convert.ToInt32(dwell2Max);
 
                 trackBar_transferTemp.Value = trackBar_transferTemp.Value + Convert.ToInt32(premiumTemp);
             }

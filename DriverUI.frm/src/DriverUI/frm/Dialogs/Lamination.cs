@@ -88,7 +88,7 @@ namespace DriverUI.frm.Dialogs
         /// </summary>
         private void UpdateImages()
         {
-            if (1 == comboBox_side1.SelectedIndex || 1 == comboBox_side2.SelectedIndex)
+            if ((int)LamSide.Lam1 == comboBox_side1.SelectedIndex || (int)LamSide.Lam1 == comboBox_side2.SelectedIndex)
             {
                 pictureBox_lam1DirectLeft.Image = DriverUI.frm.Properties.Resources.DirectLt1.ToBitmap();
                 pictureBox_lam1DirectRight.Image = DriverUI.frm.Properties.Resources.DirectRight1.ToBitmap();
@@ -97,13 +97,13 @@ namespace DriverUI.frm.Dialogs
                     // If both sides pick this laminator, side 1 wins and the front picture shows.
                     // Otherwise only side 2 uses it and the back picture shows. PrintLandscape
                     // picks the orientation.
-                    pictureBox_lam1Image.Image = 1 == comboBox_side1.SelectedIndex
+                    pictureBox_lam1Image.Image = (int)LamSide.Lam1 == comboBox_side1.SelectedIndex
                                                  ? DriverUI.frm.Properties.Resources.LaminLandNoRoM
                                                  : DriverUI.frm.Properties.Resources.BackSideM;
                 }
                 else
                 {
-                    pictureBox_lam1Image.Image = 1 == comboBox_side1.SelectedIndex
+                    pictureBox_lam1Image.Image = (int)LamSide.Lam1 == comboBox_side1.SelectedIndex
                                                  ? DriverUI.frm.Properties.Resources.LaminPortNoRoM
                                                  : DriverUI.frm.Properties.Resources.BackSideMPortNoRo;
                 }
@@ -118,19 +118,19 @@ namespace DriverUI.frm.Dialogs
             }
 
             // Same rules for laminator 2, keyed on index 2.
-            if (2 == comboBox_side1.SelectedIndex || 2 == comboBox_side2.SelectedIndex)
+            if ((int)LamSide.Lam2 == comboBox_side1.SelectedIndex || (int)LamSide.Lam2 == comboBox_side2.SelectedIndex)
             {
                 pictureBox_lam2DirectLeft.Image = DriverUI.frm.Properties.Resources.DirectLt1.ToBitmap();
                 pictureBox_lam2DirectRight.Image = DriverUI.frm.Properties.Resources.DirectRight1.ToBitmap();
                 if (_printerProps.PrintLandscape)
                 {
-                    pictureBox_lam2Image.Image = 2 == comboBox_side1.SelectedIndex
+                    pictureBox_lam2Image.Image = (int)LamSide.Lam2 == comboBox_side1.SelectedIndex
                                                  ? DriverUI.frm.Properties.Resources.LaminLandNoRoM
                                                  : DriverUI.frm.Properties.Resources.BackSideM;
                 }
                 else
                 {
-                    pictureBox_lam2Image.Image = 2 == comboBox_side1.SelectedIndex
+                    pictureBox_lam2Image.Image = (int)LamSide.Lam2 == comboBox_side1.SelectedIndex
                                                  ? DriverUI.frm.Properties.Resources.LaminPortNoRoM
                                                  : DriverUI.frm.Properties.Resources.BackSideMPortNoRo;
                 }

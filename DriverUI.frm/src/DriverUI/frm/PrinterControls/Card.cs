@@ -277,31 +277,31 @@ namespace DriverUI.frm.PrinterControls
             SetImageColor(printerProps, cardSide);
 
             bool bNeedImagePositionLine = false;
-            bool bNeedTransferPositionLine = false;
-            bool bNeedLaminatePositionLine = false;
+            bool bNeedOffsetXLine = false;
+            bool bNeedOffsetYLine = false;
             if (cardSide.FrontSide == true)
             {
                 bNeedImagePositionLine = printerProps.RotateImage180[0];
                 // The placement heading is needed when the image is rotated or either offset is
                 // non-zero.
                 if (frontPosOffsetX != 0)
-                    bNeedTransferPositionLine = true;
+                    bNeedOffsetXLine = true;
 
                 if (frontPosOffsetY != 0)
-                    bNeedLaminatePositionLine = true;
+                    bNeedOffsetYLine = true;
             }
             else
             {
                 bNeedImagePositionLine = printerProps.RotateImage180[1];
                 if (backPosOffsetX != 0)
-                    bNeedTransferPositionLine = true;
+                    bNeedOffsetXLine = true;
 
                 if (backPosOffsetY != 0)
-                    bNeedLaminatePositionLine = true;
+                    bNeedOffsetYLine = true;
             }
 
-            if (bNeedImagePositionLine == true || bNeedTransferPositionLine == true ||
-                bNeedLaminatePositionLine == true)
+            if (bNeedImagePositionLine == true || bNeedOffsetXLine == true ||
+                bNeedOffsetYLine == true)
             {
                 cardSide.AddLabel(Resources.ImagePlacement + ":", 8, true);
             }
@@ -402,24 +402,24 @@ namespace DriverUI.frm.PrinterControls
 
             // use single space '    ' for labels with one value, and '        ' for labels with two values
             string strKspeedResin = "";
-            string strKspeedRibbon = "";
+            string strIccSpeed = "";
             // Speeds are read only for panels this side prints. Otherwise the string stays empty
             // and its line is hidden.
             if (bResinK == true)
                 printerProps.RipConfig.GetPropValue(RipProps.cSpeedResinK, ref strKspeedResin);
 
             if (bIcc == true)
-                printerProps.RipConfig.GetPropValue(RipProps.cSpeedIcc, ref strKspeedRibbon);
+                printerProps.RipConfig.GetPropValue(RipProps.cSpeedIcc, ref strIccSpeed);
 
             // An empty string or "0" counts as unset. The heading appears only when at least one
             // speed will be listed.
             if ((strKspeedResin.Length > 0 && strKspeedResin != "0") ||
-                (strKspeedRibbon.Length > 0 && strKspeedRibbon != "0"))
+                (strIccSpeed.Length > 0 && strIccSpeed != "0"))
             {
                 cardSide.AddLabel(Resources.Color + " " + Resources.Intensity + ":", 8, true);
 
-                if (strKspeedRibbon.Length > 0 && strKspeedRibbon != "0")
-                    cardSide.AddLabel("    " + Resources.RibbonYMC + " = " + strKspeedRibbon, 8, false);
+                if (strIccSpeed.Length > 0 && strIccSpeed != "0")
+                    cardSide.AddLabel("    " + Resources.RibbonYMC + " = " + strIccSpeed, 8, false);
 
                 if (strKspeedResin.Length > 0 && strKspeedResin != "0")
                     cardSide.AddLabel("    " + Resources.Panel_K_resin + " = " + strKspeedResin, 8, false);
@@ -449,13 +449,13 @@ namespace DriverUI.frm.PrinterControls
             {
                 string strTemp = "";
                 string strTime = "";
-                string strTemperature = "";
+                string strDelay = "";
                 strEnable = "";
                 // All four flattener properties must be present; if any one is missing, the whole
                 // section, heading included, is left out.
                 if (printerProps.RipConfig.GetPropValue(RipProps.cFlattenerTemp, ref strTemp) == true &&
                     printerProps.RipConfig.GetPropValue(RipProps.cFlattenerTime, ref strTime) == true &&
-                    printerProps.RipConfig.GetPropValue(RipProps.cFlattenerDelay, ref strTemperature) == true &&
+                    printerProps.RipConfig.GetPropValue(RipProps.cFlattenerDelay, ref strDelay) == true &&
                     printerProps.RipConfig.GetPropValue(RipProps.cFlattenerEnable, ref strEnable) == true)
                 {
                     cardSide.AddLabel(Resources.Flattener + ":", 8, true);
@@ -467,7 +467,7 @@ namespace DriverUI.frm.PrinterControls
                         cardSide.AddLabel("    " + Resources.dwell + ": " + ((Convert.ToInt32(strTime)) / 10.0f),
                                           8);
                         cardSide.AddLabel("    " + Resources.temp + ": " + strTemp, 8);
-                        cardSide.AddLabel("    " + Resources.delay + ": " + strTemperature, 8);
+                        cardSide.AddLabel("    " + Resources.delay + ": " + strDelay, 8);
                     }
                 }
             }

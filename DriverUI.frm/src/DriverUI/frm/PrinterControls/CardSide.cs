@@ -823,10 +823,10 @@ namespace DriverUI.frm.PrinterControls
                 using (System.Drawing.Drawing2D.GraphicsPath path = new GraphicsPath())
                 {
                     // Image size based on DPI
-                    float ImageWidthInInches = ((float)AlignmentImage.Width / (float)(DpiX * .0393701));
-                    float ImageHeightInInches = ((float)AlignmentImage.Height / (float)(DpiY * .0393701));
+                    float ImageWidthInMm = ((float)AlignmentImage.Width / (float)(DpiX * .0393701));
+                    float ImageHeightInMm = ((float)AlignmentImage.Height / (float)(DpiY * .0393701));
 
-                    path.AddRectangle(new System.Drawing.RectangleF(0, 0, ImageWidthInInches, ImageHeightInInches));
+                    path.AddRectangle(new System.Drawing.RectangleF(0, 0, ImageWidthInMm, ImageHeightInMm));
 
                     using (System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix())
                     {

@@ -976,17 +976,17 @@ namespace DriverUI.frm.PrinterControls
                             var driverInfo6 = (DRIVER_INFO_6)Marshal.PtrToStructure(driverInfoPtr, typeof(DRIVER_INFO_6));
 
                             // version.Revision
-                            int hi = (int)driverInfo6.dwlDriverVersion;
+                            int low = (int)driverInfo6.dwlDriverVersion;
                             // version.Build
-                            int low = (int)(driverInfo6.dwlDriverVersion >> 32);
+                            int high = (int)(driverInfo6.dwlDriverVersion >> 32);
                             // version.Major
-                            Int16 major = (Int16)(low >> 16);
+                            Int16 major = (Int16)(high >> 16);
                             // version.Minor
-                            Int16 minor = (Int16)(low & 0xFFFF);
+                            Int16 minor = (Int16)(high & 0xFFFF);
                             // version.MajorRevision
-                            Int16 build = (Int16)(hi >> 16);
+                            Int16 build = (Int16)(low >> 16);
                             // version.MinorRevision
-                            Int16 minorBuild = (Int16)(hi & 0xFFFF);
+                            Int16 minorBuild = (Int16)(low & 0xFFFF);
                             this.DetailDescription[ConfigDetails.DriverVersion] = major.ToString() + "." + minor.ToString() + "."
                                 + build.ToString() + "." + minorBuild.ToString();
                             this._printerProps.DeviceConfig.DriverVersion = this.DetailDescription[ConfigDetails.DriverVersion];
