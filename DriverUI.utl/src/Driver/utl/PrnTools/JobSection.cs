@@ -202,7 +202,7 @@ namespace Driver.utl.PrnTools
                 newje.Size = je.Size;
                 newje.Description = je.Description;
 
-                if (je.Type == 2 || je.Type == 8)
+                if (je.Type == XML_SECT_LENGTH_TYPE || je.Type == XML_DATA_LENGTH_TYPE)
                 {
                     newje.InterpretedValue = je.InterpretedValue;
                 }
@@ -280,7 +280,7 @@ namespace Driver.utl.PrnTools
                     // Co-op ops on this job and get the data before continuing
                     switch (je.Type)
                     {
-                        case 2:
+                        case XML_SECT_LENGTH_TYPE:
                             //sect length
                             _origsectsize = je.InterpretedValue;
                             datacount = _origsectsize + bytes;
@@ -303,7 +303,7 @@ namespace Driver.utl.PrnTools
                                 }
                             }
                             break;
-                        case 8:
+                        case XML_DATA_LENGTH_TYPE:
                             //data length
                             bExpectDataSect = true;
                             tmploc = 0;
@@ -366,7 +366,7 @@ namespace Driver.utl.PrnTools
                     // Co-op ops on this job and get the data before continuing
                     switch (je.Type)
                     {
-                        case 8:
+                        case XML_DATA_LENGTH_TYPE:
                             DataSectLen = je.InterpretedValue;
                             bExpectDataSect = true;
                             //incremennt section length et al by the size of the very dynamic data sect.

@@ -209,21 +209,21 @@ namespace DriverUI.utl.PrinterControls
          Dictionary<int, int> dctInitialValues = new Dictionary<int, int>();
 
          // Refresh the settings based on the printer's current state
-         byte[] rawCmdBytes = BidiPrinter.QueryPrinter(_printerProps.PrinterName, Properties.Resources.EEGetSettings_cmd);
+         byte[] reply = BidiPrinter.QueryPrinter(_printerProps.PrinterName, Properties.Resources.EEGetSettings_cmd);
 
-         if (rawCmdBytes.Length != 0)
+         if (reply.Length != 0)
          {
             // Find the string pattern
             byte[] startBytes = Encoding.ASCII.GetBytes(_cmdSuccess);
-            for (int i = 0; i < rawCmdBytes.Length; i++)
+            for (int i = 0; i < reply.Length; i++)
             {
-               if (rawCmdBytes.Skip(i).Take(startBytes.Length).SequenceEqual(startBytes))
+               if (reply.Skip(i).Take(startBytes.Length).SequenceEqual(startBytes))
                {
                   // The payload starts 6 bytes past the end of the success marker, and its last 3
                   // bytes are dropped. With the 18-byte marker at i = 10 in a 100-byte response,
                   // text is read from 34, and 100 - 37 = 63 bytes are decoded.
                   int nStartIndex = i + 3 + 3 + startBytes.Length;
-                  string result = Encoding.ASCII.GetString(rawCmdBytes, nStartIndex, rawCmdBytes.Length - (nStartIndex + 3));
+                  string result = Encoding.ASCII.GetString(reply, nStartIndex, reply.Length - (nStartIndex + 3));
 
                   // Each line is a name/value pair separated by a comma
                   string[] lines = result.Split(new Char[] { '\n' });
@@ -356,7 +356,7 @@ namespace DriverUI.utl.PrinterControls
                         int nStartIndex = i + 3 + 3 + startBytes.Length;
                         // Names are decoded as UTF-8 because localized text such as Japanese or
                         // Korean falls outside ASCII. The numeric responses use ASCII.
-                        string result = Encoding.UTF8.GetString((byte[])resp, nStartIndex, resp.Length - (nStartIndex + 3));
+                        string result = Encoding.UTF8.GetString(resp, nStartIndex, resp.Length - (nStartIndex + 3));
 
                         // Each line is a name/value pair separated by a comma
                         string[] lines = result.Split(new Char[] { '\n' });
@@ -402,7 +402,7 @@ namespace DriverUI.utl.PrinterControls
                   if (resp.Skip(i).Take(startBytes.Length).SequenceEqual(startBytes))
                   {
                      int nStartIndex = i + 3 + 3 + startBytes.Length;
-                     string result = Encoding.ASCII.GetString((byte[])resp, nStartIndex, resp.Length - (nStartIndex + 3));
+                     string result = Encoding.ASCII.GetString(resp, nStartIndex, resp.Length - (nStartIndex + 3));
 
                      // Each line is an index followed by minimum, maximum and default values, separated by commas
                      string[] lines = result.Split(new Char[] { '\n' });
@@ -466,11 +466,11 @@ namespace DriverUI.utl.PrinterControls
                // The ID and value overwrite the template in place from the start of "beg"; for
                // example, ID 12 and value 300 become "12,300". The template must hold enough bytes
                // for them.
-               id.CopyTo((byte[])rawCmdBytes, i);
+               id.CopyTo(rawCmdBytes, i);
                i += id.Length;
                rawCmdBytes[i++] = (byte)',';
                byte[] val = Encoding.ASCII.GetBytes(strValue);
-               val.CopyTo((byte[])rawCmdBytes, i);
+               val.CopyTo(rawCmdBytes, i);
                i += val.Length;
 
                // Find the end of the message and insert zeros

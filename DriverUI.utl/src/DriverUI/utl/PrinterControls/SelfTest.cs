@@ -186,13 +186,13 @@ namespace DriverUI.utl.PrinterControls
 		private void workerThread_DoWork(object sender, DoWorkEventArgs e)
 		{
 			BackgroundWorker backgroundThread = sender as BackgroundWorker;
-			var pp = e.Argument as PrinterProperties;
+			var printerProps = e.Argument as PrinterProperties;
 			byte[] response = null;
-			if (null != pp)
+			if (null != printerProps)
 			{
 				if (!e.Cancel && !backgroundThread.CancellationPending && check_pollPrinter.Checked)
 				{
-					response = BidiPrinter.QueryPrinter(pp.PrinterName, Resources.SensorStates_cmd);
+					response = BidiPrinter.QueryPrinter(printerProps.PrinterName, Resources.SensorStates_cmd);
 					if (0 < response.Length)
 						backgroundThread.ReportProgress((int)QueryType.Sensors, response);
 					else
@@ -201,7 +201,7 @@ namespace DriverUI.utl.PrinterControls
 
 				if (!e.Cancel && !backgroundThread.CancellationPending && checkEdit_updateDisplay.Checked)
 				{
-					response = BidiPrinter.QueryPrinter(pp.PrinterName, Resources.GetDisplayBmp_cmd);
+					response = BidiPrinter.QueryPrinter(printerProps.PrinterName, Resources.GetDisplayBmp_cmd);
 					if (0 < response.Length)
 						backgroundThread.ReportProgress((int)QueryType.Display, response);
 					else
