@@ -75,13 +75,13 @@ namespace DriverUI.enc.PrinterControls
         {
             _printerProps = printerProps;
             var resourceName = @"DriverUI.enc.Chip.Technologies.Bootload-ArtemisSam_for_snmploader.snmp";
-            var tmp = Path.GetTempFileName();
-            using (var stm = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
-            using (var file = File.OpenWrite(tmp))
+            var tempPath = Path.GetTempFileName();
+            using (var resourceStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
+            using (var file = File.OpenWrite(tempPath))
             {
-                stm.CopyTo(file);
+                resourceStream.CopyTo(file);
             }
-            File.Delete(tmp);
+            File.Delete(tempPath);
             if (SmartCards == null)
                 SmartCards = new List<SmartCard>();
             // A null scCard marks the first call. Later calls only replace _printerProps and keep

@@ -170,8 +170,8 @@ namespace DriverUI.enc.PrinterControls
             // a partial match at the tail never compares equal.
             for (int byteIndex = 0; byteIndex < bytes.Length; byteIndex++)
             {
-                byte[] byteToSkip = bytes.Skip(byteIndex).Take(macroSuccess.Length).ToArray();
-                if (byteToSkip.SequenceEqual(macroSuccess))
+                byte[] window = bytes.Skip(byteIndex).Take(macroSuccess.Length).ToArray();
+                if (window.SequenceEqual(macroSuccess))
                 {
                     // parse rest of bytes
                     int byteStart = byteIndex + 6 + macroSuccess.Length;
@@ -187,12 +187,12 @@ namespace DriverUI.enc.PrinterControls
                     string[] fields = trackPayload.Split(':');
                     if (fields.Length > 1)
                     {
-                        string[] ffields = fields[1].Split(',');
-                        int empDataFieldCount = 0;
-                        foreach (string f in ffields)
+                        string[] trackValues = fields[1].Split(',');
+                        int trackIndex = 0;
+                        foreach (string f in trackValues)
                         {
                             // Post-increment makes the first field go to case 0 (track 1).
-                            switch (empDataFieldCount++)
+                            switch (trackIndex++)
                             {
                                 case 0:
                                     track1Raw = f;
