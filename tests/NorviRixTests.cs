@@ -380,6 +380,21 @@ namespace Tests
         }
 
         [Fact]
+        public void SpoolQueueMonitor_CallbackAfterUnregister_WaitsNoMore()
+        {
+            AddPrinter(Printer);
+            var monitor = new PrinterInstanceSpoolQueueEventMonitor(Printer);
+            _cleanup.Add(() => { monitor.StopMonitoringForPrinterDeleteAndSpoolQueueEvents(0); monitor.TerminatePolling(); });
+            Assert.True(monitor.StartMonitoringForPrinterDeleteAndSpoolQueueEvents());
+            Assert.True(monitor.ActiveThreadSpoolQueue);
+
+            // A callback already on its way when the wait was unregistered finds no change handle.
+            monitor.UnregisterSpoolQueueEvents();
+            Invoke(monitor, "SpoolQueueEventsNotifyCallback", null, false);
+            Assert.Null(Field(monitor, "m_waitHandleSpoolQueue"));
+        }
+
+        [Fact]
         public void DeviceStatus_ReportsOnlyDifferences()
         {
             var ds = new DeviceStatus();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using Driver.utl.PrnTools;
 using Xunit;
 
@@ -72,6 +73,20 @@ namespace Tests
             Assert.Equal(new Size(4, 3), bmp.Size);
             Assert.Equal(Color.FromArgb(255, 255, 255, 255), bmp.GetPixel(0, 1));
             Assert.Equal(new byte[] { 0xFF, 0xF0, 0x0F, 0x00 }, new[] { bmp.GetPixel(0, 2).R, bmp.GetPixel(1, 2).R, bmp.GetPixel(2, 2).R, bmp.GetPixel(3, 2).R });
+        }
+
+        [Fact]
+        public void CopiedSectionIsASectionOfItsOwn()
+        {
+            File.WriteAllBytes(_file, Packets(Job()));
+            var job = new JobContainer();
+            Assert.True(job.LoadPRN(_file, Xml));
+            var sections = (List<JobSection>)typeof(JobContainer).GetField("_sections", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(job);
+            int header = job.HasSection(15);
+
+            job.CopySection(header);
+            Assert.NotSame(sections[header], sections[header + 1]);
+            Assert.Equal(sections[header + 1].Id, sections[header].Id);
         }
 
         [Fact]

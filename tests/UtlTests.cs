@@ -114,11 +114,16 @@ namespace Tests
                     Assert.Equal("Save Settings", edit.Text);
                     Setting(page, change.Item1).Value = change.Item2;
                     ClickLink(edit);
+                    Assert.False(edit.Enabled);     // not while the reload runs
                     WaitFor(() => Settings(page) != null && Setting(page, change.Item1).PrevValue == change.Item2);
                 }
                 Assert.Contains("4,8,1,10,5", File.ReadAllLines(QueueFile("ee")));
                 Assert.Contains("5,30,1,60,15", File.ReadAllLines(QueueFile("ee")));
                 Assert.False(Find<LabelControl>(page, "label_noConnection").Visible);
+
+                ClickLink(Find<HyperLinkEdit>(page, "hyp_refresh"));
+                Assert.False(edit.Enabled);
+                WaitFor(() => edit.Enabled);
             }
         }
 

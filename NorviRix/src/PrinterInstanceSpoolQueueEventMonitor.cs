@@ -189,7 +189,7 @@ namespace NorviRix
                 // then the fields array, laid out back to back. pTypes and pFields point inside
                 // this one allocation.
                 DataStructSize += Marshal.SizeOf(typeof(PRINTER_NOTIFY_OPTIONS_TYPE));
-                DataStructSize++;
+                DataStructSize += sizeof(Int16);
                 m_pNotifyOptionsSpoolQueue = Marshal.AllocHGlobal(DataStructSize);
 
                 // move pointer past PRINTER_NOTIFY_OPTIONS structure
@@ -470,9 +470,8 @@ namespace NorviRix
                 }
             }
 
-            // Runs whether or not FindNextPrinterChangeNotification succeeded. The wait is always
-            // re-armed on the same change handle, but m_activeThreadSpoolQueue stays false after a
-            // failure.
+            // Runs whether or not FindNextPrinterChangeNotification succeeded. The completed wait
+            // is always released; it is re-armed on the same change handle only after a success.
             lock (m_eventMonitorThreadLock)
             {
 
@@ -515,13 +514,16 @@ namespace NorviRix
                 {
                 }
 
-                // A fresh non-owning wrapper is needed because the previous one was closed just
-                // above.
-                m_mrEventSpoolQueue.SafeWaitHandle = new Microsoft.Win32.SafeHandles.SafeWaitHandle(m_changeHandleSpoolQueue, false);
+                if (true == bResult)
+                {
+                    // A fresh non-owning wrapper is needed because the previous one was closed just
+                    // above.
+                    m_mrEventSpoolQueue.SafeWaitHandle = new Microsoft.Win32.SafeHandles.SafeWaitHandle(m_changeHandleSpoolQueue, false);
 
-                // Re-arms the one-shot wait. Without this, only the first added job would ever be
-                // reported.
-                m_waitHandleSpoolQueue = ThreadPool.RegisterWaitForSingleObject(m_mrEventSpoolQueue, new WaitOrTimerCallback(SpoolQueueEventsNotifyCallback), m_mrEventSpoolQueue, -1, true);
+                    // Re-arms the one-shot wait. Without this, only the first added job would ever be
+                    // reported.
+                    m_waitHandleSpoolQueue = ThreadPool.RegisterWaitForSingleObject(m_mrEventSpoolQueue, new WaitOrTimerCallback(SpoolQueueEventsNotifyCallback), m_mrEventSpoolQueue, -1, true);
+                }
             }
 
 

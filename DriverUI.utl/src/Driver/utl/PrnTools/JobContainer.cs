@@ -385,7 +385,7 @@ namespace Driver.utl.PrnTools
         public void CopySection( int Index )
         {
             JobSection NewSect = new JobSection();
-            NewSect = _sections[Index];
+            NewSect.CopyDefinitionFrom(_sections[Index]);
 
             _sections.Insert( Index, NewSect );
             totalsize += _sections[Index].MaxSize;

@@ -516,6 +516,7 @@ namespace DriverUI.utl.PrinterControls
       {
          // Set state to not ready.
          hyp_refresh.Enabled = false;
+         hyp_editAdvancedSettings.Enabled = false;
          label_noConnection.Visible = false;
          this.gridColumn_value.OptionsColumn.AllowEdit = false;
 
@@ -527,6 +528,7 @@ namespace DriverUI.utl.PrinterControls
          }
          else
          {
+            _threadEnded.Reset();
             _workerThread.RunWorkerAsync(_printerProps);
          }
       }
@@ -575,8 +577,9 @@ namespace DriverUI.utl.PrinterControls
             hyp_refresh_OpenLink(sender, e);
          }
 
-         // Set state to ready.
-         hyp_editAdvancedSettings.Enabled = true;
+         // Set state to ready, unless the refresh above is still loading: its completion
+         // enables the link again.
+         hyp_editAdvancedSettings.Enabled = hyp_refresh.Enabled;
       }
       #endregion Event Handlers
    }
